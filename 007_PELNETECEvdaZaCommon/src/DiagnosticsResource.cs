@@ -1,0 +1,469 @@
+ using System;
+using System.Collections.Generic;
+using System.Linq;
+using PELNETEC.EvdaZa.DataAbstraction;
+using System.Windows;
+using PELNETEC.EvdaZa.Common.Resources;
+
+namespace PELNETEC.EvdaZa.Common
+{
+    /// <summary>
+    /// Diagnostics Constants.
+    /// </summary>
+    public static class DiagnosticsResource
+    {
+        /// <summary>
+        /// Defines the current language settings.
+        /// </summary>
+        public static CultureEnumeration CurrentLanguage { get; set; }
+
+        /// <summary>
+        /// Gets the global LED state.
+        /// </summary>
+        /// <value>The global LED state.</value>
+        public static string GlobalLEDState
+        {
+            get { return "GlobalLEDState"; }
+        }
+
+        /// <summary>
+        /// Gets the global status key.
+        /// </summary>
+        /// <value>The global status key.</value>
+        public static string GlobalStatusKey
+        {
+            get { return "GlobalStatusKey"; }
+        }
+
+        /// <summary>
+        /// Gets the global CRP status key.
+        /// </summary>
+        /// <value>The global CRP status key.</value>
+        public static string GlobalCRPStatusKey
+        {
+            get { return "GlobalCRPStatusKey"; }
+        }
+
+        /// <summary>
+        /// Gets the global CRA status key.
+        /// </summary>
+        /// <value>The global CRA status key.</value>
+        public static string GlobalCRAStatusKey
+        {
+            get { return "GlobalCRAStatusKey"; }
+        }
+
+        /// <summary>
+        /// Gets the global CRPETH status key.
+        /// </summary>
+        /// <value>The global CRPETH status key.</value>
+        public static string GlobalCRPETHStatusKey
+        {
+            get { return "GlobalCRPETHStatusKey"; }
+        }
+
+        /// <summary>
+        /// Gets the global CRPETH key.
+        /// </summary>
+        /// <value>The global CRPETH key.</value>
+        public static string GlobalCRPETHKey
+        {
+            get { return "GlobalCRPETHKey"; }
+        }
+
+        /// <summary>
+        /// Gets the global file update key.
+        /// </summary>
+        /// <value>The global file update key.</value>
+        public static string GlobalFileUpdateKey
+        {
+            get { return "GlobalFileUpdateKey"; }
+        }
+
+        /// <summary>
+        /// Gets the global HS TDBy.
+        /// </summary>
+        /// <value>The global HS TD by.</value>
+        public static string GlobalHSTDBy
+        {
+            get { return "HOTSTANDBY"; }
+        }
+
+        /// <summary>
+        /// Gets the global NOC diag key status.
+        /// </summary>
+        /// <value>The global NOC diag key status.</value>
+        public static string GlobalNOCDiagKeyStatus
+        {
+            get { return "NOCDIAGSTATUS"; }
+        }
+
+        /// <summary>
+        /// Gets the global NOC diag key.
+        /// </summary>
+        /// <value>The global NOC diag key.</value>
+        public static string GlobalNOCDiagKey
+        {
+            get { return "NOCDIAG"; }
+        }
+
+        /// <summary>
+        /// Gets the global I/O diag key.
+        /// </summary>
+        /// <value>The global I/O diag key.</value>
+        public static string GlobalIODiagKey
+        {
+            get { return "IODIAG"; }
+        }
+
+        /// <summary>
+        /// Gets the global top level bus diag key.
+        /// </summary>
+        /// <value>The global top level bus diag key.</value>
+        public static string GlobalTopLevelBusDiagKey
+        {
+            get { return "GlobalTopLevelBusDiag"; }
+        }
+
+        /// <summary>
+        /// Gets the global bus diag key.
+        /// </summary>
+        /// <value>The global bus diag key.</value>
+        public static string GlobalBusDiagKey
+        {
+            get { return "BUSDIAG"; }
+        }
+
+        /// <summary>
+        /// Gets the global drop diag key.
+        /// </summary>
+        /// <value>The global drop diag key.</value>
+        public static string GlobalDropDiagKey
+        {
+            get { return "DROPDIAG"; }
+        }
+
+        /// <summary>
+        /// Gets the global device diag key.
+        /// </summary>
+        /// <value>The global device diag key.</value>
+        public static string GlobalDeviceDiagKey
+        {
+            get { return "DEVICEDIAG"; }
+        }
+
+        /// <summary>
+        /// Gets the global CPU diag key.
+        /// </summary>
+        /// <value>The global CPU diag key.</value>
+        public static string GlobalCPUDiagKey
+        {
+            get { return "CPUDIAG"; }
+        }
+
+        /// <summary>
+        /// Gets the global CPUS TAT us diag key.
+        /// </summary>
+        /// <value>The global CPUS TAT us diag key.</value>
+        public static string GlobalCPUSTATUSDiagKey
+        {
+            get { return "CPUSTATUSDIAG"; }
+        }
+
+        /// <summary>
+        /// Gets the global CPUS DEVIC ET AT us diag key.
+        /// </summary>
+        /// <value>The global CPUS DEVIC ET AT us diag key.</value>
+        public static string GlobalCPUSDEVICETATUSDiagKey
+        {
+            get { return "GlobalCPUSDEVICETATUSDiagKey"; }
+        }
+
+        /// <summary>
+        /// Gets the global PLC calendar.
+        /// </summary>
+        /// <value>The global PLC calendar.</value>
+        public static string GlobalPLCCalendar
+        {
+            get { return "GlobalPLCCalendar"; }
+        }
+
+        /// <summary>
+        /// Gets the global PLC status.
+        /// </summary>
+        /// <value>The global PLC status.</value>
+        public static string GlobalPLCStatus
+        {
+            get { return "GlobalPLCStatus"; }
+        }
+
+        /// <summary>
+        /// Gets the global application info.
+        /// </summary>
+        /// <value>The global application info.</value>
+        public static string GlobalApplicationInfo
+        {
+            get { return "GlobalApplicationInfo"; }
+        }
+
+        /// <summary>
+        /// Gets the global NOC read IP.
+        /// </summary>
+        /// <value>The global NOC read IP.</value>
+        public static string GlobalNOCReadIP
+        {
+            get { return "GlobalNOCReadIP"; }
+        }
+
+        /// <summary>
+        /// Gets the default value of Error Type
+        /// </summary>
+        public static string DefaultErrorType
+        {
+            get { return "BOOL"; }
+        }
+
+        /// <summary>
+        /// Gets the default value of Health Type
+        /// </summary>
+        public static string DefaultHealthType
+        {
+            get { return "WORD"; }
+        }
+
+        /// <summary>
+        /// Gets the default value of Address Type
+        /// </summary>
+        public static string DefaultAddressType
+        {
+            get { return "BOOL"; }
+        }
+
+        /// <summary>
+        /// Gets the M340GenericBanner
+        /// </summary>
+        public static string M340GenericBanner
+        {
+            get { return "M340GenericBanner"; }
+        }
+
+        /// <summary>
+        /// Gets the M340GenericPage
+        /// </summary>
+        public static string M340GenericPage
+        {
+            get { return "M340GenericPage"; }
+        }
+
+        /// <summary>
+        /// Gets the M340ASIPage
+        /// </summary>
+        public static string M340ASIPage
+        {
+            get { return "M340ASIPage"; }
+        }
+        /// <summary>
+        /// Gets the IOExchange
+        /// </summary>
+        public static string IOExchange
+        {
+            get { return "IOExchange"; }
+        }
+
+        /// <summary>
+        /// Gets the PremiumGenericPage
+        /// </summary>
+        public static string PremiumGenericPage
+        {
+            get { return "PremiumGenericPage"; }
+        }
+
+        /// <summary>
+        /// Gets the PCMIASlot
+        /// </summary>
+        public static string PCMIASlot
+        {
+            get { return "PCMIASlot"; }
+        }
+
+        /// <summary>
+        /// Gets the FIPIO Activity Status tag
+        /// </summary>
+        public static string FIPIOActivity
+        {
+            get { return "FIPIOActivity"; }
+        }
+
+        /// <summary>
+        /// Gets the Read Module
+        /// </summary>
+        public static string ReadModule
+        {
+            get { return "ReadModule"; }
+        }
+
+        /// <summary>
+        /// Gets the Premium Analog
+        /// </summary>
+        public static string PremiumAnalog
+        {
+            get { return "PremiumAnalog"; }
+        }
+
+        /// <summary>
+        /// Gets the M340 Analog Input
+        /// </summary>
+        public static string M340AnalogInput
+        {
+            get { return "M340AnalogInput"; }
+        }
+
+        /// <summary>
+        /// Gets the M340 Analog Output
+        /// </summary>
+        public static string M340AnalogOutput
+        {
+            get { return "M340AnalogOutput"; }
+        }
+
+        /// <summary>
+        /// The application identifier.
+        /// </summary>
+        public static uint AppId = 0;
+
+        /// <summary>
+        /// Returns the value of Reload Timer
+        /// </summary>
+        public static int ReloadTimer = 1;
+
+        /// <summary>
+        /// Determines whether dictionary contains the specified attribute.
+        /// </summary>
+        /// <param name="nodeInfo">The node info.</param>
+        /// <param name="attr">The attribute.</param>
+        /// <returns></returns>
+        public static string IsAttributePresent(Dictionary<string, string> nodeInfo, DiagnosticsAttribute attr)
+        {
+            // Matching is case-insensitive against the enum member's name, so "NUM" or "num" in
+            // the node info both match DiagnosticsAttribute.Num.
+            var tmp = from keyValue in nodeInfo.Keys
+                      where keyValue.Equals(attr.ToString(), StringComparison.CurrentCultureIgnoreCase)
+                      select nodeInfo[keyValue];
+            // SingleOrDefault returns null when no key matches and throws when two keys differ
+            // only by case, such as "Num" and "NUM" in one dictionary.
+            return tmp.SingleOrDefault();
+        }
+
+        /// <summary>
+        /// Determines whether [is true] [the specified s].
+        /// </summary>
+        /// <param name="s">The s.</param>
+        /// <returns>
+        /// 	<c>true</c> if [is true] [the specified s]; otherwise, <c>false</c>.
+        /// </returns>
+        public static bool IsTrue(string s)
+        {
+            // A null string throws here rather than returning false; "True", "true" and "1" all
+            // count as true.
+            if (s.Equals(bool.TrueString, StringComparison.CurrentCultureIgnoreCase) || s.Equals("1", StringComparison.CurrentCultureIgnoreCase))
+            {
+                return true;
+            }
+            else
+            {
+                int val;
+                // Any other integer counts as true when odd and false when even, so "3" gives
+                // true, "4" gives false and "-1" gives true because -1 % 2 is -1.
+                bool success = int.TryParse(s, out val);
+                if (success)
+                {
+                    if ((val % 2) == 0)
+                    {
+                        return false;
+                    }
+                    else
+                    {
+                        return true;
+                    }
+                }
+                // Non-numeric text other than "true", such as "yes" or an empty string, gives
+                // false.
+                return false;
+            }
+        }
+
+
+        /// <summary>
+        /// Convert String to Decimal or Hexa
+        /// </summary>
+        /// <param name="s">String to convert</param>
+        /// <returns>Converted String</returns>
+        public static string ConvertToDecimal(string s)
+        {
+            int result;
+            // Text that is not a 32-bit integer, including hex like "1A" or values past int range,
+            // is returned unchanged.
+            if (!int.TryParse(s, out result))
+            {
+                return s;
+            }
+            // Despite the method name, the result is hexadecimal: "255" becomes "FF" and "-1"
+            // becomes "FFFFFFFF" (two's complement).
+            return String.Format("{0,0:X}", result);
+        }
+
+        /// <summary>
+        /// The configuration data is loaded only once at the start of the application
+        /// And then accessed throughout the application life cyvcle.
+        /// </summary>
+        public static ILayoutData ConfigData { get; set; }
+
+        /// <summary>
+        /// Gets the bus and drop number for a Unit ref.
+        /// </summary>
+        /// <param name="data">The data.</param>
+        /// <returns>Bus and Drop numger.</returns>
+        public static string[] FindBusDropNumber(ILayoutElement data)
+        {
+            // Walks level, group rack, rack, element, and matches the element by reference
+            // equality, so an equal but separate element object is not found.
+            var tmp = from elem in ConfigData.LayoutLevels
+                      from grp in elem.LayoutGroupRacks
+                      from rack in grp.LayoutRacks
+                      from element in rack.LayoutElements
+                      where element == data
+                      select new
+                                 {
+                                     // Bus is the Num attribute of the group rack and drop is the
+                                     // Num attribute of the enclosing level; either may be null if
+                                     // that node info lacks Num.
+                                     bus = IsAttributePresent((grp as ILayoutDataInfoManupulator).NodeInfo, DiagnosticsAttribute.Num),
+                                     drop = IsAttributePresent((elem as ILayoutDataInfoManupulator).NodeInfo, DiagnosticsAttribute.Num)
+                                 };
+            // Requires ConfigData to be set first; it is dereferenced before any check.
+            if (tmp.Count() == 0)
+                return null;
+            // If the same element appears under several racks, only the first match is used; the
+            // query is enumerated again for each ToArray call.
+            return new string[] { tmp.ToArray()[0].bus, tmp.ToArray()[0].drop };
+        }
+
+        /// <summary>
+        /// Determines whether premium rack.
+        /// </summary>
+        /// <param name="dictionary">The dictionary.</param>
+        /// <returns></returns>
+        public static bool IsPremiumRack(Dictionary<string, string> dictionary)
+        {
+            string key = "Type";
+            string value = "Premium";
+            // Both the key "Type" and the value "Premium" are compared case-sensitively, unlike
+            // the attribute lookup above.
+            if (dictionary.ContainsKey(key) && dictionary[key] == value)
+            {
+                return true;
+            }
+            return false;
+        }
+    }
+}

@@ -1,0 +1,147 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace PELNETEC.EvdaZa.Common
+{
+    /// <summary>
+    /// Defines the type of ui element to render.
+    /// </summary>
+    public enum DeviceType
+    {
+        CPU,
+        CRA,
+        CRP,
+        NOE,
+        Analog,
+        Digital,
+        M340CPU,
+        CANOpen,
+        M340NOE,
+        M340DDI,
+        M340Generic,
+        M340ASI,
+        PremiumCPU,
+        PremiumNOE,
+        PremiumASI,
+        PremiumGeneric,
+        FIPIOActivity,
+        PremiumFipioDDI
+    }
+
+    /// <summary>
+    /// Defines the UI element family to render.
+    /// </summary>
+    public enum UIElementFamily
+    {
+        /// <summary>
+        /// For Quantum family configuration
+        /// </summary>
+        Quantum,
+        /// <summary>
+        /// For Premium family configuration
+        /// </summary>
+        Premium,
+        /// <summary>
+        /// For M340 family configuration
+        /// </summary>
+        M340,
+        MicroBasic,
+        Micro,
+        HMI
+    }
+
+    /// <summary>
+    /// Defines the CPU Status configured in HSB
+    /// </summary>
+    public enum HotStandByCpuStatus
+    {
+        /// <summary>
+        /// Undefined is pinned to zero so a default-initialised value reads as Undefined; the rest
+        /// follow in declaration order.
+        /// </summary>
+        Undefined = 0,
+        Primary,
+        Standby,
+        Offline,
+        SwitchedOff,
+        Secondary,
+    }
+    /// <summary>
+    /// Member names are used as text through ToString for case-insensitive lookups in node info
+    /// dictionaries, so renaming a member changes which key is matched.
+    /// </summary>
+    public enum DiagnosticsAttribute
+    {
+        Ref,
+        Attribute,
+        Error,
+        Address,
+        Repeat,
+        Health,
+        Type,
+        Key,
+        Name,
+        PLC_HSBYINFO,
+        PLC_HSBY_INFO,
+        Pos,
+        HealthSize,
+        Size,
+        Num,
+        PLC_STATUS,
+        DDT,
+        IPAddress,
+        HeadPos,
+        Family,
+        PLC_CANOPEN,
+        /// <summary>
+        /// CANopen and Fipio double as device type names checked by the generic and FIPIO device
+        /// tests.
+        /// </summary>
+        CANopen,
+        channel,
+        value,
+        Fipio,
+        T_GEN_MOD
+    }
+
+    /// <summary>
+    /// Defines the view type of the cart.
+    /// </summary>
+    [DataContract]
+    public enum ErgonomicsEnumeration
+    {
+        SingleView,
+        GlobalView
+    }
+
+    /// <summary>
+    /// No members carry EnumMember, which under DataContract serialization leaves them out;
+    /// renaming or reordering them also changes stored values.
+    /// </summary>
+    [DataContract]
+    public enum CultureEnumeration
+    {
+        English,
+        French,
+        Italian,
+        Spanish,
+        German,
+        Chinese
+    }
+
+    /// <summary>
+    /// This enumeration defines the datatype of the READ or WRITE memory to display.
+    /// </summary>
+    [DataContract]
+    public enum DataType
+    {
+        INT,
+        BOOL,
+        BYTE,
+        UDINT,
+        DINT,
+        EBOOL,
+        WORD,
+        DWORD
+    }
+}

@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace PELNETEC.EvdaZa.UI.CANOpen.Common
+{
+    public partial class Knob : UserControl
+    {
+        /// <summary>
+        /// Loads the layout from XAML; LayoutRoot is null before this call.
+        /// </summary>
+        public Knob()
+        {
+            InitializeComponent();
+        }
+    }
+}

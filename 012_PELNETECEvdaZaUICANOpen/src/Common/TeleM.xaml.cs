@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace PELNETEC.EvdaZa.UI.CANOpen.Common
+{
+    public partial class TeleM : UserControl
+    {
+        /// <summary>
+        /// Loads the layout and assigns LogoName; LogoName stays null until this call.
+        /// </summary>
+        public TeleM()
+        {
+            InitializeComponent();
+        }
+    }
+}

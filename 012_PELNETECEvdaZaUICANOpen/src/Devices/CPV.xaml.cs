@@ -1,0 +1,26 @@
+using PELNETEC.EvdaZa.DataAbstraction;
+using PELNETEC.EvdaZa.UIAbstraction;
+
+namespace PELNETEC.EvdaZa.UI.CANOpen.Devices
+{
+    /// <summary>
+    /// Interaction logic for CPV.xaml
+    /// </summary>
+    public partial class CPV : CANopenBase
+    {
+        #region constructors
+        /// <summary>
+        /// Initializes an instance of CPV
+        /// </summary>
+        public CPV(string refnum, ILayoutElement elem, IVirtualCanvas parent)
+            : base(elem,parent)
+        {
+            // DeviceName is only assigned after InitializeComponent has run.
+            InitializeComponent();
+            ModuleName = DeviceName;
+            // The full reference string becomes the label text.
+            ModuleName.Text = refnum;
+        }
+        #endregion
+    }
+}
