@@ -1,0 +1,341 @@
+// Stand-in for the Silverlight plug-in: starts the application on its UI thread, delivers input and prints the screen.
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Input;
+using System.Windows.Media;
+using System.Windows.Shapes;
+using System.Windows.Threading;
+
+namespace System.Windows.Hosting
+{
+    /// <summary>The plug-in's part: the host page's functions and size, the program's start, input and the screen as text.</summary>
+    public static class PlugIn
+    {
+        private static Thread _thread;
+        private static CancellationTokenSource _stop;
+        private static Type _appType;
+        private static string _fileToOpen;
+        private static readonly List<UIElement> Hovered = new List<UIElement>();
+
+        public static Size WindowSize { get; set; } = new Size(1280, 1024);
+        public static Uri PageUri { get; set; } = new Uri("http://localhost:8080/english/index.htm");
+        public static Dictionary<string, Func<object[], object>> PageFunctions { get; } = new Dictionary<string, Func<object[], object>>();
+        public static TextWriter Log { get; set; } = Console.Error;
+        public static List<Exception> Exceptions { get; } = new List<Exception>();
+        internal static Control Focused;
+
+        internal static void Write(string line) { Log?.WriteLine(line); }
+
+        internal static void ReportException(Exception ex, bool handled)
+        {
+            lock (Exceptions) Exceptions.Add(ex);
+            Write((handled ? "handled" : "unhandled") + " exception: " + ex);
+        }
+
+        internal static void RequestNavigate(Uri uri)
+        {
+            if (uri == PageUri) Dispatcher.Main.BeginInvoke((Action)Restart);
+            else Write("navigate: " + uri);
+        }
+
+        internal static string TakeFileToOpen()
+        {
+            string file = _fileToOpen;
+            _fileToOpen = null;
+            return file;
+        }
+
+        /// <summary>The file the next OpenFileDialog returns.</summary>
+        public static void OpenFile(string path) { _fileToOpen = path; }
+
+        /// <summary>Creates the application on a new UI thread, raises Startup and Loaded, and serves the loop.</summary>
+        public static void Start(Type appType)
+        {
+            _appType = appType;
+            _stop = new CancellationTokenSource();
+            var started = new ManualResetEventSlim();
+            _thread = new Thread(() =>
+            {
+                Dispatcher.Main.Attach();
+                Dispatcher.Guard(CreateApplication);
+                started.Set();
+                Dispatcher.Main.Run(_stop.Token);
+            }) { IsBackground = true, Name = "UI" };
+            _thread.Start();
+            started.Wait();
+        }
+
+        private static void CreateApplication()
+        {
+            var app = (Application)Activator.CreateInstance(_appType);
+            app.RaiseStartup();
+            app.RootVisual?.RaiseLoaded();
+        }
+
+        /// <summary>A reload of the page: the program exits and starts again.</summary>
+        private static void Restart()
+        {
+            Write("reload: " + PageUri);
+            Dispatcher.Guard(() => Application.Current?.RaiseExit());
+            Dispatcher.Guard(CreateApplication);
+        }
+
+        /// <summary>Raises Exit and stops the loop.</summary>
+        public static void Stop()
+        {
+            if (_thread == null) return;
+            Invoke(() => { Application.Current?.RaiseExit(); return true; });
+            _stop.Cancel();
+            _thread.Join();
+            _thread = null;
+        }
+
+        /// <summary>Runs the function on the UI thread and waits for its result.</summary>
+        public static T Invoke<T>(Func<T> function)
+        {
+            if (Dispatcher.Main.CheckAccess()) return function();
+            T result = default(T);
+            Exception error = null;
+            using (var done = new ManualResetEventSlim())
+            {
+                Dispatcher.Main.BeginInvoke((Action)(() =>
+                {
+                    try { result = function(); }
+                    catch (Exception ex) { error = ex; }
+                    finally { done.Set(); }
+                }));
+                done.Wait();
+            }
+            if (error != null) throw new InvalidOperationException(error.Message, error);
+            return result;
+        }
+
+        /// <summary>Runs one host command (see the host's usage) on the UI thread; returns false for an unknown one.</summary>
+        public static bool Command(string line)
+        {
+            var words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0) return true;
+            string cmd = words[0];
+            string target = words.Length > 1 ? words[1] : null;
+            var inv = CultureInfo.InvariantCulture;
+            switch (cmd)
+            {
+                case "open": OpenFile(line.Substring(line.IndexOf(' ') + 1).Trim()); return true;
+                case "click": return Invoke(() => MouseButton(target, true, true, false));
+                case "press": return Invoke(() => MouseButton(target, true, false, false));
+                case "release": return Invoke(() => MouseButton(target, false, true, false));
+                case "rightclick": return Invoke(() => MouseButton(target, true, true, true));
+                case "move":
+                    return Invoke(() => Move(target, double.Parse(words[2], inv), double.Parse(words[3], inv)));
+                case "wheel": return Invoke(() => Wheel(target, int.Parse(words[2], inv)));
+                case "key": return Invoke(() => KeyPress(target, words.Length > 2 && words[2] == "ctrl"));
+                case "select": return Invoke(() => WithTarget<Selector>(target, s => s.SelectedIndex = int.Parse(words[2], inv)));
+                case "slide": return Invoke(() => WithTarget<RangeBase>(target, s => s.Value = double.Parse(words[2], inv)));
+                default: return false;
+            }
+        }
+
+        private static bool WithTarget<T>(string target, Action<T> action) where T : class
+        {
+            var found = Find(target);
+            T t = found as T ?? Ancestors(found).OfType<T>().FirstOrDefault();
+            if (t == null) return false;
+            action(t);
+            return true;
+        }
+
+        private static IEnumerable<UIElement> Ancestors(UIElement e)
+        {
+            for (var p = e; p != null; p = p.VisualParent) yield return p;
+        }
+
+        /// <summary>The visible element with that x:Name, else the first whose shown text is that text.</summary>
+        public static UIElement Find(string target)
+        {
+            var root = Application.Current?.RootVisual;
+            if (root == null || target == null) return null;
+            var all = Visible(root).ToList();
+            return all.FirstOrDefault(e => (e as FrameworkElement)?.Name == target)
+                ?? all.FirstOrDefault(e => ShownText(e) == target)
+                ?? all.FirstOrDefault(e => ShownText(e)?.Trim() == target.Replace('_', ' '));
+        }
+
+        private static IEnumerable<UIElement> Visible(UIElement e)
+        {
+            if (e.Visibility == Visibility.Collapsed) yield break;
+            yield return e;
+            foreach (var c in e.VisualChildren.ToList())
+                foreach (var d in Visible(c)) yield return d;
+        }
+
+        private static Point Centre(UIElement e)
+        {
+            var origin = new MouseEventArgs().GetPosition(e);
+            var fe = e as FrameworkElement;
+            return new Point(-origin.X + (fe?.ActualWidth ?? 0) / 2, -origin.Y + (fe?.ActualHeight ?? 0) / 2);
+        }
+
+        private static bool Bubble(UIElement from, Func<UIElement, bool> raise)
+        {
+            foreach (var e in Ancestors(from).ToList())
+                if (raise(e)) return true;
+            return true;
+        }
+
+        private static bool MouseButton(string target, bool down, bool up, bool right)
+        {
+            var e = Find(target);
+            if (e == null) return false;
+            var at = Centre(e);
+            if (down)
+            {
+                var args = new MouseButtonEventArgs { OriginalSource = e, RootPosition = at };
+                Bubble(e, x =>
+                {
+                    if (right) x.RaiseMouseRightButtonDown(args); else x.OnMouseLeftButtonDownCore(args);
+                    return args.Handled;
+                });
+            }
+            if (up)
+            {
+                var to = Input.Mouse.Captured ?? e;
+                var args = new MouseButtonEventArgs { OriginalSource = to, RootPosition = at };
+                Bubble(to, x =>
+                {
+                    if (right) x.RaiseMouseRightButtonUp(args); else x.OnMouseLeftButtonUpCore(args);
+                    return args.Handled;
+                });
+            }
+            return true;
+        }
+
+        private static bool Move(string target, double x, double y)
+        {
+            var e = Find(target);
+            if (e == null) return false;
+            var at = new Point(x, y);
+            var now = Ancestors(e).ToList();
+            foreach (var left in Hovered.Except(now).ToList()) left.RaiseMouseLeave(new MouseEventArgs { OriginalSource = left, RootPosition = at });
+            foreach (var entered in now.Except(Hovered).Reverse().ToList()) entered.RaiseMouseEnter(new MouseEventArgs { OriginalSource = entered, RootPosition = at });
+            Hovered.Clear();
+            Hovered.AddRange(now);
+            var to = Input.Mouse.Captured ?? e;
+            var args = new MouseEventArgs { OriginalSource = to, RootPosition = at };
+            Bubble(to, u => { u.RaiseMouseMove(args); return false; });
+            return true;
+        }
+
+        private static bool Wheel(string target, int delta)
+        {
+            var e = Find(target);
+            if (e == null) return false;
+            var args = new MouseWheelEventArgs { OriginalSource = e, Delta = delta, RootPosition = Centre(e) };
+            Bubble(e, x => { x.RaiseMouseWheel(args); return args.Handled; });
+            return true;
+        }
+
+        private static readonly Dictionary<Key, int> PlatformCodes = new Dictionary<Key, int>
+        {
+            { Input.Key.Ctrl, 17 }, { Input.Key.Escape, 27 }, { Input.Key.Left, 37 }, { Input.Key.Up, 38 },
+            { Input.Key.Right, 39 }, { Input.Key.Down, 40 }, { Input.Key.Enter, 13 }, { Input.Key.Space, 32 },
+        };
+
+        private static bool KeyPress(string name, bool ctrl)
+        {
+            Key key;
+            if (!Enum.TryParse(name, true, out key)) return false;
+            UIElement to = (Focused != null && Focused.IsLive) ? Focused : Application.Current?.RootVisual;
+            if (to == null) return false;
+            Action<Key, bool> raise = (k, down) =>
+            {
+                int code;
+                PlatformCodes.TryGetValue(k, out code);
+                var args = new KeyEventArgs { Key = k, PlatformKeyCode = code, OriginalSource = to };
+                Bubble(to, x =>
+                {
+                    if (down) x.OnKeyDownCore(args); else x.OnKeyUpCore(args);
+                    return args.Handled;
+                });
+            };
+            if (ctrl) { Keyboard.Modifiers = ModifierKeys.Control; raise(Input.Key.Ctrl, true); }
+            raise(key, true);
+            raise(key, false);
+            if (ctrl) { raise(Input.Key.Ctrl, false); Keyboard.Modifiers = ModifierKeys.None; }
+            return true;
+        }
+
+        /// <summary>The visible tree as text, one element a line, indented; message boxes shown since the last screen first.</summary>
+        public static string Screen()
+        {
+            return Invoke(() =>
+            {
+                var sb = new StringBuilder();
+                lock (MessageBox.Shown)
+                {
+                    foreach (var m in MessageBox.Shown) sb.Append("MessageBox ").AppendLine(m);
+                    MessageBox.Shown.Clear();
+                }
+                var root = Application.Current?.RootVisual;
+                if (root != null) Print(root, 0, sb);
+                return sb.ToString();
+            });
+        }
+
+        private static void Print(UIElement e, int depth, StringBuilder sb)
+        {
+            if (e.Visibility == Visibility.Collapsed) return;
+            sb.Append(' ', depth * 2).Append(e.GetType().Name);
+            string name = (e as FrameworkElement)?.Name;
+            if (!string.IsNullOrEmpty(name)) sb.Append(" #").Append(name);
+            string text = ShownText(e);
+            if (text != null) sb.Append(" \"").Append(text.Replace("\n", "\\n").Replace("\r", "")).Append('"');
+            Colour(sb, "fill", (e as Shape)?.Fill);
+            Colour(sb, "stroke", (e as Shape)?.Stroke);
+            Colour(sb, "bg", (e as Panel)?.Background ?? (e as Control)?.Background ?? (e as Border)?.Background);
+            Colour(sb, "fg", (e as TextBlock)?.Foreground ?? (e as Control)?.Foreground);
+            string tip = TipText(ToolTipService.GetToolTip(e));
+            if (!string.IsNullOrEmpty(tip)) sb.Append(" tip=\"").Append(tip.Replace("\n", "\\n").Replace("\r", "")).Append('"');
+            sb.AppendLine();
+            foreach (var c in e.VisualChildren.ToList()) Print(c, depth + 1, sb);
+        }
+
+        private static void Colour(StringBuilder sb, string what, Brush brush)
+        {
+            if (brush == null) return;
+            sb.Append(' ').Append(what).Append('=').Append(brush is SolidColorBrush s ? s.Color.ToString() : "gradient");
+        }
+
+        private static string ShownText(UIElement e)
+        {
+            switch (e)
+            {
+                case TextBlock t: return t.Text;
+                case TextBox t: return t.Text;
+                case Selector s: return s.SelectedItem?.ToString();
+                case RangeBase r: return r.Value.ToString(CultureInfo.InvariantCulture);
+                case ContentControl c: return c.Content as string;
+                default: return null;
+            }
+        }
+
+        private static string TipText(object tip)
+        {
+            switch (tip)
+            {
+                case null: return null;
+                case string s: return s;
+                case ContentControl c: return TipText(c.Content);
+                case UIElement u:
+                    return string.Join(" ", Visible(u).Select(ShownText).Where(t => !string.IsNullOrEmpty(t)));
+                default: return tip.ToString();
+            }
+        }
+    }
+}
