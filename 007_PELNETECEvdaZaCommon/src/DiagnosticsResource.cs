@@ -332,6 +332,11 @@ namespace PELNETEC.EvdaZa.Common
         public static uint AppId = 0;
 
         /// <summary>
+        /// The application identifier, under the name its callers use.
+        /// </summary>
+        public static uint AppID { get { return AppId; } set { AppId = value; } }
+
+        /// <summary>
         /// Returns the value of Reload Timer
         /// </summary>
         public static int ReloadTimer = 1;

@@ -28,6 +28,11 @@ namespace PELNETEC.EvdaZa.UIAbstraction
                 /// disabled.
                 /// </summary>
                 void ChangeCableState(bool isdisable);
+
+                /// <summary>
+                /// Rack the cable leads to
+                /// </summary>
+                IRack Rack { get; set; }
                 
             }
         }

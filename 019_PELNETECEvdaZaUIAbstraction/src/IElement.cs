@@ -84,6 +84,11 @@ namespace PELNETEC.EvdaZa.UIAbstraction
                 /// Changes the ui of Module to @true represt on state and @false to off state
                 /// </summary>
                 /// <param name="isOn">If @true doesplay module status on else off</param>
-                void ChangeModuleStatus(bool isOn);
+                void ChangeModuleStatus(bool? isOn);
+
+                /// <summary>
+                /// Displays the power supply page of the module
+                /// </summary>
+                void DisplayPowerSupply();
             }
         }

@@ -77,5 +77,10 @@ namespace PELNETEC.EvdaZa.UIAbstraction
                 /// </summary>
                 Point  GetLebelPosition(int i);
 
+                /// <summary>
+                /// Changes the state of the drop's devices from its health word; true when the drop is healthy
+                /// </summary>
+                bool ChangeDeviceStatus(string word, int dropnum, bool isgeneric);
+
             }
         }

@@ -26,6 +26,14 @@ namespace PELNETEC.EvdaZa.UIAbstraction
                 /// callers cannot set it.
                 /// </summary>
                 double MinScaleValue{get;}
+                /// <summary>
+                /// Largest scale value of the panel
+                /// </summary>
+                double MaxScaleValue { get; }
+                /// <summary>
+                /// Resets the zoom and pan transforms of the panel
+                /// </summary>
+                void ResetTransformValues();
 
                 /// <summary>
                 /// Recomputes the combined scale from the transforms that have been added.

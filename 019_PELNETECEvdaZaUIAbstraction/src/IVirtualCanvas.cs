@@ -22,5 +22,10 @@ namespace PELNETEC.EvdaZa.UIAbstraction
                 /// </summary>
                 void ResetCanvas();
                 IScalingPanel ParentPanel { get; set; }
+
+                /// <summary>
+                /// Makes the canvas react to the mouse or not
+                /// </summary>
+                void HandleMouseEvent(bool isHandle);
             }
         }
