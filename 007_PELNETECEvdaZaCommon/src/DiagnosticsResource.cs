@@ -1,5 +1,6 @@
  using System;
 using System.Collections.Generic;
+using System.Windows.Controls;
 using System.Linq;
 using PELNETEC.EvdaZa.DataAbstraction;
 using System.Windows;
@@ -335,6 +336,26 @@ namespace PELNETEC.EvdaZa.Common
         /// The application identifier, under the name its callers use.
         /// </summary>
         public static uint AppID { get { return AppId; } set { AppId = value; } }
+
+        /// <summary>
+        /// Puts the text into the given tooltip, or into a new one, and returns it.
+        /// </summary>
+        public static ToolTip CreateToolTip(string text, ToolTip toolTip = null)
+        {
+            toolTip = toolTip ?? new ToolTip();
+            toolTip.Content = text;
+            return toolTip;
+        }
+
+        /// <summary>
+        /// The platform the configuration's UIElementLabelCategory names, spaces ignored.
+        /// </summary>
+        public static UIElementFamily GetPlatform()
+        {
+            UIElementFamily platform;
+            Enum.TryParse(IsAttributePresent(ConfigData.NodeInfo, DiagnosticsAttribute.UIElementLabelCategory)?.Replace(" ", ""), true, out platform);
+            return platform;
+        }
 
         /// <summary>
         /// Returns the value of Reload Timer

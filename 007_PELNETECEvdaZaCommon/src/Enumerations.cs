@@ -25,7 +25,21 @@ namespace PELNETEC.EvdaZa.Common
         PremiumASI,
         PremiumGeneric,
         FIPIOActivity,
-        PremiumFipioDDI
+        PremiumFipioDDI,
+        ANALOGINPUT,
+        DIGITALINPUT,
+        DIGITALM340INPUT,
+        DIGITALM340OUTPUT,
+        DIRECTACN,
+        DXPAGE,
+        EHCJCPPAGE,
+        EHCMSPPAGE,
+        KPA2TSTATISTICS,
+        NETWORKPORTCONFIG,
+        S908,
+        STATUSPAGE,
+        STATUSPAGEANYBUS,
+        UCOMSTATISTICS
     }
 
     /// <summary>
@@ -47,7 +61,8 @@ namespace PELNETEC.EvdaZa.Common
         M340,
         MicroBasic,
         Micro,
-        HMI
+        HMI,
+        Silverlight
     }
 
     /// <summary>
@@ -101,7 +116,14 @@ namespace PELNETEC.EvdaZa.Common
         channel,
         value,
         Fipio,
-        T_GEN_MOD
+        T_GEN_MOD,
+        ALLVARIABLES,
+        TEMPLATEKEYNAME,
+        VELRANEX_BUS_INSTALLED_NAME,
+        VELRANEX_EXPANSION_RACK_INDEX,
+        VELRANEX_RACK_MODEL_ID,
+        VELRANEX_RACK_POSITION_INDEX,
+        UIElementLabelCategory
     }
 
     /// <summary>

@@ -36,10 +36,6 @@ namespace PELNETEC.EvdaZa.UIAbstraction
                 void ResetTransformValues();
 
                 /// <summary>
-                /// Recomputes the combined scale from the transforms that have been added.
-                /// </summary>
-                void CalculateOverallScale();
-                /// <summary>
                 /// Order in which zoom levels are applied.
                 /// </summary>
                 int ZoomOrder { get; set; }
@@ -58,12 +54,6 @@ namespace PELNETEC.EvdaZa.UIAbstraction
                 /// </summary>
                 void ResetScalingPanel();
                 double ScaleLimit { get; set; }
-                /// <summary>
-                /// Raised when the scale passes ScaleLimit upward; ScaleDown is raised when it
-                /// falls back below it.
-                /// </summary>
-                event EventHandler ScaleCrossed;
-                event EventHandler ScaleDown;
                 /// <summary>
                 /// Closes open popups, for example before rescaling, so that none is left placed at
                 /// a stale position.

@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Threading;
-using PELNETEC.EvdaZa.Communication;
+using PELNETEC.EvdaZa.Common;
 
 namespace PELNETEC.EvdaZa.UIAbstraction
         {
@@ -16,7 +16,28 @@ namespace PELNETEC.EvdaZa.UIAbstraction
                 /// <summary>
                 /// Number of display body in the whole Statuspage
                 /// </summary>
-                int NumOfDiaplayBody { get; set; }
+                int NumOfDisplayBody { get; set; }
+
+                /// <summary>
+                /// Kind of device the page shows; the page creator lays the body out for it
+                /// </summary>
+                DeviceType TypeOfDevice { get; set; }
+
+                /// <summary>
+                /// True for a diagnostic page, false for the power supply page
+                /// </summary>
+                bool IsDianostic { get; set; }
+
+                /// <summary>
+                /// Display blocks of the two halves of a digital bit grid
+                /// </summary>
+                FrameworkElement[] DigitalDisplayBlock1 { get; set; }
+                FrameworkElement[] DigitalDisplayBlock2 { get; set; }
+
+                int NumOfRowsInDisplayBody(int displayBodyNum);
+                void CreateDeviceSpecificBody(Grid currentGrid);
+                void SetTextProperty(TextBox t);
+                void ResetCounters();
 
                 /// <summary>
                 /// Body colour of Display body
@@ -95,7 +116,6 @@ namespace PELNETEC.EvdaZa.UIAbstraction
                 /// Raw values received from the controller, filled by FillStatusData.
                 /// </summary>
                 string[] Values{get;set;}
-                string[] DisplayValues(int colnum, int displayBodyNum);
 
                 /// <summary>
                 /// Layout data of the module whose status this page shows.
@@ -116,18 +136,7 @@ namespace PELNETEC.EvdaZa.UIAbstraction
                 /// </summary>
                 void SetTextProperty(TextBlock t);
 
-                /// <summary>
-                /// Raised when one exchange with the controller finishes; FillStatusData then moves
-                /// the received data into Values.
-                /// </summary>
-                event CommunicationCompletedEventHandler Completed;
                 void FillStatusData();
-                /// <summary>
-                /// StartCommunication and StopCommunication begin and end polling; polling should
-                /// be stopped when the page closes so the timer does not keep firing.
-                /// </summary>
-                void StartCommunication();
-                void StopCommunication();
 
                 /// <summary>
                 /// Slot of the module in its rack, kept as a string like RackNumber.
@@ -145,6 +154,6 @@ namespace PELNETEC.EvdaZa.UIAbstraction
             /// </summary>
             public interface IStatusPageProvider
             {
-                IStatusPage GetStatusPage(ILayoutElement data, string rackNumber, bool status);
+                IStatusPage GetStatusPage(ILayoutElement data, string rackNumber, bool status, bool isEthernet, bool isCanOpen, TextBlock modulestatustxtbox, bool isPCMCIA = false, bool isTerminalPort = false, bool isFIPIO = false);
             }
         }
