@@ -13,9 +13,9 @@ namespace PELNETEC.EvdaZa.Common
     public static class GlobalStatusInfo
     {
         /// <summary>
-        /// Defines the request timeout to five seconds (5 * 1000 milliseconds).
+        /// Defines the request timeout to five seconds, in whole seconds as HandleRequest reads it.
         /// </summary>
-        public static int RequestTimeout = 5 * 1000;
+        public static int RequestTimeout = 5;
         /// <summary>
         /// Defines the request delay to five seconds (5 sec) for global status.
         /// </summary>

@@ -12,10 +12,6 @@ namespace PELNETEC.EvdaZa.Communication
     using PELNETEC.EvdaZa.Communication.EthernetWebService;
     using PELNETEC.EvdaZa.Communication.UmasWebService;
 
-    #region public delegates
-
-    public delegate void CommunicationCompletedEventHandler(KeyValuePair<Object, List<KeyValuePair<string, string>>> eventArgs);
-   #endregion
     /// <summary>
     /// Handles Web Services requests for the UMAS Product.
     /// It's A Static Class.
@@ -216,7 +212,7 @@ namespace PELNETEC.EvdaZa.Communication
         public static void GetValue(string add, string type, uint appCSK, string userstate)
         {
             // Create read request and place in the Requests Queue
-            Requests.Add(new WebRequest(WebRequestType.GetValue, add, type, appCSK, userstate));
+            Requests.Add(new WebRequest(WebRequestType.ReadBol, add, type, appCSK, userstate));
         }
         /// <summary>
         /// Write Bol In OFS Server.
@@ -242,7 +238,7 @@ namespace PELNETEC.EvdaZa.Communication
         public static void GetConsecutiveValue(string add, uint repeat, string type, uint appCSK, object userstate)
         {
             // Create read request and place in the Requests Queue
-            Requests.Add(new WebRequest(WebRequestType.GetConsegutiveValue, add, repeat, type, appCSK, userstate));
+            Requests.Add(new WebRequest(WebRequestType.ReadConsecutiveBol, add, repeat, type, appCSK, userstate));
         }
 
         /// <summary>
@@ -255,7 +251,7 @@ namespace PELNETEC.EvdaZa.Communication
         public static void WriteCommand(ushort rack, ushort module, ushort channel, ushort commandValue)
         {
             // Create WriteCmd request and place in the Requests Queue
-            Requests.Add(new WebRequest(WebRequestType.WriteCommand, rack, module, channel, commandValue, ""));
+            Requests.Add(new WebRequest(WebRequestType.WriteCmd, rack, module, channel, commandValue, ""));
         }
 
         /// <summary>
@@ -288,7 +284,7 @@ namespace PELNETEC.EvdaZa.Communication
 
                 // The whole set is sent as one request, so the listener receives all values in one
                 // notification.
-                Requests.Add(new WebRequest(WebRequestType.GetMultipleValue, bols, appCSK, userstate));
+                Requests.Add(new WebRequest(WebRequestType.ReadMultipleBol, bols, appCSK, userstate));
             }
             catch (Exception ex)
             {
@@ -315,7 +311,7 @@ namespace PELNETEC.EvdaZa.Communication
         public static void GetApplicationInfo(string userState)
         {
             // Create read request and place in the Requests Queue
-            Requests.Add(new WebRequest(WebRequestType.getApplicationInfo, userState));
+            Requests.Add(new WebRequest(WebRequestType.GetApplInfo, userState));
         }
 
         /// <summary>
@@ -325,7 +321,7 @@ namespace PELNETEC.EvdaZa.Communication
         public static void GetPLCInfo(string userState)
         {
             // Create read request and place in the Requests Queue
-            Requests.Add(new WebRequest(WebRequestType.getPLCInfo, userState));
+            Requests.Add(new WebRequest(WebRequestType.GetPlcInfo, userState));
         }
 
         /// <summary>
@@ -335,7 +331,7 @@ namespace PELNETEC.EvdaZa.Communication
         public static void GetFileChangeStatus(string userState)
         {
             // Create read request and place in the Requests Queue
-            Requests.Add(new WebRequest(WebRequestType.getFileChangeStatus, userState));
+            Requests.Add(new WebRequest(WebRequestType.GetConfigId, userState));
         }
 
         /// <summary>
@@ -598,12 +594,11 @@ namespace PELNETEC.EvdaZa.Communication
                 {
                     CommunicationCompleted(new KeyValuePair<object, List<KeyValuePair<string, string>>>(e.UserState, null));
                 }
-
-                if (CommunicationCompleted != null)
+                else if (CommunicationCompleted != null)
                 {
                     if (e.Result == null)
                     {
-                        CommunicationCompleted(new KeyValuePair<object, List<KeyValuePair<string, string>>>("", null));
+                        CommunicationCompleted(new KeyValuePair<object, List<KeyValuePair<string, string>>>(e.UserState, null));
                     }
                     else
                     {
@@ -659,8 +654,7 @@ namespace PELNETEC.EvdaZa.Communication
                 {
                     CommunicationCompleted(new KeyValuePair<object, List<KeyValuePair<string, string>>>(e.UserState, null));
                 }
-
-                if (CommunicationCompleted != null)
+                else if (CommunicationCompleted != null)
                 {
                     if (e.Result == null)
                     {
@@ -735,8 +729,7 @@ namespace PELNETEC.EvdaZa.Communication
                 {
                     CommunicationCompleted(new KeyValuePair<object, List<KeyValuePair<string, string>>>(e.UserState, null));
                 }
-
-                if (CommunicationCompleted != null)
+                else if (CommunicationCompleted != null)
                 {
                     if (e.Result == null)
                     {
@@ -895,7 +888,7 @@ namespace PELNETEC.EvdaZa.Communication
             {
                 // This exchange returns no values, so success is reported as an empty list.
                 // Listeners can tell it apart from a failure, which is reported as null.
-                var args = new KeyValuePair<Object, List<KeyValuePair<string, string>>>(e.UserState, new List<KeyValuePair<string, string>>());
+                var args = new KeyValuePair<Object, List<KeyValuePair<string, string>>>(e.UserState, e.Result ? new List<KeyValuePair<string, string>>() : null);
                 CommunicationCompleted(args);
             }
             catch
@@ -946,8 +939,7 @@ namespace PELNETEC.EvdaZa.Communication
                 {
                     CommunicationCompleted(new KeyValuePair<object, List<KeyValuePair<string, string>>>(e.UserState, null));
                 }
-
-                if (CommunicationCompleted != null)
+                else if (CommunicationCompleted != null)
                 {
                     if (e.Result == null)
                     {

@@ -5,6 +5,8 @@ using System.Windows.Media.Animation;
 
 namespace PELNETEC.EvdaZa.DataProvider.UMASWS
 {
+    using PELNETEC.EvdaZa.Communication.UmasWebService;
+
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(Namespace = "http://www.zallanex-electric.com/ws/Umas/", ConfigurationName = "UMASWS.UmasSoap")]
     public interface UmasSoap
