@@ -13,10 +13,6 @@ namespace PELNETEC.EvdaZa.UIAbstraction
             {
                 
                 /// <summary>
-                /// Identifier of the Actual element type
-                /// </summary>
-                UIElementIdentifier ElementType { get; set; }
-                /// <summary>
                 /// Actual constructed class of the Actual element.
                 /// This has same object reference as that of layout data.
                 /// It is just type cast. 
@@ -79,7 +75,7 @@ namespace PELNETEC.EvdaZa.UIAbstraction
                 /// <summary>
                 /// Rack number of rack in which actual module exist
                 /// </summary>
-                string RackNumber { get; set; }
+                string RackNumber { get; }
                 /// <summary>
                 /// Changes the ui of Module to @true represt on state and @false to off state
                 /// </summary>

@@ -22,12 +22,6 @@ namespace PELNETEC.EvdaZa.UIAbstraction
                 /// </summary>
                 int NumOfElement { get; set; }
                 
-                /// <summary>
-                /// Adds and removes module elements; NumOfElement is kept as a separate settable
-                /// count and is not tied to these calls by this contract.
-                /// </summary>
-                void AddElement(IElement elem);
-                void RemoveElement(IElement elem);
 
                 /// <summary>
                 /// Actual Rack in UI

@@ -13,7 +13,6 @@ using PELNETEC.EvdaZa.UI.Premium.DeviceRef;
 using PELNETEC.EvdaZa.UI.Premium.Status;
 using PELNETEC.EvdaZa.UIAbstraction;
 using PELNETEC.EvdaZa.DataAbstraction;
-using PELNETEC.EvdaZa.UI.Premium.General;
 using System.Windows.Shapes;
 
 namespace PELNETEC.EvdaZa.UI.Premium.CANOpen

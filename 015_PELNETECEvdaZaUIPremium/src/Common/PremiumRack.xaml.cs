@@ -16,7 +16,6 @@ using PELNETEC.EvdaZa.UI.Premium.Module;
 using PELNETEC.EvdaZa.UIAbstraction;
 using System.Text;
 using PELNETEC.EvdaZa.UI.Premium.DeviceRef;
-using PELNETEC.EvdaZa.UI.Premium.Device;
 
 namespace PELNETEC.EvdaZa.UI.Premium.Common
 {

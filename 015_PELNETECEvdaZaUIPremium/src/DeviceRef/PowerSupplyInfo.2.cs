@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Media;
 using PELNETEC.EvdaZa.Resources.Common;
-using PELNETEC.EvdaZa.Resources.Premium;
 
 namespace PELNETEC.EvdaZa.UI.Premium.DeviceRef
 {
@@ -11,54 +10,6 @@ namespace PELNETEC.EvdaZa.UI.Premium.DeviceRef
     public static partial class PowerSupplyInfo
 
     {
-        #region All Public Static Field
-
-        /// <summary>
-        /// Default green brush resource color value
-        /// </summary>
-        public static Color GreenBrush = Color.FromArgb(255, 0x00, 0x80, 0x00);
-
-        /// <summary>
-        /// Default red brush resource color value
-        /// </summary>
-        public static Color RedBrush = Color.FromArgb(255, 0xFF, 0x00, 0x00);
-
-        /// <summary>
-        ///  Default yellow brush resource color value
-        /// </summary> 
-        public static Color YellowBrush = Color.FromArgb(255, 255, 218, 96);
-
-        /// <summary>
-        ///  Default yellow orange brush resource color value for External Power Supply.
-        /// </summary> 
-        public static Color ExternalPowerSupplyBrush = Color.FromArgb(255, 255, 128, 0);
-
-        /// <summary>
-        /// Gets a string dictionary containing power supply resource of all submodules
-        /// </summary>
-        public static Dictionary<string, List<Dictionary<string, List<KeyValuePair<string, string>>>>> PowerSupplyResources = new Dictionary<string, List<Dictionary<string, List<KeyValuePair<string, string>>>>>();
-
-        /// <summary>
-        /// Gets common modules legend abb data from core defination
-        /// </summary>
-        public static readonly Dictionary<string, string> LegendAbbResources = new Dictionary<string, string>();
-
-        /// <summary>
-        /// Occupied bit for occupied IO for Premium models.
-        /// </summary>
-        public static Dictionary<string, Dictionary<string, string>> CPUOccupiedIOResources = new Dictionary<string, Dictionary<string, string>>();
-
-        /// <summary>
-        /// 5V PCMCIA power supply
-        /// </summary>
-        public static Dictionary<string, string> PCMCIA5VPowerSupply = new Dictionary<string, string>();
-
-        /// <summary>
-        /// Total power of PCMCIA combination using internal power supply.
-        /// </summary>
-        public static Dictionary<string, string> PCMCIATotalPowerSupply = new Dictionary<string, string>();
-        #endregion
-
         #region Static Constructor
 
         /// <summary>

@@ -9,7 +9,6 @@ using System.Windows.Shapes;
 using System.Windows.Threading;
 using PELNETEC.EvdaZa.UI.Common.Status;
 using PELNETEC.EvdaZa.UI.Premium.DeviceRef;
-using PELNETEC.EvdaZa.UI.Premium.General;
 using PELNETEC.EvdaZa.Communication;
 using PELNETEC.EvdaZa.DataAbstraction;
 using PELNETEC.EvdaZa.UI.Common.Resources;

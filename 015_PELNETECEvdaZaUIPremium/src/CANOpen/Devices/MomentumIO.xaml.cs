@@ -2,10 +2,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Ink;
 using System.Windows.Media.Animation;
-using PELNETEC.EvdaZa.UI.Premium.CANOpen.Interface;
 using PELNETEC.EvdaZa.UIAbstraction;
 using PELNETEC.EvdaZa.DataAbstraction;
-using PELNETEC.EvdaZa.Resource.Common.UIFiles;
 
 namespace PELNETEC.EvdaZa.UI.Premium.CANOpen.Devices
 {
