@@ -328,6 +328,32 @@ namespace PELNETEC.EvdaZa.Common
         }
 
         /// <summary>
+        /// Node info keys, separators and defaults of the status page headers.
+        /// </summary>
+        public static string NodePos { get { return "Pos"; } }
+        public static string NodeRef { get { return "Ref"; } }
+        public static string NodeRefSeperator { get { return " : "; } }
+        public static string Space { get { return " "; } }
+        public static string Default { get { return "1"; } }
+        public static string StatusBodyBackgroundKey { get { return "StatusBodyBackground"; } }
+
+        /// <summary>
+        /// Key of the PC card slot request.
+        /// </summary>
+        public static string PCMCIASlot { get { return "PCMCIASlot"; } }
+
+        /// <summary>
+        /// Language dictionary keys of the status page headers.
+        /// </summary>
+        public static class Language
+        {
+            public static string BusText { get { return "Bus"; } }
+            public static string DropText { get { return "Drop"; } }
+            public static string RackText { get { return "Rack"; } }
+            public static string SlotText { get { return "Slot"; } }
+        }
+
+        /// <summary>
         /// The application identifier.
         /// </summary>
         public static uint AppId = 0;
@@ -368,7 +394,7 @@ namespace PELNETEC.EvdaZa.Common
         /// <param name="nodeInfo">The node info.</param>
         /// <param name="attr">The attribute.</param>
         /// <returns></returns>
-        public static string IsAttributePresent(Dictionary<string, string> nodeInfo, DiagnosticsAttribute attr)
+        public static string IsAttributePresent(this Dictionary<string, string> nodeInfo, DiagnosticsAttribute attr)
         {
             // Matching is case-insensitive against the enum member's name, so "NUM" or "num" in
             // the node info both match DiagnosticsAttribute.Num.

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Ink;
 using System.Windows.Media.Animation;
-using PELNETEC.EvdaZa.UI.M340.Controls;
 using PELNETEC.EvdaZa.UI.M340;
 
 namespace PELNETEC.EvdaZa.UI.M340.Common

@@ -4,12 +4,10 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Browser;
 
-using PELNETEC.EvdaZa.DataAbstraction.Impl;
 using PELNETEC.EvdaZa.Resources.M340;
 using PELNETEC.EvdaZa.Resources.Common;
+using LanguageSpecificResourceLoader = PELNETEC.EvdaZa.Resources.M340.LanguageSpecificResourceLoader;
 using PELNETEC.EvdaZa.Communication;
-using PELNETEC.EvdaZa.Utility;
-using PELNETEC.EvdaZa.DataLoader;
 using PELNETEC.EvdaZa.UI.Common.Resources;
 using PELNETEC.EvdaZa.UIAbstraction;
 using PELNETEC.EvdaZa.DataAbstraction;

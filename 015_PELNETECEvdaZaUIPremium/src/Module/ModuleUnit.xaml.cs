@@ -17,6 +17,7 @@ using PELNETEC.EvdaZa.UIAbstraction;
 using PELNETEC.EvdaZa.UI.Premium.Common;
 using CommonResources = PELNETEC.EvdaZa.Resources.Common;
 using PELNETEC.EvdaZa.Resources.Premium;
+using CanOpenPort = PELNETEC.EvdaZa.UI.M340.Common.CanOpenPort;
 
 namespace PELNETEC.EvdaZa.UI.Premium.Module
 {

@@ -46,11 +46,11 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
             // With no drop number, the header leaves out the Drop part.
             if (elementRef[1] == null)
             {
-                HeaderText = ElementData.NodeInfo["Ref"] + " : " + Resources.LanguageSpecificResourceLoader.Dictionary["Bus"] + ' ' + elementRef[0] + ' ' + Resources.LanguageSpecificResourceLoader.Dictionary["Rack"] + ' ' + RackNumber + ' ' + Resources.LanguageSpecificResourceLoader.Dictionary["Slot"] + ' ' + SlotNumber;
+                HeaderText = ElementData.NodeInfo["Ref"] + " : " + EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Bus"] + ' ' + elementRef[0] + ' ' + EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Rack"] + ' ' + RackNumber + ' ' + EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Slot"] + ' ' + SlotNumber;
             }
             else
             {
-                HeaderText = ElementData.NodeInfo["Ref"] + " : " + Resources.LanguageSpecificResourceLoader.Dictionary["Bus"] + ' ' + elementRef[0] + ' ' + Resources.LanguageSpecificResourceLoader.Dictionary["Drop"] + ' ' + elementRef[1] + ' ' + Resources.LanguageSpecificResourceLoader.Dictionary["Rack"] + ' ' + RackNumber + ' ' + Resources.LanguageSpecificResourceLoader.Dictionary["Slot"] + ' ' + SlotNumber;
+                HeaderText = ElementData.NodeInfo["Ref"] + " : " + EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Bus"] + ' ' + elementRef[0] + ' ' + EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Drop"] + ' ' + elementRef[1] + ' ' + EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Rack"] + ' ' + RackNumber + ' ' + EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Slot"] + ' ' + SlotNumber;
             }
             NumOfDisplayBody = 3;
             EllipseText = new[] { "RUN", "ERR", "I/O" };
@@ -85,7 +85,7 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
             t.Foreground = new SolidColorBrush(Color.FromArgb(0xFF, 0x00, 0x00, 0x00));
             // This compares against the localized string, so it must use the same dictionary entry
             // that GetLabels emits.
-            if (t.Text.Equals(Resources.LanguageSpecificResourceLoader.Dictionary["Counter_Value"].ToString()))
+            if (t.Text.Equals(EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Counter_Value"].ToString()))
             {
                 t.HorizontalAlignment = HorizontalAlignment.Left;
                 t.TextWrapping = TextWrapping.Wrap;
@@ -111,9 +111,9 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
                     switch (colnum)
                     {
                         case 1:
-                            return new[] { Resources.LanguageSpecificResourceLoader.Dictionary["Internal_fault"].ToString(), Resources.LanguageSpecificResourceLoader.Dictionary["Communication_Fault_with_CPU"].ToString() };
+                            return new[] { EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Internal_fault"].ToString(), EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Communication_Fault_with_CPU"].ToString() };
                         case 2:
-                            return new[] { Resources.LanguageSpecificResourceLoader.Dictionary["Connector_Fault"].ToString(), Resources.LanguageSpecificResourceLoader.Dictionary["Configuration_Fault"].ToString() };
+                            return new[] { EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Connector_Fault"].ToString(), EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Configuration_Fault"].ToString() };
 
                         default:
                             return null;
@@ -124,11 +124,11 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
                         // Column 0 holds the row captions. The "Counter_Value" caption is matched
                         // by text in InitializeTextProperty to left-align and wrap it.
                         case 0:
-                            return new[] { "", Resources.LanguageSpecificResourceLoader.Dictionary["Counter_Value"].ToString() };
+                            return new[] { "", EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Counter_Value"].ToString() };
                         default:
                             // Columns 1..n map to _channelNumberList[colnum - 1]. The column count
                             // comes from the same template filter, so the index stays in range.
-                            return new[] { Resources.LanguageSpecificResourceLoader.Dictionary["Channel"] + " " + _channelNumberList[colnum - 1], "" };
+                            return new[] { EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Channel"] + " " + _channelNumberList[colnum - 1], "" };
                     }
 
                 default:
@@ -256,10 +256,10 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
                         // order follows the order the TextBoxes were collected in
                         // InitializeDisplayBoxes.
                         var value = int.Parse(result.Value[0].Value);
-                        ((TextBox)DisplayBlocks[0]).Text = ((value & 1) == 1 ? Resources.LanguageSpecificResourceLoader.Dictionary["Yes"] : Resources.LanguageSpecificResourceLoader.Dictionary["No"]).ToString();
-                        ((TextBox)DisplayBlocks[1]).Text = (((value >> 1) & 1) == 1 ? Resources.LanguageSpecificResourceLoader.Dictionary["Yes"] : Resources.LanguageSpecificResourceLoader.Dictionary["No"]).ToString();
-                        ((TextBox)DisplayBlocks[2]).Text = (((value >> 2) & 1) == 1 ? Resources.LanguageSpecificResourceLoader.Dictionary["Yes"] : Resources.LanguageSpecificResourceLoader.Dictionary["No"]).ToString();
-                        ((TextBox)DisplayBlocks[3]).Text = (((value >> 5) & 1) == 1 ? Resources.LanguageSpecificResourceLoader.Dictionary["Yes"] : Resources.LanguageSpecificResourceLoader.Dictionary["No"]).ToString();
+                        ((TextBox)DisplayBlocks[0]).Text = ((value & 1) == 1 ? EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Yes"] : EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["No"]).ToString();
+                        ((TextBox)DisplayBlocks[1]).Text = (((value >> 1) & 1) == 1 ? EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Yes"] : EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["No"]).ToString();
+                        ((TextBox)DisplayBlocks[2]).Text = (((value >> 2) & 1) == 1 ? EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Yes"] : EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["No"]).ToString();
+                        ((TextBox)DisplayBlocks[3]).Text = (((value >> 5) & 1) == 1 ? EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Yes"] : EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["No"]).ToString();
                     }
                     catch (Exception exception)
                     {
@@ -346,7 +346,7 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
                 // Channel headers are recognised by the localized "Channel" word in their text.
                 // Any other TextBlock containing that word would also be added and shift the
                 // header indices.
-                if (block.Text.Contains(Resources.LanguageSpecificResourceLoader.Dictionary["Channel"].ToString()))
+                if (block.Text.Contains(EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Channel"].ToString()))
                 {
                     _channelHeader.Add(block);
                 }

@@ -118,7 +118,7 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
             // Set the Disply Backgorund Color.
             DisplayBodyBrush = new[]
                         {
-                            Resources.CommonResourceLoader.Dictionary["BlackBrush"] as Brush,
+                            CommonResourceLoader.Dictionary["BlackBrush"] as Brush,
                             new LinearGradientBrush
                             {
                                EndPoint = new Point(0.5, 1),

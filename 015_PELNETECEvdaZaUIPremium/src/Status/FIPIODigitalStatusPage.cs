@@ -145,7 +145,7 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
             // mixed module adds body 4 for its outputs.
             this.NumOfDisplayBody = _inOutIdentificationEnum == DigitalEnum.FipioDigitalMixed ? 4 : 3;
             this.IsHeaderOnTop = new[] { false, false, true, true };
-            this.DisplayBodyBrush = new[] { Resources.CommonResourceLoader.Dictionary["BlackBrush"] as Brush, Resources.CommonResourceLoader.Dictionary["StatusBodyBackground"] as Brush, Resources.CommonResourceLoader.Dictionary["StatusBodyBackground"] as Brush, Resources.CommonResourceLoader.Dictionary["StatusBodyBackground"] as Brush };
+            this.DisplayBodyBrush = new[] { CommonResourceLoader.Dictionary["BlackBrush"] as Brush, CommonResourceLoader.Dictionary["StatusBodyBackground"] as Brush, CommonResourceLoader.Dictionary["StatusBodyBackground"] as Brush, CommonResourceLoader.Dictionary["StatusBodyBackground"] as Brush };
             var element = DiagnosticsResource.FindBusDropNumber(data);
             // The header text is set only when a bus drop connection point is found.
             if (element[1] != null)

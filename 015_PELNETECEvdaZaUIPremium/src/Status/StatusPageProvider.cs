@@ -7,6 +7,7 @@ using PELNETEC.EvdaZa.DataAbstraction;
 using PELNETEC.EvdaZa.UI.Common;
 using PELNETEC.EvdaZa.UI.Common.Status;
 using PELNETEC.EvdaZa.UIAbstraction;
+using ASIPage = PELNETEC.EvdaZa.UI.M340.Status.ASIPage;
 
 namespace PELNETEC.EvdaZa.UI.Premium.Status
 {

@@ -86,5 +86,15 @@ namespace PELNETEC.EvdaZa.UI.M340.Status.CANOpenInfo
         /// Master constant status value - NotConfigured
         /// </summary>
         NotConfigured = 7,
+
+        /// <summary>
+        /// Master status value - slave missing, configured but never seen
+        /// </summary>
+        Missing,
+
+        /// <summary>
+        /// Master status value - slave lost after it was seen
+        /// </summary>
+        Lost
     }
 }
