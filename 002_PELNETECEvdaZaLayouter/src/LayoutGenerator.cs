@@ -124,7 +124,7 @@ namespace PELNETEC.EvdaZa.Layouter
         /// Initialize runs and nothing is drawn. The option argument is not read; the layout
         /// direction comes from the combo box.
         /// </summary>
-        public static void GenerateLayout(Panel mainPanel, ILayoutData data, int numOfLevels, LayoutOptions? option)
+        public static void GenerateLayout(Panel mainPanel, ILayoutData data, int numOfLevels, LayoutOptions? option = null)
         {
             Initialize();
             if (numOfLevels != 0)

@@ -328,6 +328,53 @@ namespace PELNETEC.EvdaZa.Common
         }
 
         /// <summary>
+        /// Gets the key of the DIO address correction request.
+        /// </summary>
+        public static string DIOCorrectionKey
+        {
+            get { return "DIOCorrectionKey"; }
+        }
+
+        /// <summary>
+        /// True once an ERIO head module is configured.
+        /// </summary>
+        public static bool ContainsERIOHead { get; set; }
+
+        /// <summary>
+        /// Bus protocol tests on the level's DevType, case ignored.
+        /// </summary>
+        public static bool IsDIO(ILayoutLevel level)
+        {
+            return "DIO".Equals(IsAttributePresent(level.NodeInfo, DiagnosticsAttribute.DevType), StringComparison.CurrentCultureIgnoreCase);
+        }
+
+        public static bool IsERIO(ILayoutLevel level)
+        {
+            return "ERIO".Equals(IsAttributePresent(level.NodeInfo, DiagnosticsAttribute.DevType), StringComparison.CurrentCultureIgnoreCase);
+        }
+
+        public static bool IsRIO(ILayoutLevel level)
+        {
+            return "RIO".Equals(IsAttributePresent(level.NodeInfo, DiagnosticsAttribute.DevType), StringComparison.CurrentCultureIgnoreCase);
+        }
+
+        /// <summary>
+        /// Number of DIO buses in the configuration.
+        /// </summary>
+        public static int GetTotalNumOfDIOBuses()
+        {
+            return ConfigData.LayoutLevels.Count(IsDIO);
+        }
+
+        /// <summary>
+        /// Physical position of the CPU: the head of the local bus.
+        /// </summary>
+        public static string GetCPUPos()
+        {
+            return IsAttributePresent(ConfigData.LayoutLevels[0].NodeInfo, DiagnosticsAttribute.HeadPhysicalPosition);
+        }
+
+        /// <summary>
         /// Node info keys, separators and defaults of the status page headers.
         /// </summary>
         public static string NodePos { get { return "Pos"; } }

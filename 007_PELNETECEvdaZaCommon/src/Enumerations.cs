@@ -75,7 +75,8 @@ namespace PELNETEC.EvdaZa.Common
         Large,
         M340HMI,
         Small,
-        ZENOUI
+        ZENOUI,
+        Goliath
     }
 
     /// <summary>
@@ -222,7 +223,17 @@ namespace PELNETEC.EvdaZa.Common
         slot,
         template,
         type,
-        FIPIO
+        FIPIO,
+        DevType,
+        AddL,
+        Driver,
+        DevName,
+        BusAddress,
+        SlotNum,
+        MaxDrpNum,
+        MODDEF,
+        HeadPhysicalPosition,
+        DevErrorAddress
     }
 
     /// <summary>
@@ -247,7 +258,8 @@ namespace PELNETEC.EvdaZa.Common
         Italian,
         Spanish,
         German,
-        Chinese
+        Chinese,
+        Chinese_Simplified_PRC = Chinese
     }
 
     /// <summary>

@@ -12,7 +12,17 @@ namespace PELNETEC.EvdaZa.UIProvider
     /// </summary>
     public interface IUIProvider
     {
-        IPageNavigator GetPageNavigator();
+        ISlider GetSlider { get; }
+
+        IHelp GetHelp { get; }
+
+        ComboBox CustomComboBox { get; }
+
+        ComboBox ZoomComboBox { get; }
+
+        FrameworkElement GetErrorObject();
+
+        string GetPlatformBasedResoureInfo(string resourceKey);
 
         IRack GetRack(ILayoutRack rack,IVirtualCanvas ic, int busnum); 
 

@@ -6,7 +6,8 @@ namespace PELNETEC.EvdaZa.DataProvider
     {
         XMLFile,
         WebService,
-        Simulation
+        Simulation,
+        LayoutDataSource = XMLFile
     }
 
     public interface IDataProvider
