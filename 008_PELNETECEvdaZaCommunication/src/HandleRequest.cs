@@ -220,7 +220,7 @@ namespace PELNETEC.EvdaZa.Communication
         /// <param name="add">BOOL variable address to read.</param>
         /// <param name="type">type of bol: Input, Output</param>
         /// <param name="appCSK">Application CSK.</param>
-        /// <param name="userstate">User State reference.</param>
+        /// <param name="userstate">The value to write, e.g. "0X6" (no listener is notified of a write).</param>
         public static void WriteBol(string add, string type, uint appCSK, string userstate)
         {
             // Create read request and place in the Requests Queue

@@ -1,0 +1,200 @@
+// Stand-in for the PLC: its variables, run state, configuration id, configuration and Ethernet counters.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Xml.Linq;
+
+namespace Plc
+{
+    /// <summary>
+    /// What the PLC stand-in knows; every member is safe to call from any thread.
+    /// An address nobody set reads as "healthy" for the program's readers: a CPU STATUS address of the
+    /// configuration (LayoutIOGroup type="STATUS" adrress=...) follows RUN/STOP as 1/0; any other BOOL
+    /// reads 1 (status flags: IsTrue means healthy); a WORD read in a row (ReadConsecutiveBol: bus health
+    /// words, a set bit is a present and healthy drop or slot) reads 65535; anything else reads 0 (no
+    /// fault bit set). RB_IOExChange reads the variable "BUS.DROP.RACK.SLOT" (a module status word).
+    /// </summary>
+    public sealed class PlcState
+    {
+        private readonly object _sync = new object();
+        private readonly Dictionary<string, string> _variables = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        private HashSet<string> _runFlags = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+        private string _configPath;
+        private long _rxFrames, _txFrames;
+        // Per port 0..4: frames received, frames sent, octets received, octets sent.
+        private readonly long[,] _ports = new long[5, 4];
+
+        public bool Running { get; private set; } = true;
+
+        /// <summary>The configuration (application) id; GetConfId returns it, a new one makes the program reload.</summary>
+        public long ConfId { get; private set; } = 12345;
+
+        /// <summary>When the configuration last changed (start or "conf").</summary>
+        public DateTime ChangedAt { get; private set; } = DateTime.Now;
+
+        public XDocument Configuration { get; private set; }
+
+        /// <summary>The configuration file, zlib-compressed (RFC 1950), as the program downloads it.</summary>
+        public byte[] ZippedConfiguration { get; private set; }
+
+        public byte[] PlainConfiguration { get; private set; }
+
+        /// <summary>Reads the configuration file: its modules, its CPU STATUS addresses and the bytes it serves.</summary>
+        public void Load(string path)
+        {
+            byte[] plain = File.ReadAllBytes(path);
+            var doc = XDocument.Load(new MemoryStream(plain));
+            var packed = new MemoryStream();
+            using (var z = new ZLibStream(packed, CompressionLevel.Optimal, true)) z.Write(plain, 0, plain.Length);
+            var flags = doc.Descendants("LayoutIOGroup")
+                .Where(g => (string)g.Attribute("type") == "STATUS" && g.Attribute("adrress") != null)
+                .Select(g => (string)g.Attribute("adrress"));
+            lock (_sync)
+            {
+                _configPath = path;
+                Configuration = doc;
+                PlainConfiguration = plain;
+                ZippedConfiguration = packed.ToArray();
+                _runFlags = new HashSet<string>(flags, StringComparer.OrdinalIgnoreCase);
+            }
+        }
+
+        /// <summary>A command as typed on standard input: set ADDRESS VALUE, run, stop, conf ID. Returns the answer.</summary>
+        public string Command(string line)
+        {
+            var words = (line ?? "").Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0) return "";
+            switch (words[0].ToLowerInvariant())
+            {
+                case "set" when words.Length == 3:
+                    Write(words[1], words[2]);
+                    return words[1] + " = " + Read(words[1], "", false);
+                case "run":
+                    Running = true;
+                    return "RUN";
+                case "stop":
+                    Running = false;
+                    return "STOP";
+                case "conf" when words.Length == 2:
+                    long id = long.Parse(words[1], CultureInfo.InvariantCulture);
+                    lock (_sync)
+                    {
+                        ConfId = id;
+                        ChangedAt = DateTime.Now;
+                    }
+                    if (_configPath != null) Load(_configPath);
+                    return "configuration id " + id;
+                default:
+                    return "commands: set ADDRESS VALUE | run | stop | conf ID | quit";
+            }
+        }
+
+        /// <summary>The value at the address: the one written, else the healthy default (see the class).</summary>
+        public string Read(string address, string type, bool inRow)
+        {
+            lock (_sync)
+            {
+                string value;
+                if (_variables.TryGetValue(address, out value)) return value;
+                if (_runFlags.Contains(address)) return Running ? "1" : "0";
+            }
+            if (type == "BOOL") return "1";
+            if (type == "WORD" && inRow) return "65535";
+            return "0";
+        }
+
+        /// <summary>Count values from the address on; hex addresses count up, others get "+i".</summary>
+        public IEnumerable<string> ReadInRow(string address, long count, string type)
+        {
+            uint start;
+            bool hex = uint.TryParse(address, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out start);
+            for (long i = 0; i < count; i++)
+            {
+                string at = i == 0 ? address : hex ? (start + (uint)i).ToString("X8") : address + "+" + i;
+                yield return Read(at, type, true);
+            }
+        }
+
+        /// <summary>Stores a value; "0x10"/"0X10" (as the program writes commands) is stored as decimal 16.</summary>
+        public void Write(string address, string value)
+        {
+            long number;
+            if (value.StartsWith("0x", StringComparison.OrdinalIgnoreCase)
+                && long.TryParse(value.Substring(2), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out number))
+            {
+                value = number.ToString(CultureInfo.InvariantCulture);
+            }
+            lock (_sync) _variables[address] = value;
+        }
+
+        /// <summary>
+        /// The module at bus/drop/rack/slot as FindBusLevelInformation numbers them: the Address
+        /// attributes of LayoutLevel, LayoutRackGroup and LayoutRack (0 when absent) and the element's
+        /// Slot (-1 counts as 0, after an element at slot 0).
+        /// </summary>
+        public XElement FindModule(int bus, int drop, int rack, int slot)
+        {
+            Func<XElement, string, int> number = (e, name) =>
+            {
+                int n;
+                return int.TryParse((string)e.Attribute(name), out n) ? n : 0;
+            };
+            var root = Configuration.Root;
+            var candidates = root.Elements("LayoutLevel").Where(l => number(l, "Address") == bus)
+                .SelectMany(l => l.Elements("LayoutRackGroup")).Where(g => number(g, "Address") == drop)
+                .SelectMany(g => g.Elements("LayoutRack")).Where(r => number(r, "Address") == rack)
+                .SelectMany(r => r.Elements("LayoutElement")).ToList();
+            return candidates.FirstOrDefault(e => number(e, "Slot") == slot)
+                ?? candidates.FirstOrDefault(e => slot == 0 && (string)e.Attribute("Slot") == "-1");
+        }
+
+        /// <summary>True for a module with a CPU STATUS group: its RUN LED blinks in STOP.</summary>
+        public bool IsCpu(XElement module)
+        {
+            return module.Elements("LayoutIOGroup").Any(g => (string)g.Attribute("type") == "STATUS");
+        }
+
+        /// <summary>One SOAP exchange went through the internal port 0 and the external port 1.</summary>
+        public void CountExchange(int requestBytes, int responseBytes)
+        {
+            lock (_sync)
+            {
+                _rxFrames++;
+                _txFrames++;
+                for (int port = 0; port <= 1; port++)
+                {
+                    _ports[port, 0]++;
+                    _ports[port, 1]++;
+                    _ports[port, 2] += requestBytes;
+                    _ports[port, 3] += responseBytes;
+                }
+            }
+        }
+
+        /// <summary>Frames received and sent by the Ethernet board since the last clear.</summary>
+        public long[] BoardCounters()
+        {
+            lock (_sync) return new[] { _rxFrames, _txFrames };
+        }
+
+        /// <summary>Frames received, frames sent, octets received, octets sent on the port since its last clear.</summary>
+        public long[] PortCounters(int port)
+        {
+            lock (_sync) return new[] { _ports[port, 0], _ports[port, 1], _ports[port, 2], _ports[port, 3] };
+        }
+
+        public void ClearBoardCounters()
+        {
+            lock (_sync) _rxFrames = _txFrames = 0;
+        }
+
+        public void ClearPortCounters(int port)
+        {
+            lock (_sync)
+                for (int i = 0; i < 4; i++) _ports[port, i] = 0;
+        }
+    }
+}
