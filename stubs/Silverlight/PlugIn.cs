@@ -299,7 +299,7 @@ namespace System.Windows.Hosting
             Colour(sb, "fill", (e as Shape)?.Fill);
             Colour(sb, "stroke", (e as Shape)?.Stroke);
             Colour(sb, "bg", (e as Panel)?.Background ?? (e as Control)?.Background ?? (e as Border)?.Background);
-            Colour(sb, "fg", (e as TextBlock)?.Foreground ?? (e as Control)?.Foreground);
+            if (text != null) Colour(sb, "fg", (e as TextBlock)?.Foreground ?? (e as Control)?.Foreground);
             string tip = TipText(ToolTipService.GetToolTip(e));
             if (!string.IsNullOrEmpty(tip)) sb.Append(" tip=\"").Append(tip.Replace("\n", "\\n").Replace("\r", "")).Append('"');
             sb.AppendLine();
