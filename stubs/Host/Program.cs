@@ -67,6 +67,7 @@ namespace PELNETEC.EvdaZa.Host
                 else if (line != "screen" && !PlugIn.Command(line))
                     Console.WriteLine("not done: " + line);
                 Console.Write(PlugIn.Screen());
+                Console.WriteLine();
                 Console.Out.Flush();
             }
             PlugIn.Stop();
