@@ -79,7 +79,9 @@ namespace Plc
             string path = request.Url.AbsolutePath;
             try
             {
-                if (request.HttpMethod == "GET" && path == "/" + ConfigurationFileName)
+                if (request.HttpMethod == "GET" && State.PlainConfiguration == null)
+                    Reply(context, 404, "text/plain", Encoding.UTF8.GetBytes("no configuration"));
+                else if (request.HttpMethod == "GET" && path == "/" + ConfigurationFileName)
                     Reply(context, 200, "application/octet-stream", State.ZippedConfiguration);
                 else if (request.HttpMethod == "GET" && path == "/rackconfig.xml")
                     Reply(context, 200, "text/xml", State.PlainConfiguration);
@@ -139,6 +141,10 @@ namespace Plc
 
         private XElement Umas(XElement op)
         {
+            // A request made for another configuration than the PLC's is refused, as after a download.
+            var conf = op.Element(op.Name.Namespace + "ConfId");
+            if (conf != null && (long)conf != State.ConfId)
+                throw new InvalidOperationException("The configuration id " + conf.Value + " is not the PLC's");
             switch (op.Name.LocalName)
             {
                 case "GetConfId":

@@ -45,6 +45,12 @@ namespace Plc
         /// <summary>Reads the configuration file: its modules, its CPU STATUS addresses and the bytes it serves.</summary>
         public void Load(string path)
         {
+            if (!File.Exists(path))
+            {
+                // A PLC without a configuration file: the program's download gets "not found".
+                lock (_sync) { _configPath = null; Configuration = new XDocument(); PlainConfiguration = ZippedConfiguration = null; }
+                return;
+            }
             byte[] plain = File.ReadAllBytes(path);
             var doc = XDocument.Load(new MemoryStream(plain));
             var packed = new MemoryStream();

@@ -135,7 +135,13 @@ namespace System.Windows.Hosting
                 case "move":
                     return Invoke(() => Move(target, double.Parse(words[2], inv), double.Parse(words[3], inv)));
                 case "wheel": return Invoke(() => Wheel(target, int.Parse(words[2], inv)));
-                case "key": return Invoke(() => KeyPress(target, words.Length > 2 && words[2] == "ctrl"));
+                case "key":
+                    {
+                        bool ctrl = words.Length > 2 && words[2] == "ctrl";
+                        if (!Invoke(() => KeyPress(target, ctrl, true))) return false;
+                        Thread.Sleep(100); // a short press: the key is down for a few loop turns
+                        return Invoke(() => KeyPress(target, ctrl, false));
+                    }
                 case "select": return Invoke(() => WithTarget<Selector>(target, s => s.SelectedIndex = int.Parse(words[2], inv)));
                 case "slide": return Invoke(() => WithTarget<RangeBase>(target, s => s.Value = double.Parse(words[2], inv)));
                 default: return false;
@@ -156,7 +162,8 @@ namespace System.Windows.Hosting
             for (var p = e; p != null; p = p.VisualParent) yield return p;
         }
 
-        /// <summary>The visible element with that x:Name, else the first whose shown text is that text.</summary>
+        /// <summary>The visible element with that x:Name, else the first whose shown text is that text (an underscore
+        /// for a space), else the first of that type.</summary>
         public static UIElement Find(string target)
         {
             var root = Application.Current?.RootVisual;
@@ -164,7 +171,8 @@ namespace System.Windows.Hosting
             var all = Visible(root).ToList();
             return all.FirstOrDefault(e => (e as FrameworkElement)?.Name == target)
                 ?? all.FirstOrDefault(e => ShownText(e) == target)
-                ?? all.FirstOrDefault(e => ShownText(e)?.Trim() == target.Replace('_', ' '));
+                ?? all.FirstOrDefault(e => ShownText(e)?.Trim() == target.Replace('_', ' '))
+                ?? all.FirstOrDefault(e => e.GetType().Name == target);
         }
 
         private static IEnumerable<UIElement> Visible(UIElement e)
@@ -247,7 +255,7 @@ namespace System.Windows.Hosting
             { Input.Key.Right, 39 }, { Input.Key.Down, 40 }, { Input.Key.Enter, 13 }, { Input.Key.Space, 32 },
         };
 
-        private static bool KeyPress(string name, bool ctrl)
+        private static bool KeyPress(string name, bool ctrl, bool down)
         {
             Key key;
             if (!Enum.TryParse(name, true, out key)) return false;
@@ -264,10 +272,16 @@ namespace System.Windows.Hosting
                     return args.Handled;
                 });
             };
-            if (ctrl) { Keyboard.Modifiers = ModifierKeys.Control; raise(Input.Key.Ctrl, true); }
-            raise(key, true);
-            raise(key, false);
-            if (ctrl) { raise(Input.Key.Ctrl, false); Keyboard.Modifiers = ModifierKeys.None; }
+            if (down)
+            {
+                if (ctrl) { Keyboard.Modifiers = ModifierKeys.Control; raise(Input.Key.Ctrl, true); }
+                raise(key, true);
+            }
+            else
+            {
+                raise(key, false);
+                if (ctrl) { raise(Input.Key.Ctrl, false); Keyboard.Modifiers = ModifierKeys.None; }
+            }
             return true;
         }
 
@@ -300,10 +314,37 @@ namespace System.Windows.Hosting
             Colour(sb, "stroke", (e as Shape)?.Stroke);
             Colour(sb, "bg", (e as Panel)?.Background ?? (e as Control)?.Background ?? (e as Border)?.Background);
             if (text != null) Colour(sb, "fg", (e as TextBlock)?.Foreground ?? (e as Control)?.Foreground);
+            double left = Canvas.GetLeft(e), top = Canvas.GetTop(e);
+            var inv = CultureInfo.InvariantCulture;
+            if (left != 0 || top != 0) sb.Append(" at=").Append(Math.Round(left, 1).ToString(inv)).Append(',').Append(Math.Round(top, 1).ToString(inv));
+            Transformed(sb, e.RenderTransform);
+            if (e is ScrollViewer sv && (sv.HorizontalOffset != 0 || sv.VerticalOffset != 0))
+                sb.Append(" scroll=").Append(sv.HorizontalOffset.ToString(inv)).Append(',').Append(sv.VerticalOffset.ToString(inv));
             string tip = TipText(ToolTipService.GetToolTip(e));
             if (!string.IsNullOrEmpty(tip)) sb.Append(" tip=\"").Append(tip.Replace("\n", "\\n").Replace("\r", "")).Append('"');
             sb.AppendLine();
             foreach (var c in e.VisualChildren.ToList()) Print(c, depth + 1, sb);
+        }
+
+        /// <summary>The element's zoom and shift, where its transforms make any.</summary>
+        private static void Transformed(StringBuilder sb, Transform transform)
+        {
+            double scale = 1, x = 0, y = 0;
+            Action<Transform> add = null;
+            add = t =>
+            {
+                switch (t)
+                {
+                    case ScaleTransform st: scale *= st.ScaleX; break;
+                    case TranslateTransform tt: x += tt.X; y += tt.Y; break;
+                    case CompositeTransform ct: scale *= ct.ScaleX; x += ct.TranslateX; y += ct.TranslateY; break;
+                    case TransformGroup g: foreach (var c in g.Children) add(c); break;
+                }
+            };
+            add(transform);
+            var inv = CultureInfo.InvariantCulture;
+            if (Math.Abs(scale - 1) > 1e-9) sb.Append(" zoom=").Append(Math.Round(scale, 3).ToString(inv));
+            if (x != 0 || y != 0) sb.Append(" shift=").Append(Math.Round(x, 1).ToString(inv)).Append(',').Append(Math.Round(y, 1).ToString(inv));
         }
 
         private static void Colour(StringBuilder sb, string what, Brush brush)

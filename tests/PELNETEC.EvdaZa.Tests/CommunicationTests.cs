@@ -1,3 +1,7 @@
+using PELNETEC.EvdaZa.Communication.UmasWebService;
+using PELNETEC.EvdaZa.Communication.EthernetWebService;
+using System.ServiceModel;
+using System.Reflection;
 using System.Collections.ObjectModel;
 using System.IO;
 using System.Net;
@@ -29,6 +33,7 @@ namespace PELNETEC.EvdaZa.Tests
             ConfigPath = Path.Combine(Path.GetTempPath(), "plc-" + Port + ".xml");
             File.WriteAllText(ConfigPath, Config);
             Plc.Start(Port, ConfigPath);
+            Plc.Command("conf 1"); // the application id the requests carry
             PlugIn.Start(typeof(Application));
             Ui(() => Application.Current.Resources["IPAddress"] = "localhost:" + Port);
         }
@@ -137,7 +142,7 @@ namespace PELNETEC.EvdaZa.Tests
             var plc = Call("plc", () => HandleRequest.GetPLCInfo("plc"));
             Assert.Equal(new[] { "TSX P57 154M", "2", "4194304", "3" }, new[] { plc[7].Value, plc[10].Value, plc[11].Value, plc[18].Value });
 
-            Assert.Equal(new[] { "12345" }, Values(Call("file", () => HandleRequest.GetFileChangeStatus("file"))));
+            Assert.Equal(new[] { "1" }, Values(Call("file", () => HandleRequest.GetFileChangeStatus("file"))));
             _f.Plc.Command("conf 777");
             try
             {
@@ -145,7 +150,7 @@ namespace PELNETEC.EvdaZa.Tests
             }
             finally
             {
-                _f.Plc.Command("conf 12345");
+                _f.Plc.Command("conf 1");
             }
         }
 
@@ -209,6 +214,28 @@ namespace PELNETEC.EvdaZa.Tests
                 _f.Plc.Start(_f.Port, _f.ConfigPath);
             }
             Assert.Equal("3", Call("status", () => HandleRequest.GetPlcStatus("status"))[0].Value);
+        }
+
+        [Fact]
+        public void ExitClosesTheSoapClients()
+        {
+            var binding = new BasicHttpBinding();
+            var umas = new UmasSoapClient(binding, new EndpointAddress("http://localhost:1/ws/Umas"));
+            var eth = new EthSoapClient(binding, new EndpointAddress("http://localhost:1/ws/Eth"));
+            umas.Open();
+            eth.Open();
+            var (usedUmas, usedEth) = (HandleRequest.Umasclient, HandleRequest.EthernetClient);
+            (HandleRequest.Umasclient, HandleRequest.EthernetClient) = (umas, eth);
+            try
+            {
+                typeof(App).GetMethod("ApplicationExit", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { null, EventArgs.Empty });
+
+                Assert.True(SpinWait.SpinUntil(() => umas.State == CommunicationState.Closed && eth.State == CommunicationState.Closed, 5000));
+            }
+            finally
+            {
+                (HandleRequest.Umasclient, HandleRequest.EthernetClient) = (usedUmas, usedEth);
+            }
         }
     }
 }

@@ -73,17 +73,30 @@ namespace PELNETEC.EvdaZa.Tests
             return screen.ToString();
         }
 
-        /// <summary>Waits, a little at a time, until the screen shows the text; returns that screen.</summary>
-        public string WaitFor(string text, double seconds = 30)
+        /// <summary>Waits, a little at a time, until a line of the screen shows all the parts; returns that screen.</summary>
+        public string WaitFor(params string[] parts)
         {
             string screen = "";
-            for (double waited = 0; waited < seconds; waited += 0.5)
+            for (int turn = 0; turn < 60; turn++)
             {
                 screen = Do("wait 0.5");
-                if (screen.Contains(text)) return screen;
+                if (Shows(screen, parts)) return screen;
             }
-            Assert.Fail("the screen never showed " + text + ":\n" + screen + "\n" + Errors);
+            Assert.Fail("the screen never showed " + string.Join(" ", parts) + ":\n" + screen + "\n" + Errors);
             return screen;
+        }
+
+        /// <summary>True when one line of the screen holds all the parts.</summary>
+        public static bool Shows(string screen, params string[] parts)
+        {
+            return screen.Split('\n').Any(line => parts.All(line.Contains));
+        }
+
+        /// <summary>Waits until the host has written the text on standard error; returns what it wrote.</summary>
+        public string WaitForError(string text, double seconds = 30)
+        {
+            Assert.True(SpinWait.SpinUntil(() => { lock (Errors) return Errors.ToString().Contains(text); }, TimeSpan.FromSeconds(seconds)), "no " + text + " in:\n" + Errors);
+            lock (Errors) return Errors.ToString();
         }
 
         public void Dispose()
