@@ -564,5 +564,47 @@ namespace PELNETEC.EvdaZa.Common
             }
             return false;
         }
+
+        /// <summary>
+        /// Keys of the Quantum pages, each its own name: language dictionary keys of the labels,
+        /// request keys (CRAS908, ReadPort + port number) and brush keys.
+        /// </summary>
+        public static string Bus { get { return "Bus"; } }
+        public static string Drop { get { return "Drop"; } }
+        public static string Rack { get { return "Rack"; } }
+        public static string Slot { get { return "Slot"; } }
+        public static string Status { get { return "Status"; } }
+        public static string Reference { get { return "Reference"; } }
+        public static string Running { get { return "Running"; } }
+        public static string Stopped { get { return "Stopped"; } }
+        public static string Port { get { return "Port"; } }
+        public static string Reset_Counters { get { return "Reset_Counters"; } }
+        public static string Host_name { get { return "Host_name"; } }
+        public static string MAC_Address { get { return "MAC_Address"; } }
+        public static string IP_Address { get { return "IP_Address"; } }
+        public static string Subnet_mask { get { return "Subnet_mask"; } }
+        public static string Gateway { get { return "Gateway"; } }
+        public static string Internal_Port { get { return "Internal_Port"; } }
+        public static string Interface_label { get { return "Interface_label"; } }
+        public static string Speed_Operational { get { return "Speed_Operational"; } }
+        public static string Duplex_Operational { get { return "Duplex_Operational"; } }
+        public static string Frames_tramsit_OK { get { return "Frames_tramsit_OK"; } }
+        public static string Frames_received_OK { get { return "Frames_received_OK"; } }
+        public static string Collisions { get { return "Collisions"; } }
+        public static string Excessive_Collisions { get { return "Excessive_Collisions"; } }
+        public static string Late_Collision { get { return "Late_Collision"; } }
+        public static string CRC_Errors { get { return "CRC_Errors"; } }
+        public static string Number_Bytes_Received { get { return "Number_Bytes_Received"; } }
+        public static string Number_Inbound_Packets_Error { get { return "Number_Inbound_Packets_Error"; } }
+        public static string Number_Inbound_Packets_Discard { get { return "Number_Inbound_Packets_Discard"; } }
+        public static string Number_Bytes_Sent { get { return "Number_Bytes_Sent"; } }
+        public static string Number_Outbound_Packets_Error { get { return "Number_Outbound_Packets_Error"; } }
+        public static string Number_Outbound_Packets_Discard { get { return "Number_Outbound_Packets_Discard"; } }
+        public static string Ethernet_Configuration { get { return "Ethernet_Configuration"; } }
+        public static string Port_Statistics { get { return "Port_Statistics"; } }
+        public static string CRAS908 { get { return "CRAS908"; } }
+        public static string ReadPort { get { return "ReadPort"; } }
+        public static string StatusBodyBackground { get { return "StatusBodyBackground"; } }
+        public static string StatusHeaderBackground { get { return "StatusHeaderBackground"; } }
     }
 }

@@ -48,7 +48,14 @@ namespace PELNETEC.EvdaZa.Common
         FipioDigitalInput,
         Generic,
         TypePremiumAnalog,
-        Unknown
+        Unknown,
+        AnalogBase,
+        CRA507,
+        EtherNet,
+        None,
+        Quantum,
+        RIO_DRIVER,
+        Rack
     }
 
     /// <summary>
@@ -94,6 +101,18 @@ namespace PELNETEC.EvdaZa.Common
         Offline,
         SwitchedOff,
         Secondary,
+        NOT_READY,
+        INACTIVE,
+        ACTIVE,
+        INVALID,
+        UNKNOWN,
+        NotConfigured,
+        Inactive,
+        Active_primary,
+        Active_StandBy,
+        Unknown,
+        Backup,
+        NotConnected
     }
     /// <summary>
     /// Member names are used as text through ToString for case-insensitive lookups in node info
@@ -233,7 +252,49 @@ namespace PELNETEC.EvdaZa.Common
         MaxDrpNum,
         MODDEF,
         HeadPhysicalPosition,
-        DevErrorAddress
+        DevErrorAddress,
+        ADDRESS,
+        AppID,
+        AreaIW,
+        AreaType,
+        BaseOffset,
+        Bit_Name,
+        CPUStatus,
+        DataType,
+        DeviceReference,
+        DropDescription,
+        EngineDescriptiveName,
+        GroupName,
+        HOST,
+        ID,
+        IOAddress,
+        IOLIST,
+        IOReadReference,
+        IORepeationCount,
+        ISRAdressInput,
+        ISR_Data_Type,
+        ISR_No_of_Consecutive_Objects,
+        Id,
+        IpAddress,
+        IsHotStandByCPUCardFor140Model,
+        IsHotStandByCPUCardFor84Model,
+        LOGICNODE,
+        ObjectType,
+        Operation,
+        PLCTag,
+        POSITION,
+        Parameter,
+        ParameterType,
+        PowerSupplySpecs,
+        Power_Supply,
+        ReadAddressCount,
+        ReadAddressType,
+        SEC_ADDRESS,
+        SerialNumber,
+        Slot_Number,
+        UNITYPE,
+        UnsignedInt16,
+        VarName
     }
 
     /// <summary>
@@ -259,7 +320,15 @@ namespace PELNETEC.EvdaZa.Common
         Spanish,
         German,
         Chinese,
-        Chinese_Simplified_PRC = Chinese
+        Chinese_Simplified_PRC = Chinese,
+        EN = English,
+        FR = French,
+        GE = German,
+        IT = Italian,
+        SP = Spanish,
+        CH = Chinese,
+        EnglishUSA = English,
+        ChineseZh = Chinese
     }
 
     /// <summary>
@@ -290,6 +359,10 @@ namespace PELNETEC.EvdaZa.Common
         bol,
         dINT,
         uint16,
-        uint32
+        uint32,
+        DigIO8,
+        DigIO16,
+        DigIO32,
+        Unity
     }
 }

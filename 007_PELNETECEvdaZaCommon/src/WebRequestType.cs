@@ -8,6 +8,7 @@ namespace PELNETEC.EvdaZa.Common
     {
         PLCInfo = 0,
         MemoryRead = 1,
-        EthDiagRead = 2
+        EthDiagRead = 2,
+        GetBusBasedStatusData = 3
     }
 }

@@ -127,7 +127,7 @@ namespace PELNETEC.EvdaZa.UI.CANOpen.Common
             // leaves these unset gives the rack no fixed size.
             canDeviceUI.Rack.Width = element.Element.Width;
             canDeviceUI.Rack.Height = element.Element.Height;
-            canDeviceUI.Rack.Children.Add((UIElement)element.Element);
+            ((Panel)canDeviceUI.Rack).Children.Add((UIElement)element.Element);
             // The panel's tooltip is copied onto the rack so that hovering anywhere over the slot
             // shows it, not just over the drawn panel.
             System.Windows.Controls.ToolTipService.SetToolTip((DependencyObject)canDeviceUI.Rack, System.Windows.Controls.ToolTipService.GetToolTip((DependencyObject)element.Element));

@@ -59,7 +59,7 @@ namespace PELNETEC.EvdaZa.UI.M340.Common
         /// <summary>
         /// Gets or sets number of element.
         /// </summary>
-        private int NumOfElement { get; set; }
+        public int NumOfElement { get; set; }
 
         /// <summary>
         /// Gets or sets Rack.
@@ -75,6 +75,20 @@ namespace PELNETEC.EvdaZa.UI.M340.Common
         /// Gets or sets layout data of the bus.
         /// </summary>
         public ILayoutLevel Bus { get; set; }
+
+        public ILayoutRackGroup Drop { get; set; }
+
+        public UIElementFamily RackIdentifier { get; set; }
+
+        public bool IsError { get; set; }
+
+        /// <summary>
+        /// The module on this rack that shows the given layout element, or null.
+        /// </summary>
+        public IElement Contains(ILayoutElement elem)
+        {
+            return this.LayoutRoot.Children.OfType<IElement>().FirstOrDefault(e => e.ElementData == elem);
+        }
 
         /// <summary>
         /// Intializes the rack for a M340.

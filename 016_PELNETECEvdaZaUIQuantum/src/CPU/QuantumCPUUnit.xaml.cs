@@ -36,6 +36,7 @@ namespace PELNETEC.EvdaZa.UI.Quantum.CPU
     using PELNETEC.EvdaZa.UI.Common.Status;
     using PELNETEC.EvdaZa.UI.Quantum.DeviceRef;
     using PELNETEC.EvdaZa.UI.Quantum.Status;
+    using StatusPageCreator = PELNETEC.EvdaZa.UI.Common.Status.StatusPageCreator;
     using PELNETEC.EvdaZa.UIAbstraction;
 
     #endregion

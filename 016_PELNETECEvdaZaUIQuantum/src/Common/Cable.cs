@@ -84,6 +84,8 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Common
            set;
        }
 
+       public IRack Rack { get; set; }
+
        #endregion
     }
 }

@@ -95,6 +95,8 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Common
 			}
 		}
 
+		public IRack Rack { get; set; }
+
 		#endregion
 	}
 }

@@ -93,6 +93,16 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Common
             get { return 0.1d; }
         }
 
+        public double MaxScaleValue
+        {
+            get { return 2d; }
+        }
+
+        public void ResetTransformValues()
+        {
+            ((TransformGroup)RenderTransform).Children.Clear();
+        }
+
         /// <summary>
         /// E.g. maxsize 1000 gives a limit of 0.5; ScaleCrossed fires at overall scale 0.5 and
         /// above.

@@ -57,6 +57,11 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Common
 		/// </summary>
 		IScalingPanel IVirtualCanvas.ParentPanel{get; set; }
 
+		public void HandleMouseEvent(bool isHandle)
+		{
+			IsHitTestVisible = isHandle;
+		}
+
 		#endregion
 	}
 

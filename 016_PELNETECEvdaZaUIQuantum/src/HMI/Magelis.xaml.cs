@@ -78,6 +78,12 @@ namespace PELNETEC.EvdaZa.UI.Quantum.HMI
             throw new NotImplementedException();
         }
 
+        public bool ChangeDeviceStatus(string word, int dropnum, bool isgeneric)
+        {
+            // The tile holds no slots, so none is reported empty.
+            return false;
+        }
+
         #endregion
         UIElementFamily IRack.RackIdentifier
         {

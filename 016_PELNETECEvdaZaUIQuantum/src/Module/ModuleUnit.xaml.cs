@@ -10,6 +10,7 @@ using PELNETEC.EvdaZa.Common;
 using PELNETEC.EvdaZa.Resources.Common;
 using PELNETEC.EvdaZa.UI.Quantum.Common;
 using PELNETEC.EvdaZa.UI.Quantum.Status;
+using StatusPageCreator = PELNETEC.EvdaZa.UI.Common.Status.StatusPageCreator;
 using PELNETEC.EvdaZa.UIAbstraction;
 using PELNETEC.EvdaZa.UI.Quantum.DeviceRef;
 using System.Collections.Generic;

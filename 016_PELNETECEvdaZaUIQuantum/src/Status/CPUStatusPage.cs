@@ -25,7 +25,7 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Status
     /// <summary>
     /// class CPUStatusPage
     /// </summary>
-    public sealed class CPUStatusPage : StatusPageBase
+    public sealed class CPUStatusPage : UI.Common.Status.StatusPageBase
     {
 
         #region Private Class Variable

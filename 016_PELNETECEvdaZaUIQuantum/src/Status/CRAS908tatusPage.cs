@@ -13,7 +13,7 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Status
   using PELNETEC.EvdaZa.Resources.Quantum;
   using PELNETEC.EvdaZa.UIAbstraction;
   using PELNETEC.EvdaZa.Communication;
-  public sealed class CRAS908tatusPage : Common.Status.StatusPageBase
+  public sealed class CRAS908tatusPage : UI.Common.Status.StatusPageBase
   {     
     private const string KeyName = "LCL_RIOBUS_STATUS";     
     private static int _maxEntry;

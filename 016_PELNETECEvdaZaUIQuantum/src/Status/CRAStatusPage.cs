@@ -18,7 +18,7 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Status
     /// <summary>
     /// Display CRA Status Page.
     /// </summary>
-    public sealed class CRAStatusPage : StatusPageBase
+    public sealed class CRAStatusPage : UI.Common.Status.StatusPageBase
     {
         /// <summary>
         /// Number of value entries on the page.

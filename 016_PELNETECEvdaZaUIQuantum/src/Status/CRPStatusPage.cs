@@ -18,7 +18,7 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Status
     /// <summary>
     /// CRP Status page
     /// </summary>
-    public sealed class CRPStatusPage : StatusPageBase
+    public sealed class CRPStatusPage : UI.Common.Status.StatusPageBase
     {
         /// <summary>
         /// Static, so every instance of this page shares one value. The layout overrides and both

@@ -18,7 +18,7 @@ using Utility = PELNETEC.EvdaZa.UI.Common.Utility;
 
 namespace PELNETEC.EvdaZa.UI.Quantum.Status
 {
-    public class DigitalStatusPage : StatusPageBase
+    public class DigitalStatusPage : UI.Common.Status.StatusPageBase
     {
         /// <summary>
         /// Static, so the field is shared by all instances of the page.

@@ -14,7 +14,7 @@ using System;
 
 namespace PELNETEC.EvdaZa.UI.Quantum.Status
 {
-    public sealed class NOCStatusPage : StatusPageBase
+    public sealed class NOCStatusPage : UI.Common.Status.StatusPageBase
     {
         #region Constructor
 

@@ -13,7 +13,7 @@ using PELNETEC.EvdaZa.Communication;
 
 namespace PELNETEC.EvdaZa.UI.Quantum.Status
 {
-    public sealed class NOEStatusPage : StatusPageBase
+    public sealed class NOEStatusPage : UI.Common.Status.StatusPageBase
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="NOEStatusPage"/> class.

@@ -12,6 +12,7 @@ using PELNETEC.EvdaZa.UIAbstraction;
 using PELNETEC.EvdaZa.UI.Common;
 using System.Windows.Threading;
 using PELNETEC.EvdaZa.Communication;
+using WebRequestType = PELNETEC.EvdaZa.Common.WebRequestType;
 
 namespace PELNETEC.EvdaZa.UI.Quantum.Status
 {
@@ -98,7 +99,32 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Status
 
         }
 
-        public int NumOfDiaplayBody { get; set; }
+        public int NumOfDisplayBody { get; set; }
+        // Members of the newer IStatusPage; this older creator lays out no device-specific body.
+        public DeviceType TypeOfDevice { get; set; }
+        public bool IsDianostic { get; set; }
+        public FrameworkElement[] DigitalDisplayBlock1 { get; set; }
+        public FrameworkElement[] DigitalDisplayBlock2 { get; set; }
+
+        public int NumOfRowsInDisplayBody(int displayBodyNum)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void CreateDeviceSpecificBody(Grid currentGrid)
+        {
+
+        }
+
+        public void SetTextProperty(TextBox t)
+        {
+
+        }
+
+        public virtual void ResetCounters()
+        {
+
+        }
         public Brush[] DisplayBodyBrush { get; set; }
         public Brush[] DisplayBodyBorderBrush { get; set; }
         public string[] DisplayBodyHeader { get; set; }

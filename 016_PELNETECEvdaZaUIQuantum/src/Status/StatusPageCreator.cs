@@ -210,7 +210,7 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Status
             layoutRoot.RowDefinitions.Add(rowDefinition);
         
             //in this loop add Rows
-            int maxRowCount = CurrentStatusPage.NumOfDiaplayBody;
+            int maxRowCount = CurrentStatusPage.NumOfDisplayBody;
             int[] rowColCount = new int[maxRowCount];   
 
             for (int rc = 0; rc < maxRowCount; rc++)
@@ -300,7 +300,7 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Status
             CurrentStatusPage.FullScreenButton = fullscreen;
 
             //this loop creates the rows 
-            int totalRows = CurrentStatusPage.NumOfDiaplayBody;
+            int totalRows = CurrentStatusPage.NumOfDisplayBody;
             for (int i = 0; i < totalRows; i++)
             {
                 CreateLabels(layoutRoot, i + 1);

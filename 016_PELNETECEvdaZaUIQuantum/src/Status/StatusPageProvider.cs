@@ -39,7 +39,7 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Status
             IStatusPage page = null;
             // Returns null while another status page is open, so callers must handle a null page
             // as well as an unmatched reference.
-            if (!StatusPageCreator.IsOpened)
+            if (!UI.Common.Status.StatusPageCreator.IsOpened)
             {
                 // The "Ref" entry is read directly, so every element passed in must carry one.
                 string refnum = ((ILayoutDataInfoManupulator)elementData).NodeInfo["Ref"];
