@@ -212,6 +212,7 @@ namespace System.Windows.Hosting
                     if (right) x.RaiseMouseRightButtonUp(args); else x.OnMouseLeftButtonUpCore(args);
                     return args.Handled;
                 });
+                if (!right) Input.Mouse.Captured = null;
             }
             return true;
         }

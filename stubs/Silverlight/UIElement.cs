@@ -45,8 +45,10 @@ namespace System.Windows
         public event KeyEventHandler KeyDown;
         public event KeyEventHandler KeyUp;
 
+        /// <summary>As in Silverlight: refused while another element holds the capture, which the plug-in ends when the left button is released.</summary>
         public bool CaptureMouse()
         {
+            if (Mouse.Captured != null && Mouse.Captured != this) return false;
             Mouse.Captured = this;
             return true;
         }

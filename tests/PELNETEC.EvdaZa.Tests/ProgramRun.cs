@@ -22,10 +22,20 @@ namespace PELNETEC.EvdaZa.Tests
         private readonly Process _host;
         private readonly BlockingCollection<string> _lines = new BlockingCollection<string>();
 
-        public ProgramRun(string config = null, params string[] hostArgs)
+        public ProgramRun(string config = null, params string[] hostArgs) : this(true, config, hostArgs)
         {
-            Plc = new PlcServer();
-            Plc.Start(8080, config ?? Path.Combine(RepoRoot, "stubs", "Plc", "sample-config.xml"));
+        }
+
+        /// <summary>The program started with nothing listening on http://localhost:8080/.</summary>
+        public static ProgramRun WithoutPlc(params string[] hostArgs) => new ProgramRun(false, null, hostArgs);
+
+        private ProgramRun(bool plc, string config, string[] hostArgs)
+        {
+            if (plc)
+            {
+                Plc = new PlcServer();
+                Plc.Start(8080, config ?? Path.Combine(RepoRoot, "stubs", "Plc", "sample-config.xml"));
+            }
             var start = new ProcessStartInfo("dotnet")
             {
                 RedirectStandardInput = true,
@@ -97,7 +107,7 @@ namespace PELNETEC.EvdaZa.Tests
             catch (IOException)
             {
             }
-            Plc.Stop();
+            Plc?.Stop();
         }
     }
 }

@@ -36,6 +36,9 @@ namespace PELNETEC.VELRANEXWebDagnostics
             ProgressTextBlock.Visibility = System.Windows.Visibility.Visible;
             string baseAddress = webClient.BaseAddress;
             string ip = GetIP(baseAddress);
+            // Silverlight's WebClient starts with the XAP's address as its base; .NET's has none, so the
+            // relative file name below resolves against the PLC address found here.
+            webClient.BaseAddress = "http://" + ip + "/";
             // This adds a key to a shared dictionary, so it would throw if the key already
             // existed, for example if Loaded ran a second time.
             Application.Current.Resources.Add("IPAddress", ip);
