@@ -91,7 +91,7 @@ namespace System.Windows.Hosting
         public static void Stop()
         {
             if (_thread == null) return;
-            Invoke(() => { Application.Current?.RaiseExit(); return true; });
+            Invoke(() => { Dispatcher.Guard(() => Application.Current?.RaiseExit()); return true; });
             _stop.Cancel();
             _thread.Join();
             _thread = null;
@@ -128,24 +128,35 @@ namespace System.Windows.Hosting
             switch (cmd)
             {
                 case "open": OpenFile(line.Substring(line.IndexOf(' ') + 1).Trim()); return true;
-                case "click": return Invoke(() => MouseButton(target, true, true, false));
-                case "press": return Invoke(() => MouseButton(target, true, false, false));
-                case "release": return Invoke(() => MouseButton(target, false, true, false));
-                case "rightclick": return Invoke(() => MouseButton(target, true, true, true));
+                case "click": return Deliver(() => MouseButton(target, true, true, false));
+                case "press": return Deliver(() => MouseButton(target, true, false, false));
+                case "release": return Deliver(() => MouseButton(target, false, true, false));
+                case "rightclick": return Deliver(() => MouseButton(target, true, true, true));
                 case "move":
-                    return Invoke(() => Move(target, double.Parse(words[2], inv), double.Parse(words[3], inv)));
-                case "wheel": return Invoke(() => Wheel(target, int.Parse(words[2], inv)));
+                    return Deliver(() => Move(target, double.Parse(words[2], inv), double.Parse(words[3], inv)));
+                case "wheel": return Deliver(() => Wheel(target, int.Parse(words[2], inv)));
                 case "key":
                     {
                         bool ctrl = words.Length > 2 && words[2] == "ctrl";
-                        if (!Invoke(() => KeyPress(target, ctrl, true))) return false;
+                        if (!Deliver(() => KeyPress(target, ctrl, true))) return false;
                         Thread.Sleep(100); // a short press: the key is down for a few loop turns
-                        return Invoke(() => KeyPress(target, ctrl, false));
+                        return Deliver(() => KeyPress(target, ctrl, false));
                     }
-                case "select": return Invoke(() => WithTarget<Selector>(target, s => s.SelectedIndex = int.Parse(words[2], inv)));
-                case "slide": return Invoke(() => WithTarget<RangeBase>(target, s => s.Value = double.Parse(words[2], inv)));
+                case "select": return Deliver(() => WithTarget<Selector>(target, s => s.SelectedIndex = int.Parse(words[2], inv)));
+                case "slide": return Deliver(() => WithTarget<RangeBase>(target, s => s.Value = double.Parse(words[2], inv)));
                 default: return false;
             }
+        }
+
+        /// <summary>Delivers input on the UI thread; an exception from a handler goes to Application.UnhandledException.</summary>
+        private static bool Deliver(Func<bool> deliver)
+        {
+            return Invoke(() =>
+            {
+                bool delivered = true;
+                Dispatcher.Guard(() => delivered = deliver());
+                return delivered;
+            });
         }
 
         private static bool WithTarget<T>(string target, Action<T> action) where T : class

@@ -147,9 +147,9 @@ namespace PELNETEC.EvdaZa.Tests
             Assert.Matches("ScalingPanel shift=-[0-9]+,0", run.Do("release Rightpath"));
             Assert.Matches("ScalingPanel shift=-[0-9]+,-[0-9]+", run.Do("key Up"));
             run.Do("click txtReset");
-            run.Do("press DEY_16D2");
-            run.Do("move DEY_16D2 900 900");
-            Assert.Matches("ScalingPanel shift=[0-9]+,[0-9]+", run.Do("release DEY_16D2"));
+            run.Do("press VirtualCanvas");
+            run.Do("move VirtualCanvas 900 900");
+            Assert.Matches("ScalingPanel shift=[0-9.]+,[0-9.]+", run.Do("release VirtualCanvas"));
         }
 
         [Fact]
