@@ -41,13 +41,8 @@ namespace PELNETEC.EvdaZa.Common
         STATUSPAGEANYBUS,
         UCOMSTATISTICS,
         ASIPage,
-        CountingDevice,
         DiscreteModule,
-        FIPIOAnalog,
-        FIPIODevice,
-        FipioDigitalInput,
         Generic,
-        TypePremiumAnalog,
         Unknown,
         AnalogBase,
         CRA507,
@@ -55,7 +50,13 @@ namespace PELNETEC.EvdaZa.Common
         None,
         Quantum,
         RIO_DRIVER,
-        Rack
+        Rack,
+        // The Premium pages' names for the layouts 013's StatusPageCreator builds.
+        CountingDevice = EHCMSPPAGE,
+        FIPIOAnalog = ANALOGINPUT,
+        FIPIODevice = STATUSPAGEANYBUS,
+        FipioDigitalInput = DIRECTACN,
+        TypePremiumAnalog = ANALOGINPUT
     }
 
     /// <summary>

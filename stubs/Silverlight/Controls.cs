@@ -373,6 +373,7 @@ namespace System.Windows.Controls.Primitives
         internal override void OnMouseLeftButtonDownCore(MouseButtonEventArgs e)
         {
             base.OnMouseLeftButtonDownCore(e);
+            Focus();
             _pressed = true;
             e.Handled = true;
         }

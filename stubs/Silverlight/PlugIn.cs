@@ -226,12 +226,19 @@ namespace System.Windows.Hosting
             {
                 var to = Input.Mouse.Captured ?? e;
                 var args = new MouseButtonEventArgs { OriginalSource = to, RootPosition = at };
-                Bubble(to, x =>
+                try
                 {
-                    if (right) x.RaiseMouseRightButtonUp(args); else x.OnMouseLeftButtonUpCore(args);
-                    return args.Handled;
-                });
-                if (!right) Input.Mouse.Captured = null;
+                    Bubble(to, x =>
+                    {
+                        if (right) x.RaiseMouseRightButtonUp(args); else x.OnMouseLeftButtonUpCore(args);
+                        return args.Handled;
+                    });
+                }
+                finally
+                {
+                    // The release ends the capture even when a handler throws.
+                    if (!right) Input.Mouse.Captured = null;
+                }
             }
             return true;
         }

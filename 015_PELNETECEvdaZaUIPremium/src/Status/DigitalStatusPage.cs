@@ -83,7 +83,7 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
         public DigitalStatusPage(ILayoutElement data, string rackNumber)
             : base(data, rackNumber)
         {
-            TypeOfDevice = DeviceType.Digital;
+            TypeOfDevice = DeviceType.DIGITALM340INPUT;
 
             // Get the layout Element Data.
             ElementData = data;

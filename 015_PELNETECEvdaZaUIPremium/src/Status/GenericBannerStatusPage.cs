@@ -285,6 +285,11 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
                 DeviceRef.DeviceReference.FindBusLevelInformation(out provider, out bus, out dropNum, out stationAddress, out TID, ElementData);
                 Communication.HandleRequest.RBIOExchange(provider, bus, dropNum, stationAddress, (UInt16)0, this);
             }
+            else
+            {
+                // No exchange is due yet: the next tick tries again, so polling does not stop.
+                RestartTimer();
+            }
         }
 
         /// <summary>

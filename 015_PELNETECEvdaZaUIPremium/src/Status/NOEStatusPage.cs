@@ -51,7 +51,7 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
 
             ElementData = data;
             RackNumber = rackNumber;
-            TypeOfDevice = DeviceType.NOE;
+            TypeOfDevice = DeviceType.NETWORKPORTCONFIG;
             _isRequestFromCoPro = isRequestFromCoPro;
             EllipseText = new string[] { "RUN", "ERR" };
             // Falls back to the default slot text when the configuration gives no position for
@@ -91,8 +91,9 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
 
 
 
-            // Body 1 is empty and body 2 holds the two columns of values.
-            NumOfDisplayBody = 2;
+            // Body 1 is empty, body 2 holds the two columns of values and body 3 the reset
+            // button, which StatusPageCreator puts in the last body of this device type.
+            NumOfDisplayBody = 3;
             // Fourteen boxes cover the largest layout: 7 + 6 = 13 boxes for the ETY 110 variant,
             // or 6 + 5 = 11 for the others.
             MaxEntries = 14;
@@ -288,6 +289,8 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
                             return null;
 
                     }
+                case 3:
+                    return new[] { LanguageSpecificResourceLoader.Dictionary["Reset"] as string };
                 default:
                     return null;
             }
