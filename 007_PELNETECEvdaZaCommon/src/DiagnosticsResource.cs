@@ -533,11 +533,11 @@ namespace PELNETEC.EvdaZa.Common
                       where element == data
                       select new
                                  {
-                                     // Bus is the Num attribute of the group rack and drop is the
-                                     // Num attribute of the enclosing level; either may be null if
+                                     // Bus is the Num attribute of the enclosing level and drop is
+                                     // the Num attribute of the group rack; either may be null if
                                      // that node info lacks Num.
-                                     bus = IsAttributePresent((grp as ILayoutDataInfoManupulator).NodeInfo, DiagnosticsAttribute.Num),
-                                     drop = IsAttributePresent((elem as ILayoutDataInfoManupulator).NodeInfo, DiagnosticsAttribute.Num)
+                                     bus = IsAttributePresent((elem as ILayoutDataInfoManupulator).NodeInfo, DiagnosticsAttribute.Num),
+                                     drop = IsAttributePresent((grp as ILayoutDataInfoManupulator).NodeInfo, DiagnosticsAttribute.Num)
                                  };
             // Requires ConfigData to be set first; it is dereferenced before any check.
             if (tmp.Count() == 0)

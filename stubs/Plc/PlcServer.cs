@@ -176,7 +176,7 @@ namespace Plc
                     return Answer(op, new GetPlcInfoResponseBody(PlcInfo()));
                 case "ReadModule":
                     var at = Body<ReadModuleRequestBody>(op);
-                    return Answer(op, new ReadModuleResponseBody(ModuleInfo(State.FindModule(at.Bus, at.Drop, at.Rack, at.Slot))));
+                    return Answer(op, new ReadModuleResponseBody(ModuleInfo(at.Bus, at.Drop, at.Rack, at.Slot)));
                 default:
                     throw new InvalidOperationException("The Umas service has no operation " + op.Name.LocalName);
             }
@@ -268,19 +268,25 @@ namespace Plc
             };
         }
 
-        /// <summary>A configured module is declared and detected as configured; its RUN LED is steady, blinking for the CPU in STOP.</summary>
-        private ModuleInfo ModuleInfo(XElement module)
+        /// <summary>A configured module is declared, and detected as the state says (see PlcState), with its LEDs.</summary>
+        private ModuleInfo ModuleInfo(int bus, int drop, int rack, int slot)
         {
+            XElement module = State.FindModule(bus, drop, rack, slot);
             if (module == null)
                 return new ModuleInfo { DeclaredModuleInformation = new ModuleInformation(), DetectedModuleInformation = new ModuleInformation() };
             string reference = (string)module.Attribute("Reference") ?? (string)module.Attribute("Ref");
-            Func<ModuleInformation> info = () => new ModuleInformation
+            string detected = State.DetectedModule(bus, drop, rack, slot, reference);
+            Func<string, ModuleInformation> info = id => new ModuleInformation
             {
-                ProductRange = ProductRange(), ModuleId = reference, Model = (string)module.Attribute("Ref") ?? reference,
-                CommercialVersion = "1.0", PatchVersion = "0", Name = reference,
-                LedsState = State.Running || !State.IsCpu(module) ? "000010" : "000001",
+                ProductRange = ProductRange(), ModuleId = id, Model = id == reference ? (string)module.Attribute("Ref") ?? id : id,
+                CommercialVersion = "1.0", PatchVersion = "0", Name = id,
+                LedsState = State.Leds(module, bus, drop, rack, slot),
             };
-            return new ModuleInfo { IsDeclared = true, IsDetected = true, DeclaredModuleInformation = info(), DetectedModuleInformation = info() };
+            return new ModuleInfo
+            {
+                IsDeclared = true, IsDetected = detected != null, DeclaredModuleInformation = info(reference),
+                DetectedModuleInformation = detected == null ? new ModuleInformation() : info(detected),
+            };
         }
 
         private string ProductRange()

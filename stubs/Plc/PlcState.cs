@@ -15,13 +15,19 @@ namespace Plc
     /// configuration (LayoutIOGroup type="STATUS" adrress=...) follows RUN/STOP as 1/0; any other BOOL
     /// reads 1 (status flags: IsTrue means healthy); a WORD read in a row (ReadConsecutiveBol: bus health
     /// words, a set bit is a present and healthy drop or slot) reads 65535; anything else reads 0 (no
-    /// fault bit set). RB_IOExChange reads the variable "BUS.DROP.RACK.SLOT" (a module status word).
+    /// fault bit set). RB_IOExChange reads the variable "BUS.DROP.RACK.SLOT" (a module status word: bit 0 internal
+    /// fault, 1 communication fault, 2 connector fault, 5 configuration fault), which also lights the module's LEDs.
+    /// The module found at BUS.DROP.RACK.SLOT is the configured one unless the variable "MODULE.BUS.DROP.RACK.SLOT"
+    /// names another reference (underscores for spaces) or "none". A read typed PLC_CALENDAR or PLC_CLOCK (the CPU's
+    /// calendar groups) gives the PLC's date or time; an Ethernet module's diagnostic block (its IO group's
+    /// AddressOffset) holds the messages sent at +14 and received at +18, and a 6 written at +32 clears them.
     /// </summary>
     public sealed class PlcState
     {
         private readonly object _sync = new object();
         private readonly Dictionary<string, string> _variables = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         private HashSet<string> _runFlags = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+        private List<uint> _ethernetBlocks = new List<uint>();
         private string _configPath;
         private long _rxFrames, _txFrames;
         // Per port 0..4: frames received, frames sent, octets received, octets sent.
@@ -58,6 +64,9 @@ namespace Plc
             var flags = doc.Descendants("LayoutIOGroup")
                 .Where(g => (string)g.Attribute("type") == "STATUS" && g.Attribute("adrress") != null)
                 .Select(g => (string)g.Attribute("adrress"));
+            var blocks = doc.Descendants("LayoutIOGroup")
+                .Where(g => EthernetBlockTypes.Contains((string)g.Attribute("type")) && g.Attribute("AddressOffset") != null)
+                .Select(g => uint.Parse((string)g.Attribute("AddressOffset"), NumberStyles.HexNumber, CultureInfo.InvariantCulture)).ToList();
             lock (_sync)
             {
                 _configPath = path;
@@ -65,6 +74,7 @@ namespace Plc
                 PlainConfiguration = plain;
                 ZippedConfiguration = packed.ToArray();
                 _runFlags = new HashSet<string>(flags, StringComparer.OrdinalIgnoreCase);
+                _ethernetBlocks = blocks;
             }
         }
 
@@ -106,7 +116,11 @@ namespace Plc
                 string value;
                 if (_variables.TryGetValue(address, out value)) return value;
                 if (_runFlags.Contains(address)) return Running ? "1" : "0";
+                if (EthernetCounter(address, 14)) return _txFrames.ToString(CultureInfo.InvariantCulture);
+                if (EthernetCounter(address, 18)) return _rxFrames.ToString(CultureInfo.InvariantCulture);
             }
+            if (type == "PLC_CALENDAR") return DateTime.Now.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+            if (type == "PLC_CLOCK") return DateTime.Now.ToString("HHmmss", CultureInfo.InvariantCulture) + "00";
             if (type == "BOOL") return "1";
             if (type == "WORD" && inRow) return "65535";
             return "0";
@@ -133,7 +147,44 @@ namespace Plc
             {
                 value = number.ToString(CultureInfo.InvariantCulture);
             }
-            lock (_sync) _variables[address] = value;
+            lock (_sync)
+            {
+                _variables[address] = value;
+                if (value == "6" && EthernetCounter(address, 32)) _rxFrames = _txFrames = 0;
+            }
+        }
+
+        private static readonly string[] EthernetBlockTypes = { "T_COM_ETYX103_EXP", "T_COM_ETY_1X0_WORD", "T_COM_ETH_COPRO_EXP" };
+
+        /// <summary>True when the hex address is the word at the offset of an Ethernet module's diagnostic block.</summary>
+        private bool EthernetCounter(string address, uint offset)
+        {
+            uint at;
+            return uint.TryParse(address, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out at) && _ethernetBlocks.Contains(at - offset);
+        }
+
+        /// <summary>The reference of the module detected at the place of a configured one; null when none is there.</summary>
+        public string DetectedModule(int bus, int drop, int rack, int slot, string configured)
+        {
+            string detected;
+            lock (_sync)
+                if (!_variables.TryGetValue("MODULE." + bus + "." + drop + "." + rack + "." + slot, out detected)) return configured;
+            return detected.Equals("none", StringComparison.OrdinalIgnoreCase) ? null : detected.Replace('_', ' ');
+        }
+
+        /// <summary>
+        /// The LED state as ReadModule gives it, two characters a LED from the right: RUN, ERR, I/O; 00 off, 01
+        /// blinking, 10 on. RUN is on, blinking for a CPU in STOP; ERR is on for an internal or configuration fault
+        /// of the module's status word, blinking for a communication fault; I/O is on for a connector fault.
+        /// </summary>
+        public string Leds(XElement module, int bus, int drop, int rack, int slot)
+        {
+            int word;
+            int.TryParse(Read(bus + "." + drop + "." + rack + "." + slot, "", false), out word);
+            string run = Running || !IsCpu(module) ? "10" : "01";
+            string err = (word & 0x21) != 0 ? "10" : (word & 0x02) != 0 ? "01" : "00";
+            string io = (word & 0x04) != 0 ? "10" : "00";
+            return io + err + run;
         }
 
         /// <summary>

@@ -229,13 +229,28 @@ namespace System.Windows.Controls
                 AttachChild(value as UIElement);
             }
         }
-        public DataTemplate ContentTemplate { get; set; }
+        private DataTemplate _contentTemplate;
+        private UIElement _templated;
+
+        /// <summary>The template's content is made once, when the template is set, and is the child shown without content.</summary>
+        public DataTemplate ContentTemplate
+        {
+            get { return _contentTemplate; }
+            set
+            {
+                DetachChild(_templated);
+                _contentTemplate = value;
+                _templated = value?.LoadContent() as UIElement;
+                AttachChild(_templated);
+            }
+        }
+
         internal override IEnumerable<UIElement> VisualChildren
         {
             get
             {
                 if (_content is UIElement e) yield return e;
-                else if (_content == null && ContentTemplate?.LoadContent() is UIElement t) yield return t;
+                else if (_content == null && _templated != null) yield return _templated;
             }
         }
     }

@@ -188,10 +188,28 @@ namespace System.Windows.Hosting
 
         private static IEnumerable<UIElement> Visible(UIElement e)
         {
-            if (e.Visibility == Visibility.Collapsed) yield break;
+            if (e.Visibility == Visibility.Collapsed || ScaledAway(e)) yield break;
             yield return e;
             foreach (var c in e.VisualChildren.ToList())
                 foreach (var d in Visible(c)) yield return d;
+        }
+
+        /// <summary>True when the element's transforms scale it to nothing: it and its children are not seen.</summary>
+        private static bool ScaledAway(UIElement e)
+        {
+            bool none = false;
+            Action<Transform> scan = null;
+            scan = t =>
+            {
+                switch (t)
+                {
+                    case ScaleTransform st: none |= st.ScaleX == 0 || st.ScaleY == 0; break;
+                    case CompositeTransform ct: none |= ct.ScaleX == 0 || ct.ScaleY == 0; break;
+                    case TransformGroup g: foreach (var c in g.Children) scan(c); break;
+                }
+            };
+            scan(e.RenderTransform);
+            return none;
         }
 
         private static Point Centre(UIElement e)
@@ -342,7 +360,18 @@ namespace System.Windows.Hosting
             string tip = TipText(ToolTipService.GetToolTip(e));
             if (!string.IsNullOrEmpty(tip)) sb.Append(" tip=\"").Append(tip.Replace("\n", "\\n").Replace("\r", "")).Append('"');
             sb.AppendLine();
+            if (ScaledAway(e)) return;
             foreach (var c in e.VisualChildren.ToList()) Print(c, depth + 1, sb);
+            if (e is ListBox list)
+                foreach (var item in (IEnumerable)list.ItemsSource ?? list.Items)
+                    sb.Append(' ', depth * 2 + 2).Append("item \"").Append(ItemText(item, list.DisplayMemberPath)).AppendLine("\"");
+        }
+
+        /// <summary>An item as a list shows it: its DisplayMemberPath property, else its text.</summary>
+        private static string ItemText(object item, string path)
+        {
+            var property = string.IsNullOrEmpty(path) ? null : item?.GetType().GetProperty(path);
+            return Convert.ToString(property != null ? property.GetValue(item) : item, CultureInfo.InvariantCulture);
         }
 
         /// <summary>The element's zoom and shift, where its transforms make any.</summary>

@@ -161,7 +161,7 @@ namespace PELNETEC.EvdaZa.Tests
             Assert.Equal(new[] { "True", "True", "TSX DEY 16D2", "TSX DEY 16D2", "000010" }, new[] { module[0], module[1], module[3], module[6], module[10] });
             Assert.Equal(module[2], module[5]);
 
-            var empty = Values(Call("ReadModule", () => HandleRequest.ReadModule(0, 0, 0, 5, 0, "ReadModule")));
+            var empty = Values(Call("ReadModule", () => HandleRequest.ReadModule(0, 0, 0, 7, 0, "ReadModule")));
             Assert.Equal("False", empty[1]);
         }
 

@@ -988,6 +988,8 @@ namespace PELNETEC.EvdaZa.UI.Premium.Module
                 }
                 else if (!_isPowerSupply)
                 {
+                    // No page: the reply only checks the module's presence.
+                    _statusPageToCreate = StatusPage.None;
                     _isClicked = true;
                     SendLEDRequest(ElementData);
                 }

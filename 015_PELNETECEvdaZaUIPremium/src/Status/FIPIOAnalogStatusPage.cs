@@ -45,9 +45,9 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
         #region Fields
 
         private List<string> _inputAddressList = new List<string>();
-        private IList<string> _inputChannelList;
+        private IList<string> _inputChannelList = new List<string>();
         private List<string> _outputAddressList = new List<string>();
-        private IList<string> _outputChannelList;
+        private IList<string> _outputChannelList = new List<string>();
         private List<TextBlock> _channelHeader;
 
         #endregion Fields
