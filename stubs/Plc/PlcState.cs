@@ -20,14 +20,15 @@ namespace Plc
     /// The module found at BUS.DROP.RACK.SLOT is the configured one unless the variable "MODULE.BUS.DROP.RACK.SLOT"
     /// names another reference (underscores for spaces) or "none". A read typed PLC_CALENDAR or PLC_CLOCK (the CPU's
     /// calendar groups) gives the PLC's date or time; an Ethernet module's diagnostic block (its IO group's
-    /// AddressOffset) holds the messages sent at +14 and received at +18, and a 6 written at +32 clears them.
+    /// AddressOffset) holds the messages sent at +14 and received at +18, and a 6 written at +32 clears them; a processor's
+    /// Ethernet port block (T_COM_ETH_COPRO_EXP) holds the PLC's address, mask and gateway, two words each, from +32 on.
     /// </summary>
     public sealed class PlcState
     {
         private readonly object _sync = new object();
         private readonly Dictionary<string, string> _variables = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         private HashSet<string> _runFlags = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-        private List<uint> _ethernetBlocks = new List<uint>();
+        private Dictionary<uint, string> _ethernetBlocks = new Dictionary<uint, string>();
         private string _configPath;
         private long _rxFrames, _txFrames;
         // Per port 0..4: frames received, frames sent, octets received, octets sent.
@@ -66,7 +67,7 @@ namespace Plc
                 .Select(g => (string)g.Attribute("adrress"));
             var blocks = doc.Descendants("LayoutIOGroup")
                 .Where(g => EthernetBlockTypes.Contains((string)g.Attribute("type")) && g.Attribute("AddressOffset") != null)
-                .Select(g => uint.Parse((string)g.Attribute("AddressOffset"), NumberStyles.HexNumber, CultureInfo.InvariantCulture)).ToList();
+                .ToDictionary(g => uint.Parse((string)g.Attribute("AddressOffset"), NumberStyles.HexNumber, CultureInfo.InvariantCulture), g => (string)g.Attribute("type"));
             lock (_sync)
             {
                 _configPath = path;
@@ -116,6 +117,8 @@ namespace Plc
                 string value;
                 if (_variables.TryGetValue(address, out value)) return value;
                 if (_runFlags.Contains(address)) return Running ? "1" : "0";
+                string port = PortAddressWord(address);
+                if (port != null) return port;
                 if (EthernetCounter(address, 14)) return _txFrames.ToString(CultureInfo.InvariantCulture);
                 if (EthernetCounter(address, 18)) return _rxFrames.ToString(CultureInfo.InvariantCulture);
             }
@@ -160,7 +163,27 @@ namespace Plc
         private bool EthernetCounter(string address, uint offset)
         {
             uint at;
-            return uint.TryParse(address, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out at) && _ethernetBlocks.Contains(at - offset);
+            return uint.TryParse(address, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out at) && _ethernetBlocks.ContainsKey(at - offset);
+        }
+
+        /// <summary>The PLC's own address (as its Ethernet statistics give it), mask and gateway, two words each, low byte first.</summary>
+        private static readonly byte[] PortAddresses = { 127, 0, 0, 1, 255, 0, 0, 0, 0, 0, 0, 0 };
+
+        /// <summary>A word of a processor Ethernet port block's addresses (+32 to +42), else null.</summary>
+        private string PortAddressWord(string address)
+        {
+            uint at;
+            if (!uint.TryParse(address, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out at)) return null;
+            for (uint offset = 32; offset <= 42; offset += 2)
+            {
+                string type;
+                if (_ethernetBlocks.TryGetValue(at - offset, out type) && type == "T_COM_ETH_COPRO_EXP")
+                {
+                    int i = (int)(offset - 32);
+                    return (PortAddresses[i] + 256 * PortAddresses[i + 1]).ToString(CultureInfo.InvariantCulture);
+                }
+            }
+            return null;
         }
 
         /// <summary>The reference of the module detected at the place of a configured one; null when none is there.</summary>

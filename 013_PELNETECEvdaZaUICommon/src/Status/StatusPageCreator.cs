@@ -1712,12 +1712,12 @@ namespace PELNETEC.EvdaZa.UI.Common.Status
         }
 
         /// <summary>
-        /// Destroys the page.
+        /// Destroys the page: closes it when it is the open page.
         /// </summary>
         /// <param name="statusPage">The status page.</param>
         public static void DestroyPage(IStatusPage statusPage)
         {
-            statusPage = null;
+            ResetScale(statusPage);
         }
 
         /// <summary>
