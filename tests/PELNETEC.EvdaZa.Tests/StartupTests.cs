@@ -24,6 +24,7 @@ namespace PELNETEC.EvdaZa.Tests
             Assert.True(ProgramRun.Shows(screen, "TextBlock \"5\"", "tip=\"Remote discrete I/O drop"));
             Assert.Contains("tip=\"0: TSX RKY 8EX   8 Slot Rack\"", screen);
             Assert.Contains("TBX tip=\"Bus:fipio Connection Point:6 Rack:0 Slot:0 TBX AES 400", screen);
+            Assert.DoesNotContain("NaN", screen);
         }
 
         [Fact]
