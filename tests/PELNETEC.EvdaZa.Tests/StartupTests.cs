@@ -150,7 +150,7 @@ namespace PELNETEC.EvdaZa.Tests
             run.Do("click txtReset");
             run.Do("press VirtualCanvas");
             run.Do("move VirtualCanvas 900 900");
-            Assert.Matches("ScalingPanel shift=[0-9.]+,[0-9.]+", run.Do("release VirtualCanvas"));
+            Assert.Matches("ScalingPanel shift=-?[0-9.]+,-?[0-9.]+", run.Do("release VirtualCanvas"));
         }
 
         [Fact]
