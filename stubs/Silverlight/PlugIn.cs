@@ -28,14 +28,12 @@ namespace System.Windows.Hosting
         public static Uri PageUri { get; set; } = new Uri("http://localhost:8080/english/index.htm");
         public static Dictionary<string, Func<object[], object>> PageFunctions { get; } = new Dictionary<string, Func<object[], object>>();
         public static TextWriter Log { get; set; } = Console.Error;
-        public static List<Exception> Exceptions { get; } = new List<Exception>();
         internal static Control Focused;
 
         internal static void Write(string line) { Log?.WriteLine(line); }
 
         internal static void ReportException(Exception ex, bool handled)
         {
-            lock (Exceptions) Exceptions.Add(ex);
             Write((handled ? "handled" : "unhandled") + " exception: " + ex);
         }
 
@@ -197,19 +195,27 @@ namespace System.Windows.Hosting
         /// <summary>True when the element's transforms scale it to nothing: it and its children are not seen.</summary>
         private static bool ScaledAway(UIElement e)
         {
-            bool none = false;
-            Action<Transform> scan = null;
-            scan = t =>
+            var t = Combined(e.RenderTransform);
+            return t.ScaleX == 0 || t.ScaleY == 0;
+        }
+
+        /// <summary>The scale and shift of a transform and the transforms it groups, applied one after another.</summary>
+        private static (double ScaleX, double ScaleY, double X, double Y) Combined(Transform transform)
+        {
+            double sx = 1, sy = 1, x = 0, y = 0;
+            Action<Transform> add = null;
+            add = t =>
             {
                 switch (t)
                 {
-                    case ScaleTransform st: none |= st.ScaleX == 0 || st.ScaleY == 0; break;
-                    case CompositeTransform ct: none |= ct.ScaleX == 0 || ct.ScaleY == 0; break;
-                    case TransformGroup g: foreach (var c in g.Children) scan(c); break;
+                    case ScaleTransform st: sx *= st.ScaleX; sy *= st.ScaleY; break;
+                    case TranslateTransform tt: x += tt.X; y += tt.Y; break;
+                    case CompositeTransform ct: sx *= ct.ScaleX; sy *= ct.ScaleY; x += ct.TranslateX; y += ct.TranslateY; break;
+                    case TransformGroup g: foreach (var c in g.Children) add(c); break;
                 }
             };
-            scan(e.RenderTransform);
-            return none;
+            add(transform);
+            return (sx, sy, x, y);
         }
 
         private static Point Centre(UIElement e)
@@ -219,11 +225,11 @@ namespace System.Windows.Hosting
             return new Point(-origin.X + (fe?.ActualWidth ?? 0) / 2, -origin.Y + (fe?.ActualHeight ?? 0) / 2);
         }
 
-        private static bool Bubble(UIElement from, Func<UIElement, bool> raise)
+        /// <summary>Raises the event on the element and then its parents, until one marks it handled.</summary>
+        private static void Bubble(UIElement from, Func<UIElement, bool> raise)
         {
             foreach (var e in Ancestors(from).ToList())
-                if (raise(e)) return true;
-            return true;
+                if (raise(e)) return;
         }
 
         private static bool MouseButton(string target, bool down, bool up, bool right)
@@ -346,19 +352,18 @@ namespace System.Windows.Hosting
             string name = (e as FrameworkElement)?.Name;
             if (!string.IsNullOrEmpty(name)) sb.Append(" #").Append(name);
             string text = ShownText(e);
-            if (text != null) sb.Append(" \"").Append(text.Replace("\n", "\\n").Replace("\r", "")).Append('"');
+            if (text != null) sb.Append(" \"").Append(OneLine(text)).Append('"');
             Colour(sb, "fill", (e as Shape)?.Fill);
             Colour(sb, "stroke", (e as Shape)?.Stroke);
             Colour(sb, "bg", (e as Panel)?.Background ?? (e as Control)?.Background ?? (e as Border)?.Background);
             if (text != null) Colour(sb, "fg", (e as TextBlock)?.Foreground ?? (e as Control)?.Foreground);
-            double left = Canvas.GetLeft(e), top = Canvas.GetTop(e);
-            var inv = CultureInfo.InvariantCulture;
-            if (left != 0 || top != 0) sb.Append(" at=").Append(Math.Round(left, 1).ToString(inv)).Append(',').Append(Math.Round(top, 1).ToString(inv));
-            Transformed(sb, e.RenderTransform);
-            if (e is ScrollViewer sv && (sv.HorizontalOffset != 0 || sv.VerticalOffset != 0))
-                sb.Append(" scroll=").Append(sv.HorizontalOffset.ToString(inv)).Append(',').Append(sv.VerticalOffset.ToString(inv));
+            Pair(sb, "at", Canvas.GetLeft(e), Canvas.GetTop(e));
+            var t = Combined(e.RenderTransform);
+            if (Math.Abs(t.ScaleX - 1) > 1e-9) sb.Append(" zoom=").Append(Math.Round(t.ScaleX, 3).ToString(CultureInfo.InvariantCulture));
+            Pair(sb, "shift", t.X, t.Y);
+            if (e is ScrollViewer sv) Pair(sb, "scroll", sv.HorizontalOffset, sv.VerticalOffset);
             string tip = TipText(ToolTipService.GetToolTip(e));
-            if (!string.IsNullOrEmpty(tip)) sb.Append(" tip=\"").Append(tip.Replace("\n", "\\n").Replace("\r", "")).Append('"');
+            if (!string.IsNullOrEmpty(tip)) sb.Append(" tip=\"").Append(OneLine(tip)).Append('"');
             sb.AppendLine();
             if (ScaledAway(e)) return;
             foreach (var c in e.VisualChildren.ToList()) Print(c, depth + 1, sb);
@@ -374,25 +379,16 @@ namespace System.Windows.Hosting
             return Convert.ToString(property != null ? property.GetValue(item) : item, CultureInfo.InvariantCulture);
         }
 
-        /// <summary>The element's zoom and shift, where its transforms make any.</summary>
-        private static void Transformed(StringBuilder sb, Transform transform)
+        /// <summary>" name=x,y" (rounded to a tenth) where either is not zero.</summary>
+        private static void Pair(StringBuilder sb, string name, double x, double y)
         {
-            double scale = 1, x = 0, y = 0;
-            Action<Transform> add = null;
-            add = t =>
-            {
-                switch (t)
-                {
-                    case ScaleTransform st: scale *= st.ScaleX; break;
-                    case TranslateTransform tt: x += tt.X; y += tt.Y; break;
-                    case CompositeTransform ct: scale *= ct.ScaleX; x += ct.TranslateX; y += ct.TranslateY; break;
-                    case TransformGroup g: foreach (var c in g.Children) add(c); break;
-                }
-            };
-            add(transform);
             var inv = CultureInfo.InvariantCulture;
-            if (Math.Abs(scale - 1) > 1e-9) sb.Append(" zoom=").Append(Math.Round(scale, 3).ToString(inv));
-            if (x != 0 || y != 0) sb.Append(" shift=").Append(Math.Round(x, 1).ToString(inv)).Append(',').Append(Math.Round(y, 1).ToString(inv));
+            if (x != 0 || y != 0) sb.Append(' ').Append(name).Append('=').Append(Math.Round(x, 1).ToString(inv)).Append(',').Append(Math.Round(y, 1).ToString(inv));
+        }
+
+        private static string OneLine(string text)
+        {
+            return text.Replace("\n", "\\n").Replace("\r", "");
         }
 
         private static void Colour(StringBuilder sb, string what, Brush brush)
