@@ -382,7 +382,7 @@ namespace PELNETEC.EvdaZa.Common
         public static string NodeRefSeperator { get { return " : "; } }
         public static string Space { get { return " "; } }
         public static string Default { get { return "1"; } }
-        public static string StatusBodyBackgroundKey { get { return "StatusBodyBackground"; } }
+        public static string StatusBodyBackgroundKey { get { return StatusBodyBackground; } }
 
         /// <summary>
         /// Key of the PC card slot request.
@@ -394,10 +394,10 @@ namespace PELNETEC.EvdaZa.Common
         /// </summary>
         public static class Language
         {
-            public static string BusText { get { return "Bus"; } }
-            public static string DropText { get { return "Drop"; } }
-            public static string RackText { get { return "Rack"; } }
-            public static string SlotText { get { return "Slot"; } }
+            public static string BusText { get { return Bus; } }
+            public static string DropText { get { return Drop; } }
+            public static string RackText { get { return Rack; } }
+            public static string SlotText { get { return Slot; } }
         }
 
         /// <summary>
