@@ -266,7 +266,7 @@ namespace PELNETEC.EvdaZa
             {
                 if (baseAdd.Contains("http"))
                 {
-                    string ip = baseAdd.Replace("http://", "");
+                    string ip = baseAdd.Replace("http://", "").Replace("https://", "");
                     return ip.Split('/')[0];
                 }
 

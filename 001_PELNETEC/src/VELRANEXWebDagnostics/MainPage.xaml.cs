@@ -55,6 +55,7 @@ namespace PELNETEC.VELRANEXWebDagnostics
                 if (baseAdd.Contains("http"))
                 {
                     string ip = baseAdd.Replace("http://", "");
+                    ip = ip.Replace("https://", "");
                     ip = ip.Split('/')[0];
                     return ip;
                 }
