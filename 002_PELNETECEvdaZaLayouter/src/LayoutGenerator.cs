@@ -545,6 +545,10 @@ namespace PELNETEC.EvdaZa.Layouter
                if (!_isScalingBySlider)
                {
                    delta = p / _mainPanel.ScaleValue;
+                   if (delta == 1)
+                   {
+                       return;
+                   }
                    var scale = new ScaleTransform
                        {
                            ScaleX = delta,
@@ -1728,10 +1732,10 @@ namespace PELNETEC.EvdaZa.Layouter
                 }
             }
             // With an ERIO head, the main cables of this bus take their colour from whether any of
-            // its racks had an error. The bus is found by its position in ConfigData.LayoutLevels.
+            // its racks had an error. The bus is found by its position in _busHErrorAddrs.
             if (DiagnosticsResource.ContainsERIOHead)
             {
-                UpdateBusStatus(DiagnosticsResource.ConfigData.LayoutLevels.IndexOf(level), true,busHasError);
+                UpdateBusStatus(_busHErrorAddrs.Select(entry => entry.Key).ToList().IndexOf(level), true,busHasError);
             }
         }
 
@@ -2409,6 +2413,8 @@ namespace PELNETEC.EvdaZa.Layouter
                         var railConnections = new List<ICable>(numRackGroup);
                         for (int i = 0; i < numRackGroup; i++)
                         {
+                            if (_uiCollection[busNum][i].Count == 0)
+                                continue;
                             var location = new Point((double)_uiCollection[busNum][i][0].GetValue(Canvas.LeftProperty) +
                                                    _uiCollection[busNum][i][0].Width / 2,
                                                    (double)_uiCollection[busNum][i][0].GetValue(Canvas.TopProperty));
