@@ -23,12 +23,13 @@ namespace PELNETEC.EvdaZa.UI.Common.Status
         /// </summary>
         public void CreateLegends(Color[] colors,string[] texts)
         {
-            // Only row definitions are cleared; children from an earlier call stay in the grid and
-            // overlap the new entries.
+            // Row definitions and children from an earlier call are cleared before the new entries
+            // are added.
             if (this.LegentGrid.RowDefinitions.Count > 0)
             {
                 this.LegentGrid.RowDefinitions.Clear();
             }
+            this.LegentGrid.Children.Clear();
             int numOfColors = colors.GetLength(0);
 
             for (int i = 0; i < numOfColors; ++i)
@@ -87,8 +88,8 @@ namespace PELNETEC.EvdaZa.UI.Common.Status
         /// <summary>
         /// Adds one stacked bar in slot index, 60 pixels apart starting at 95. Height is 2.5 pixels
         /// per percent plus 20 for the two end ellipses, so 40% gives 120. colors, fractions and
-        /// texts must be equally long; totalHeightInPercentage of zero makes every segment height
-        /// infinite or NaN.
+        /// texts must be equally long; totalHeightInPercentage of zero gives every segment zero
+        /// height.
         /// </summary>
         public void DrawGraph(string xAxisValue, int index, int totalHeightInPercentage, Color[] colors,int[] fractions,string[] texts, string toptextval)
         {
@@ -172,7 +173,7 @@ namespace PELNETEC.EvdaZa.UI.Common.Status
                 Rectangle r = new Rectangle();
                 r.SetValue(Grid.RowProperty, 1);
                 r.VerticalAlignment = VerticalAlignment.Bottom;
-                r.Height = pixelDirectiveHeight * fractions[i] / totalHeightInPercentage;
+                r.Height = totalHeightInPercentage == 0 ? 0 : pixelDirectiveHeight * fractions[i] / totalHeightInPercentage;
                 r.Fill = GetLinearBrush(colors[i],false);
                 r.Margin = new Thickness(0,0,0,cufTop);
                 g.Children.Add(r);
