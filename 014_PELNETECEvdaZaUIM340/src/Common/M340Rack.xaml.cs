@@ -356,6 +356,11 @@ namespace PELNETEC.EvdaZa.UI.M340.Common
         public Point? GetOffsetToElement(int slotNum)
         {
             var element = this.GetElementFromSlotNumber(slotNum);
+            if (element == null)
+            {
+                return null;
+            }
+
             // X measures from the rack's right edge. It adds the canvas left and the full rack
             // width, then subtracts the element width and its right margin, then adds 25 and the
             // element's own connection offset.

@@ -378,6 +378,8 @@ namespace PELNETEC.EvdaZa.UI.Premium.Common
         Point? IRack.GetOffsetToElement(int slotNum)
         {
             IElement element = GetElementFromSlotNumber(slotNum);
+            if (element == null)
+                return null;
             // The X position is the canvas left, plus the empty width left of the element, plus
             // 25, minus its right margin, plus the element's connection offset.
             var pt = new Point((double)GetValue(Canvas.LeftProperty) + (LayoutRoot.Width - element.ElementSize.Width) + 25 - element.Element.Margin.Right + element.GetConnectionHorizontalOffset,
