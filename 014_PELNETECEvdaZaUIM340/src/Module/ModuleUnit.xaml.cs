@@ -1303,7 +1303,8 @@ namespace PELNETEC.EvdaZa.UI.M340.Module
 		        {
 		          // Over budget, the bar height is the percentage itself and exceeds 100. For
 		          // example, used 150 of 120 gives a red bar of height 125.
-		          int powerComputed = (userIO * 100) / powerConsumed;
+		          // A zero budget has no percentage and draws one full red bar.
+		          int powerComputed = powerConsumed == 0 ? 100 : (userIO * 100) / powerConsumed;
                   ((PowerSupplyPage)PowerSupplyStatusPage).DisplayData(xAxisKeys[xAxisCounter],
 			         columnCounter++, Convert.ToInt32(powerComputed), new[]{PowerSupplyInfo.RedBrush}, 
 			         new[]{powerComputed}, 
