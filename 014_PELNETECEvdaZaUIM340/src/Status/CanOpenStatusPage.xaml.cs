@@ -53,9 +53,9 @@ namespace PELNETEC.EvdaZa.UI.M340.Status
         private const string PLCCanopenFaultExpert = "T_COM_CO_BMX_EXPERT_MW";
 
 
-        private static string _stateAddress;
-        private static string _cmdAddress;
-        private static string _faultAddress;
+        private string _stateAddress;
+        private string _cmdAddress;
+        private string _faultAddress;
 
         //CanRun and CanErr Indicator field 
         private int? _canErrorFlashData;
@@ -208,8 +208,8 @@ namespace PELNETEC.EvdaZa.UI.M340.Status
        
         /// <summary>
         /// The element must carry all three IO groups for its kind, because each result is
-        /// dereferenced without a null check. The offsets go into static fields, so they are shared
-        /// by every page instance and a new page overwrites them.
+        /// dereferenced without a null check. The offsets go into instance fields, so each page
+        /// keeps its own.
         /// </summary>
         private void FetchAddress()
         {
@@ -279,7 +279,7 @@ namespace PELNETEC.EvdaZa.UI.M340.Status
         /// word. Only one type entry is passed for all eight addresses, unlike the state request,
         /// which passes one type per address.
         /// </summary>
-        static void SendCounterPanelRequest()
+        void SendCounterPanelRequest()
         {
             var counterAdressList = new List<string>();
             var baseAddress = long.Parse(_faultAddress, NumberStyles.HexNumber);
