@@ -177,9 +177,9 @@ namespace PELNETEC.EvdaZa.UI.M340.Status
                         bmxXMLTag = _isEhcPage.Value ? "T_CPT_BMX" : "T_PTO_BMX";
                     }
                     // Column 0 holds the row labels, so columns 1..n map to the matching groups in
-                    // document order, not in sorted channel order. A column beyond the group count
+                    // the same sorted channel order the values use. A column beyond the group count
                     // throws here.
-                    var elemPage = ElementData.IOGroups.Where(t => t.NodeInfo["key"] == bmxXMLTag).ToList()[colnum - 1];
+                    var elemPage = ElementData.IOGroups.Where(t => t.NodeInfo["key"] == bmxXMLTag).OrderBy(t => t.NodeInfo["channel"]).ToList()[colnum - 1];
                     if (elemPage != null)
                     {
                         string channel = elemPage.NodeInfo["channel"];
@@ -322,9 +322,9 @@ namespace PELNETEC.EvdaZa.UI.M340.Status
 
         protected override void HandleCommunicationResult(KeyValuePair<object, System.Collections.Generic.List<KeyValuePair<string, string>>> result)
         {
-            // Replies are ignored while the page is collapsed or has neither page kind. In that
-            // case no timer is restarted from here.
-            if (!IsCollapsed && _isEhcPage != null)
+            // Replies are ignored while the page is collapsed. In that case no timer is restarted
+            // from here.
+            if (!IsCollapsed)
             {
                 if (result.Key.ToString() == DiagnosticsResource.IOExchange)
                 {
@@ -363,7 +363,7 @@ namespace PELNETEC.EvdaZa.UI.M340.Status
                 }
                 else if (result.Key.ToString() == DiagnosticsResource.M340GenericPage)
                 {
-                    if (result.Value != null)
+                    if (result.Value != null && _isEhcPage != null)
                     {
                         try
                         {
