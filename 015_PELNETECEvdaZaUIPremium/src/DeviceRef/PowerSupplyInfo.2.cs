@@ -883,7 +883,7 @@ namespace PELNETEC.EvdaZa.UI.Premium.DeviceRef
                 LanguageSpecificResourceLoader.Dictionary["Total_Power"].ToString(), "5V","24V" }, new[] { "3.3W", "0.300A" ,"0.075A" }),
 
                 AddMultipleXAxisPowerSupply("I/O",
-                new[] { LanguageSpecificResourceLoader.Dictionary["Discrete"].ToString()}, new[] { "32" })});
+                new[] { LanguageSpecificResourceLoader.Dictionary["Discrete"].ToString()}, new[] { "28" })});
 
             #endregion
 
