@@ -1476,8 +1476,8 @@ namespace PELNETEC.EvdaZa.UI.Premium.Module
                                     // Over-use makes the bar taller than 100. For example, 150
                                     // used of 100 gives a red bar of height 150, and the
                                     // Insufficient legend is added after the loop.
-                                    int memUsedPercentage =
-                                       (memUsed * 100) / recommendedMemory;
+                                    int memUsedPercentage = recommendedMemory != 0 ?
+                                       (memUsed * 100) / recommendedMemory : 100;
                                     ((PowerSupplyPage)PowerSupplyStatusPage).DisplayData(xAxisKeys[k], columnIdx++, memUsedPercentage, new[] { PowerSupplyInfo.RedBrush }, new[] { memUsedPercentage }, new String[] { memUsed.ToString() }, recommendedMemory.ToString(), i);
                                     insufficientAvailable = true;
 
