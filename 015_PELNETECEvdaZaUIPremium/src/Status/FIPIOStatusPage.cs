@@ -283,9 +283,9 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
                 else if (result.Key != null && result.Key is ILayoutLevel)
                 {
                     ILayoutLevel levelData = result.Key as ILayoutLevel;
-                    // Only fieldbus device levels are handled here. Results for other levels are
+                    // Only fieldbus device levels with a value are handled here. Other results are
                     // ignored and the listbox keeps its previous items.
-                    if (GlobalStatusInfo.IsFIPIODevice(DiagnosticsResource.IsAttributePresent(((ILayoutDataInfoManupulator)levelData).NodeInfo, DiagnosticsAttribute.DeviceLogicalType)))
+                    if (result.Value != null && GlobalStatusInfo.IsFIPIODevice(DiagnosticsResource.IsAttributePresent(((ILayoutDataInfoManupulator)levelData).NodeInfo, DiagnosticsAttribute.DeviceLogicalType)))
                     {
                         List<ConnectionPoint> connPoints = new List<FIPIOStatusPage.ConnectionPoint>();
                         List<KeyValuePair<string, string>> data = result.Value;
@@ -295,17 +295,16 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
                             // bit index into the returned status words, with 16 points per word.
                             string addr = DiagnosticsResource.IsAttributePresent(((ILayoutDataInfoManupulator)levelData.LayoutGroupRacks[j - 1]).NodeInfo, DiagnosticsAttribute.Adrr);
                             int temp;
-                            if (addr != null && Int32.TryParse(addr, out temp))
+                            if (addr != null && Int32.TryParse(addr, out temp) && temp >= 0 && temp / 16 < data.Count)
                             {
-                                // For example, address 37 reads word 2, bit 5. The reply must
-                                // contain word temp/16, otherwise indexing throws, and here no
-                                // catch handles it.
+                                // For example, address 37 reads word 2, bit 5. Racks whose word
+                                // is missing from the reply or not numeric are skipped.
                                 string statusVar = data[temp / 16].Value;
                                 int shiftByNum = temp % 16;
-                                int statuVarChanged = int.Parse(statusVar);
+                                int statuVarChanged;
                                 // A cleared bit means the point is in fault, so it is listed. A
                                 // set bit means the point is healthy.
-                                if (((statuVarChanged >> shiftByNum) & 1) == 0)
+                                if (int.TryParse(statusVar, out statuVarChanged) && ((statuVarChanged >> shiftByNum) & 1) == 0)
                                 {
                                     connPoints.Add(new ConnectionPoint() { DropNumber = int.Parse(addr) });
                                 }
