@@ -697,10 +697,12 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
 
         /// <summary>
         /// Writes the reset value to offset 32 from the module base. It uses the same base as the
-        /// reads, so a base address of 0 writes to offset 32 from zero.
+        /// reads, so nothing is written while the base address is 0.
         /// </summary>
         public override void ResetCounters()
         {
+            if (_ethTsxAddress == 0)
+                return;
             string ethTSxReset = (_ethTsxAddress + 32).ToString("X8");
             HandleRequest.WriteBol(ethTSxReset, DataType.bol.ToString(), DiagnosticsResource.AppID, "0X6");
 
