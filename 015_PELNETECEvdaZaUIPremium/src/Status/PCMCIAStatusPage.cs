@@ -50,7 +50,7 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
                 // The card's display name is taken from the PLC_PCMCIA group. When that group has
                 // no name, the header falls back to the element's "Ref".
                 var pos = data.IOGroups.FirstOrDefault(t => DiagnosticsResource.IsAttributePresent(t.NodeInfo, DiagnosticsAttribute.TType) == "PLC_PCMCIA"); // to get the PCMCIA , find the attribute of TType of PLC_PCMCIA and get its position
-                var pcmciaTypeName = DiagnosticsResource.IsAttributePresent(pos.NodeInfo, DiagnosticsAttribute.Name);
+                var pcmciaTypeName = pos != null ? DiagnosticsResource.IsAttributePresent(pos.NodeInfo, DiagnosticsAttribute.Name) : null;
 
                 if (!string.IsNullOrEmpty(pcmciaTypeName))
                 {
@@ -199,7 +199,7 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
                          DiagnosticsResource.IsAttributePresent(t.NodeInfo, DiagnosticsAttribute.TType) == PLCPCMCIAKey &&
                             DiagnosticsResource.IsAttributePresent(t.NodeInfo, DiagnosticsAttribute.Channel) == "1");
 
-                        var feature = DiagnosticsResource.IsAttributePresent(functionType.NodeInfo, DiagnosticsAttribute.Feature);
+                        var feature = functionType != null ? DiagnosticsResource.IsAttributePresent(functionType.NodeInfo, DiagnosticsAttribute.Feature) : null;
                         _isPCMCIAInitialized = true;
 
                         int type = Int32.Parse(pType);
