@@ -357,7 +357,8 @@ namespace PELNETEC.EvdaZa.UI.Quantum.CPU
                         // A run-status reply is read only from its first entry. A null list turns
                         // off communication for the whole view, and the next tick then skips the
                         // requests.
-                        ChangeModuleRunStatus(DiagnosticsResource.IsTrue(result.Value[0].Value));
+                        if (result.Value.Count > 0)
+                            ChangeModuleRunStatus(DiagnosticsResource.IsTrue(result.Value[0].Value));
                     }
                     else
                         GlobalStatusInfo.IsCommunicationAllowed = false;
