@@ -101,7 +101,7 @@ namespace PELNETEC.EvdaZa.UI.Quantum.DeviceRef
             discreteData.Add(new KeyValuePair<string, string>("140 DDI 153 10", LanguageSpecificResourceLoader.Dictionary["DC_IN_5V_1x8"].ToString()));
             discreteData.Add(new KeyValuePair<string, string>("140 DDI 353 00", LanguageSpecificResourceLoader.Dictionary["DC_IN_24V_4x8"].ToString()));
             discreteData.Add(new KeyValuePair<string, string>("140 DDI 353 10", LanguageSpecificResourceLoader.Dictionary["24VDC_IN_TRUE_LOW"].ToString()));
-            discreteData.Add(new KeyValuePair<string, string>("140 DAI 364 00", LanguageSpecificResourceLoader.Dictionary["DC_INPUT_24V_DC_6x16_SINK"].ToString()));
+            discreteData.Add(new KeyValuePair<string, string>("140 DDI 364 00", LanguageSpecificResourceLoader.Dictionary["DC_INPUT_24V_DC_6x16_SINK"].ToString()));
             discreteData.Add(new KeyValuePair<string, string>("140 DDI 673 00", LanguageSpecificResourceLoader.Dictionary["125VDC_IN_24PT_3x8"].ToString()));
             discreteData.Add(new KeyValuePair<string, string>("140 DDI 841 00", LanguageSpecificResourceLoader.Dictionary["DC_IN_10-60V_8x2"].ToString()));
             discreteData.Add(new KeyValuePair<string, string>("140 DDI 853 00", LanguageSpecificResourceLoader.Dictionary["DC_IN_10-60V_4x8"].ToString()));
@@ -113,7 +113,7 @@ namespace PELNETEC.EvdaZa.UI.Quantum.DeviceRef
             discreteData.Add(new KeyValuePair<string, string>("140 DDO 364 00", LanguageSpecificResourceLoader.Dictionary["DC_Output_24V_DC_6x16_source"].ToString()));
             discreteData.Add(new KeyValuePair<string, string>("140 DDO 843 00", LanguageSpecificResourceLoader.Dictionary["DC_OUT_10-60V_2x8"].ToString()));
             discreteData.Add(new KeyValuePair<string, string>("140 DDO 885 00", LanguageSpecificResourceLoader.Dictionary["125VDC_OUT_2x6"].ToString()));
-            discreteData.Add(new KeyValuePair<string, string>("140 DDI 330 00", LanguageSpecificResourceLoader.Dictionary["I.S._DIGITAL_INPUT"].ToString()));
+            discreteData.Add(new KeyValuePair<string, string>("140 DII 330 00", LanguageSpecificResourceLoader.Dictionary["I.S._DIGITAL_INPUT"].ToString()));
             discreteData.Add(new KeyValuePair<string, string>("140 DIO 330 00", LanguageSpecificResourceLoader.Dictionary["I.S._DIGITAL_OUTPUT"].ToString()));
             discreteData.Add(new KeyValuePair<string, string>("140 DRA 840 00", LanguageSpecificResourceLoader.Dictionary["RELAYOUT_16x1_NO"].ToString()));
             discreteData.Add(new KeyValuePair<string, string>("140 DSI 353 00", LanguageSpecificResourceLoader.Dictionary["SUPERVIDES_24V_DC_INPUT"].ToString()));
