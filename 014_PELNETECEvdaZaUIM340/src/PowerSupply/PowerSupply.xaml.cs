@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -211,7 +212,7 @@ namespace PELNETEC.EvdaZa.UI.M340.PowerSupply
                     // rating or "0" leaves availableValue at 0.
                     if (!string.IsNullOrEmpty(availableUnit) && availableUnit != "0")
                     {
-                        availableValue = Convert.ToDecimal(char.IsDigit(availableUnit[availableUnit.Length - 1]) ? availableUnit : availableUnit.Substring(0, availableUnit.Length - 1));
+                        availableValue = Convert.ToDecimal(char.IsDigit(availableUnit[availableUnit.Length - 1]) ? availableUnit : availableUnit.Substring(0, availableUnit.Length - 1), CultureInfo.InvariantCulture);
                         oppendingText = availableUnit.Substring(availableUnit.Length - 1, 1);
                         int chkValue = 0;
                         if (int.TryParse(availableUnit.Substring(availableUnit.Length - 1, 1), out chkValue))

@@ -2,6 +2,7 @@
 
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using PELNETEC.EvdaZa.Common;
 using PELNETEC.EvdaZa.DataAbstraction;
@@ -164,7 +165,7 @@ namespace PELNETEC.EvdaZa.UI.Premium.DeviceRef
                         // The stored figure carries a one-character unit suffix, which is cut off
                         // before parsing; a value shorter than one character would make Substring
                         // throw.
-                        powerSupplyValue = powerSupplyValue + Convert.ToDecimal(elementPower.Substring(0, elementPower.Length - 1));
+                        powerSupplyValue = powerSupplyValue + Convert.ToDecimal(elementPower.Substring(0, elementPower.Length - 1), CultureInfo.InvariantCulture);
                     }
                 }
             }
@@ -286,7 +287,7 @@ namespace PELNETEC.EvdaZa.UI.Premium.DeviceRef
                 // entry gives zero.
                 if (PCMCIA5VPowerSupply.Keys.Contains(cardName.Replace(" ", "_")))
                 {
-                    return Convert.ToDouble(PCMCIA5VPowerSupply[cardName.Replace(" ", "_")]);
+                    return Convert.ToDouble(PCMCIA5VPowerSupply[cardName.Replace(" ", "_")], CultureInfo.InvariantCulture);
                 }
                 return 0;
             }

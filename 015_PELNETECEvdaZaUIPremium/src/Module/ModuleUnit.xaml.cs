@@ -5,6 +5,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Shapes;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using PELNETEC.EvdaZa.Common;
 using PELNETEC.EvdaZa.Communication;
@@ -1412,7 +1413,7 @@ namespace PELNETEC.EvdaZa.UI.Premium.Module
                                 // value with no unit letter would lose its last digit here.
                                 double recommendedPowerValue =
                                     Convert.ToDouble(recommendedPowerAsString.Substring(0,
-                                        recommendedPowerAsString.Length - 1));
+                                        recommendedPowerAsString.Length - 1), CultureInfo.InvariantCulture);
                                 string unit = (recommendedPowerAsString.Length > 1) ?
                                     recommendedPowerAsString.Substring(recommendedPowerAsString.Length - 1, 1) : "";
                                 double pcmciaValue =
@@ -1567,7 +1568,7 @@ namespace PELNETEC.EvdaZa.UI.Premium.Module
                         {
                             unit = "";
                         }
-                        recommendedPowerValue = Convert.ToDecimal(recommendedPowerAsString.Substring(0, recommendedPowerAsString.Length - unit.Length));
+                        recommendedPowerValue = Convert.ToDecimal(recommendedPowerAsString.Substring(0, recommendedPowerAsString.Length - unit.Length), CultureInfo.InvariantCulture);
                     }
                     // With no draw against a rating, the bar is fully yellow and labelled with the
                     // whole rating.

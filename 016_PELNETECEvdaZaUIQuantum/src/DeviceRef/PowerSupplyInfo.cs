@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Media;
 
@@ -478,7 +479,7 @@ namespace PELNETEC.EvdaZa.UI.Quantum.DeviceRef
                                 new[] { "4.3V", "5V" }, new[] { "0.603A", "0.050A" }));
             powerSupply.Add("B837",
                             AddMultipleTabPowerSupply(LanguageSpecificResourceLoader.Dictionary["Power_Supply"].ToString(),
-                                new[] { "4.3V", "5V" }, new[] { "0.015A", "0.001A", "0.040A" }));
+                                new[] { "-5V", "4.3V", "5V" }, new[] { "0.015A", "0.001A", "0.040A" }));
 
             powerSupply.Add("B838",
                            AddMultipleTabPowerSupply(LanguageSpecificResourceLoader.Dictionary["Power_Supply"].ToString(),
@@ -492,13 +493,13 @@ namespace PELNETEC.EvdaZa.UI.Quantum.DeviceRef
                                 new[] { "-5V", "5V" }, new[] { "0.001A", "0.006A" }));
             powerSupply.Add("B849",
                             AddMultipleTabPowerSupply(LanguageSpecificResourceLoader.Dictionary["Power_Supply"].ToString(),
-                                new[] { "4.3V", "5V", }, new[] { "0.015A", "0.001A", "0.040A" }));
+                                new[] { "-5V", "4.3V", "5V", }, new[] { "0.015A", "0.001A", "0.040A" }));
             powerSupply.Add("B853",
                            AddMultipleTabPowerSupply(LanguageSpecificResourceLoader.Dictionary["Power_Supply"].ToString(),
-                                new[] { "4.3V", "5V", }, new[] { "0.015A", "0.001A", "0.040A" }));
+                                new[] { "-5V", "4.3V", "5V", }, new[] { "0.015A", "0.001A", "0.040A" }));
             powerSupply.Add("B855",
                            AddMultipleTabPowerSupply(LanguageSpecificResourceLoader.Dictionary["Power_Supply"].ToString(),
-                                new[] { "4.3V", "5V", }, new[] { "0.015A", "0.001A", "0.080A" }));
+                                new[] { "-5V", "4.3V", "5V", }, new[] { "0.015A", "0.001A", "0.080A" }));
             powerSupply.Add("B862",
                            AddMultipleTabPowerSupply(LanguageSpecificResourceLoader.Dictionary["Power_Supply"].ToString(),
                                 new[] { "4.3V", "5V", }, new[] { "0.100A", "0.100A" }));
@@ -820,7 +821,7 @@ namespace PELNETEC.EvdaZa.UI.Quantum.DeviceRef
                     // Drops the final character, assumed to be the unit "A", before parsing.
                     // "0.750A" becomes "0.750", and "11A" becomes "11".
                     if (!string.IsNullOrEmpty(powerSupply))
-                        total = total + Convert.ToDecimal(powerSupply.Substring(0,powerSupply.Length-1));
+                        total = total + Convert.ToDecimal(powerSupply.Substring(0,powerSupply.Length-1), CultureInfo.InvariantCulture);
                 }
             }
 
