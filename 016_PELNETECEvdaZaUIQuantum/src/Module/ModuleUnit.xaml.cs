@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows;
 using System.Windows.Media;
 using System.Windows.Controls;
@@ -775,7 +776,7 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Module
                         if (title.Contains("140 CRA 21X X0"))
                             totalPowerSupply += 0.6M;
                         string tabPSValue=PowerSupplyInfo.GetTabAttributeValue(title,tabName,xAxis[j]);
-                        decimal tabPowerSupply=Convert.ToDecimal(tabPSValue.Substring(0,tabPSValue.Length-1));
+                        decimal tabPowerSupply=Convert.ToDecimal(char.IsDigit(tabPSValue[tabPSValue.Length-1]) ? tabPSValue : tabPSValue.Substring(0,tabPSValue.Length-1), CultureInfo.InvariantCulture);
                         // The last character of the rating is kept as a unit suffix for the
                         // labels. If it is a digit, there is no suffix.
                         string temp=tabPSValue.Substring(tabPSValue.Length-1,1);
@@ -788,7 +789,7 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Module
                             ((PowerSupplyPage)PowerSupplyStatusPage).DisplayData(xAxis[j], index++, 100, new Color[] { PowerSupplyInfo.YellowBrush }, new int[] { 100 }, new string[] { tabPSValue }, tabPSValue, i);
                             
                         }
-                        if (totalPowerSupply < tabPowerSupply)
+                        else if (totalPowerSupply < tabPowerSupply)
                         {
                             // A whole-number percentage splits the bar into used and available.
                             // For example, 2 drawn from 5 gives 200 / 5 = 40, so the bar is 40
