@@ -19,10 +19,10 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Status
         #region Fields
 
         /// <summary>
-        /// These fields are static and so are shared by every instance. Each constructor resets
-        /// _maxEntry, so the most recently built page decides the size used by FillData.
+        /// _maxEntry belongs to each instance. Each constructor resets it, so every page uses its
+        /// own channel count in FillData.
         /// </summary>
-        static int _maxEntry;
+        int _maxEntry;
         int _requestcount;
         ILayoutIOGroup _currentRequestIo;
 
@@ -30,8 +30,8 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Status
         /// _startadd keeps the last parsed group address. It stays -1 only if no group had an
         /// address, and the body brush at the end of the constructor depends on that.
         /// </summary>
-        static int _startadd = -1;
-        static int _repeat = 1;
+        int _startadd = -1;
+        int _repeat = 1;
 
         #endregion
 
@@ -77,6 +77,7 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Status
                 string startAddressString = DiagnosticsResource.IsAttributePresent(((ILayoutDataInfoManupulator)layoutIoGroup).NodeInfo, DiagnosticsAttribute.ADDRESS);
                 if (startAddressString == null)
                 {
+                    _maxEntry += GetNumOfElementInColumn(1, i + 1);
                     continue;
                 }
 
@@ -87,11 +88,13 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Status
                 if (repeatString != null)
                 {
                     // The repeat value carries over from the previous group when this group has no
-                    // repeat attribute. That value is then used for the range header but is not
-                    // added to _maxEntry.
+                    // repeat attribute. That value is then used for the range header, while
+                    // _maxEntry gets 1 for this group.
                     int.TryParse(repeatString, out _repeat);
                     _maxEntry += _repeat;
                 }
+                else
+                    _maxEntry += 1;
 
                 string ioTypeString = DiagnosticsResource.IsAttributePresent(((ILayoutDataInfoManupulator)layoutIoGroup).NodeInfo, DiagnosticsAttribute.IOLIST);
                 if (ioTypeString != null)
