@@ -28,7 +28,7 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Status
         /// <summary>
         /// Text block that shows the module status.
         /// </summary>
-        private static TextBlock _moduleStatusTextBlock;
+        private TextBlock _moduleStatusTextBlock;
 
         /// <summary>
         /// Timer driving the blinking.
@@ -49,8 +49,8 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Status
         public CRAStatusPage(ILayoutElement data, string rackNumber, TextBlock modulestatustextblock)
             : base(data, rackNumber)
         {
-            // The field is static, so the text block passed to the most recently constructed page
-            // is the one every instance reads in HandleCommunicationResult.
+            // Per instance, so each page reads its own module's text block in
+            // HandleCommunicationResult.
             _moduleStatusTextBlock = modulestatustextblock;
             this.TypeOfDevice = DeviceType.Rack;
 
@@ -1119,10 +1119,10 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Status
 
             foreach (var ioGroup in this.ElementData.IOGroups)
             {
-                // Both attributes are taken from the first IO group. Only a group whose area type
+                // Both attributes are taken from the current IO group. Only a group whose area type
                 // matches the IW area, compared ignoring case, builds the address list.
-                var address1 = DiagnosticsResource.IsAttributePresent(this.ElementData.IOGroups[0].NodeInfo, DiagnosticsAttribute.AreaType);
-                var address2 = DiagnosticsResource.IsAttributePresent(this.ElementData.IOGroups[0].NodeInfo, DiagnosticsAttribute.BaseOffset);
+                var address1 = DiagnosticsResource.IsAttributePresent(ioGroup.NodeInfo, DiagnosticsAttribute.AreaType);
+                var address2 = DiagnosticsResource.IsAttributePresent(ioGroup.NodeInfo, DiagnosticsAttribute.BaseOffset);
                 // Without a base offset, no addresses can be computed and nothing is requested for
                 // this group.
                 if (address2 != null)
