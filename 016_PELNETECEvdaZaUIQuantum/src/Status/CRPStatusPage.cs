@@ -21,23 +21,23 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Status
     public sealed class CRPStatusPage : UI.Common.Status.StatusPageBase
     {
         /// <summary>
-        /// Static, so every instance of this page shares one value. The layout overrides and both
+        /// Per instance, so each page keeps its own variant. The layout overrides and both
         /// handlers branch on it, so it has to be settled before CreateStatusPage runs.
         /// </summary>
-        private static bool _isEthRio;
+        private bool _isEthRio;
         /// <summary>
-        /// Static and shared like _isEthRio. It sets the length of Values and the number of display
+        /// Per instance like _isEthRio. It sets the length of Values and the number of display
         /// boxes, so it must cover the highest index either handler writes: 32 for classic remote
         /// I/O (33 entries) and 28 for Ethernet (29 entries).
         /// </summary>
-        private static int _maxEntry;
+        private int _maxEntry;
 
 
         /// <summary>
-        /// Static, so a later instance replaces the text block an earlier one read. The Ethernet
+        /// Per instance, so each page reads its own module's text block. The Ethernet
         /// status row is built from its text.
         /// </summary>
-        private static TextBlock _moduleStatusTextBox;
+        private TextBlock _moduleStatusTextBox;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="CRPStatusPage"/> class.
@@ -1297,7 +1297,7 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Status
         {
             // Collapsed pages skip both the layout and the request.
             if (IsCollapsed) return;
-            // The display boxes are created only once, sized from the static _maxEntry.
+            // The display boxes are created only once, sized from this page's _maxEntry.
             if (DisplayBlocks == null) InitializeDisplayBoxes(_maxEntry);
             // A fresh array on every call, so any value the next reply does not write stays null.
             Values = new string[(_maxEntry)];
