@@ -466,9 +466,9 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Status
                                         // reads as not forced.
                                         flag = (Int32.Parse(lst[i].Value) >> 2 & 0x1) == 1;
                                         if (flag)
-                                            ((TextBlock)DigitalDisplayBlock1[i]).Text = "F";
+                                            ((TextBlock)DigitalDisplayBlock1[headercount + i]).Text = "F";
                                         else
-                                            ((TextBlock)DigitalDisplayBlock1[i]).Text = " ";
+                                            ((TextBlock)DigitalDisplayBlock1[headercount + i]).Text = " ";
                                     }
                                     // With no variable name list, the tooltip gets an empty name
                                     // instead of failing on the index.
