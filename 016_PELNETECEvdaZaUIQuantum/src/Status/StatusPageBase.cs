@@ -271,10 +271,11 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Status
             }
             else
             {
-                // A ContentControl whose Content is not a FrameworkElement gives null here and the
-                // next line throws.
+                // A ContentControl whose Content is not a FrameworkElement gives null here and is
+                // skipped.
                 var cc = parent as ContentControl;
                 var child = cc.Content as FrameworkElement;
+                if (child == null) return;
                 if (child.GetType() == typeof(TextBox))
                 {
                     ((TextBox)child).Text = Values[fillcnt++];
@@ -365,6 +366,7 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Status
             {
                 var cc = parent as ContentControl;
                 var child = cc.Content as FrameworkElement;
+                if (child == null) return;
                 if (child.GetType() == typeof(TextBox))
                 {
                     DisplayBlocks.SetValue(child, count++);
