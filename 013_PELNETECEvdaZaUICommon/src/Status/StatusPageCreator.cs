@@ -614,7 +614,7 @@ namespace PELNETEC.EvdaZa.UI.Common.Status
                             break;
                         }
 
-                        childGrid.RowDefinitions.Add(new RowDefinition { Height = new GridLength(1.0, GridUnitType.Star) });
+                        childGrid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
 
                         // No bottom separator is drawn under the last bit.
                         if (bitPosition != totalBits)

@@ -169,10 +169,9 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Status
                double scaleY = (((sender as FrameworkElement).RenderTransform as TransformGroup).Children[0] as ScaleTransform).ScaleY;
                (((sender as FrameworkElement).RenderTransform as TransformGroup).Children[1] as TranslateTransform).X += (curPosition.X - startPosition.X ) * scaleX;
                (((sender as FrameworkElement).RenderTransform as TransformGroup).Children[1] as TranslateTransform).Y += (curPosition.Y - startPosition.Y ) * scaleY;
-               // Moving the start point to the current point makes each MouseMove add only the
-               // movement since the last event, instead of the whole movement since the button
-               // went down.
-               startPosition = curPosition;
+               // The start point stays where the button went down. Positions are measured relative
+               // to the page, which moves with the pointer, so the delta is only the movement
+               // since the last event.
            }
           
         }
@@ -483,7 +482,7 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Status
                         {
                             break;
                         }
-                        RowDefinition rowDef = new RowDefinition() { Height = new GridLength(1, GridUnitType.Star) };
+                        RowDefinition rowDef = new RowDefinition() { Height = GridLength.Auto };
                         grdColumn.RowDefinitions.Add(rowDef);
                         // Every cell except the last channel gets a 2 px line under it to separate
                         // it from the next cell.
