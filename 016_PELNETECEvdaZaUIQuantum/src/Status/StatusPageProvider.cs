@@ -154,7 +154,7 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Status
 
         /// <summary>
         /// Returns false as soon as any other NOC-family element in the whole layout has no HOST or
-        /// has the source module IP, and true only if none does. The element passed in is skipped
+        /// has the expected source IP, and true only if none does. The element passed in is skipped
         /// so that it cannot rule itself out.
         /// </summary>
         private static bool IsLocalNOC(ILayoutElement elementData)
@@ -176,7 +176,7 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Status
                                 }
                                 else
                                 {
-                                    if (ip == GlobalStatusInfo.SourceModuleIP)
+                                    if (ip == GetExpectedSourceIP())
                                     {
                                         return false;
                                     }
@@ -188,6 +188,17 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Status
             }
 
             return true;
+        }
+
+        private static string GetExpectedSourceIP()
+        {
+            if (!GlobalStatusInfo.IsSecondaryPLC)
+                return GlobalStatusInfo.SourceModuleIP;
+            string[] splitted = GlobalStatusInfo.SourceModuleIP.Split('.');
+            int no = int.Parse(splitted[splitted.Length - 1]);
+            no--;
+            splitted[splitted.Length - 1] = no.ToString();
+            return string.Join(".", splitted);
         }
 
         private static bool IsNOC(string refnum)
@@ -252,13 +263,13 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Status
         //Checking of NOC
         private static bool IsNewNOC(string refnum, ILayoutElement element)
         {
-            // A NOC matches when its own HOST equals the source module IP. Otherwise it is
+            // A NOC matches when its own HOST equals the expected source IP. Otherwise it is
             // accepted only if no other network module in the layout is the source.
             if (refnum.Contains("NOC"))
             {
                 string metaHost = DiagnosticsResource.IsAttributePresent(((ILayoutDataInfoManupulator)element).NodeInfo, DiagnosticsAttribute.HOST);
 
-                if (!string.IsNullOrEmpty(metaHost) && metaHost == GlobalStatusInfo.SourceModuleIP)
+                if (!string.IsNullOrEmpty(metaHost) && metaHost == GetExpectedSourceIP())
                 {
                     return true;
                 }
