@@ -160,11 +160,11 @@ namespace PELNETEC.EvdaZa.UIProvider
             {
                 p2 =
                    new Point(
-                       (double)elem1.GetValue(Canvas.LeftProperty) + elem1.Width,
+                       (double)elem1.GetValue(Canvas.LeftProperty),
                        (double)elem1.GetValue(Canvas.TopProperty) + elem1.Height / 2);
                 p1 =
                     new Point(
-                        (double)elem2.GetValue(Canvas.LeftProperty),
+                        (double)elem2.GetValue(Canvas.LeftProperty) + elem2.Width,
                         (double)elem2.GetValue(Canvas.TopProperty) + elem2.Height / 2);
                 
             }
