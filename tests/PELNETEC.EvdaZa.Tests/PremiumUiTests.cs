@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Windows;
@@ -89,6 +90,24 @@ namespace PELNETEC.EvdaZa.Tests
             Assert.Equal(new[] { 6.2m, 0.610m, 0.135m, 0m }, new[] { total, "5V", "24V", "24VR" }.Select(key => PowerSupplyInfo.GetTotalPowerSupply(rack, tab, key)));
             Assert.True(PowerSupplyInfo.IsPowerSupplyPresent(rack));
             Assert.False(PowerSupplyInfo.IsPowerSupplyPresent(withoutSupply));
+        }
+
+        [Fact]
+        public void RackPowerDrawReadsTheCatalogueUnderACommaDecimalCulture()
+        {
+            var lang = LanguageSpecificResourceLoader.Dictionary;
+            var rack = new LayoutRack();
+            rack.LayoutElements.Add(Module("TSX P57 154M"));
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(0.530m, PowerSupplyInfo.GetTotalPowerSupply(rack, lang["Power_Supply"].ToString(), "5V"));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]

@@ -13,6 +13,7 @@ namespace PELNETEC.EvdaZa.Tests
         private const string Grey = "#FF808080";
         private const string LightGreen = "#FF66FF66";
 
+        private static readonly string SampleConfig = Path.Combine(ProgramRun.RepoRoot, "stubs", "Plc", "sample-config.xml");
         private static readonly string EthernetCpuConfig = Path.Combine(ProgramRun.RepoRoot, "stubs", "Plc", "ethernet-cpu-config.xml");
 
         [Fact]
@@ -161,6 +162,18 @@ namespace PELNETEC.EvdaZa.Tests
         }
 
         [Fact]
+        public void PcCardGroupWithoutItsTypeTagStillShowsThePage()
+        {
+            RunWithChangedConfig(EthernetCpuConfig, doc => doc.Descendants("LayoutIOGroup").Single(g => (string)g.Attribute("key") == "PLC_PCMCIA").SetAttributeValue("ttype", ""), run =>
+            {
+                run.WaitFor("TextBlock #moduleName \"P57 4634M\"");
+                run.Do("click SCP111");
+                run.WaitFor("TextBox \"Modbus master\"");
+                Assert.Empty(run.Errors.ToString());
+            });
+        }
+
+        [Fact]
         public void DropTileShowsTheWaitIndicatorThenItsPage()
         {
             using var run = new ProgramRun();
@@ -244,6 +257,21 @@ namespace PELNETEC.EvdaZa.Tests
         }
 
         [Fact]
+        public void ResetWritesNothingForAnEthernetModuleWithoutItsCounterGroup()
+        {
+            RunWithChangedConfig(SampleConfig, doc => doc.Descendants("LayoutIOGroup").Single(g => (string)g.Attribute("key") == "T_COM_ETYX103_EXP").Remove(), run =>
+            {
+                run.WaitFor(CpuName);
+                run.Plc.Command("set 00000020 5");
+                run.Do("click ETY_4103");
+                run.WaitFor("Button \"Reset\"");
+                run.Do("click Reset");
+                run.Do("wait 1");
+                Assert.Equal("5", run.Plc.State.Read("00000020", "bol", false));
+            });
+        }
+
+        [Fact]
         public void RightClickOffersThePowerChart()
         {
             using var run = new ProgramRun();
@@ -271,6 +299,24 @@ namespace PELNETEC.EvdaZa.Tests
             run.Do("click CTY_2A");
             run.WaitFor("CountingStatusPage zoom=0.8");
             Assert.Contains("CountingStatusPage zoom=0\n", run.Do("rightclick CTY_2A").Replace("\r", ""));
+        }
+
+        /// <summary>Runs the program on a copy of the configuration with one change.</summary>
+        private static void RunWithChangedConfig(string source, Action<XDocument> change, Action<ProgramRun> job)
+        {
+            var doc = XDocument.Load(source);
+            change(doc);
+            string config = Path.Combine(Path.GetTempPath(), "changed-config-" + Environment.ProcessId + ".xml");
+            doc.Save(config);
+            try
+            {
+                using var run = new ProgramRun(config);
+                job(run);
+            }
+            finally
+            {
+                File.Delete(config);
+            }
         }
 
         /// <summary>The text of the value box after the label's line.</summary>
