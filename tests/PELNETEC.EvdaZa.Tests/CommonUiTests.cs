@@ -12,7 +12,7 @@ using Xunit;
 
 namespace PELNETEC.EvdaZa.Tests
 {
-    /// <summary>The common UI's rules (013). In the collection of the other tests that set DiagnosticsResource.ConfigData.</summary>
+    /// <summary>The common UI's rules. In the collection of the other tests that set DiagnosticsResource.ConfigData.</summary>
     [Collection("Layout data")]
     public class CommonUiTests
     {

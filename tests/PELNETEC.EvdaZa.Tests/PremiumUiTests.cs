@@ -15,7 +15,7 @@ using Xunit;
 
 namespace PELNETEC.EvdaZa.Tests
 {
-    /// <summary>The Premium UI's rules (015). In the collection of the other tests that set DiagnosticsResource.ConfigData.</summary>
+    /// <summary>The Premium UI's rules. In the collection of the other tests that set DiagnosticsResource.ConfigData.</summary>
     [Collection("Layout data")]
     public class PremiumUiTests
     {

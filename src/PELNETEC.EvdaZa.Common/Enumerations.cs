@@ -51,7 +51,7 @@ namespace PELNETEC.EvdaZa.Common
         Quantum,
         RIO_DRIVER,
         Rack,
-        // The Premium pages' names for the layouts 013's StatusPageCreator builds.
+        // The Premium pages' names for the layouts UI.Common's StatusPageCreator builds.
         CountingDevice = EHCMSPPAGE,
         FIPIOAnalog = ANALOGINPUT,
         FIPIODevice = STATUSPAGEANYBUS,
