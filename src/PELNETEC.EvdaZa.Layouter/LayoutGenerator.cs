@@ -1735,7 +1735,7 @@ namespace PELNETEC.EvdaZa.Layouter
             // its racks had an error. The bus is found by its position in _busHErrorAddrs.
             if (DiagnosticsResource.ContainsERIOHead)
             {
-                UpdateBusStatus(_busHErrorAddrs.Select(entry => entry.Key).ToList().IndexOf(level), true,busHasError);
+                UpdateBusStatus(_busHErrorAddrs.FindIndex(entry => entry.Key == level), true,busHasError);
             }
         }
 
