@@ -471,19 +471,19 @@ namespace PELNETEC.EvdaZa.UI.M340.Status
             // HandleCommunicationResult then issues the same two reads as the else branch below.
             if (IsIOExchangeTimeLimitReached())
             {
-                ushort ipAddressFirstPart;
-                ushort ipAddressSecondPart;
-                ushort ipAddressThirdPart;
-                ushort ipAddressForthPart;
-                ushort racknumber;
+                ushort bus;
+                ushort drop;
+                ushort rack;
+                ushort slot;
+                ushort subslot;
 
-                FindBusLevelInformation(out ipAddressFirstPart, out ipAddressSecondPart, out ipAddressThirdPart,
-                    out ipAddressForthPart,
-                    out racknumber);
+                FindBusLevelInformation(out bus, out drop, out rack,
+                    out slot,
+                    out subslot);
 
                 //Sends IO exchange request
-                HandleRequest.IOExchange(ipAddressFirstPart, ipAddressSecondPart,
-                    ipAddressThirdPart, ipAddressForthPart, racknumber, CommonDiagnosticsResource.IOExchange);
+                HandleRequest.IOExchange(bus, drop,
+                    rack, slot, subslot, CommonDiagnosticsResource.IOExchange);
             }
             else
             {

@@ -265,9 +265,9 @@ namespace PELNETEC.EvdaZa.UI.M340.Status
         {
             if (IsIOExchangeTimeLimitReached())
             {
-                ushort station, drop, num, slot, unused;
-                FindBusLevelInformation(out station, out drop, out num, out slot, out unused);
-                HandleRequest.IOExchange(station, drop, num, slot, 2, DiagnosticsResource.IOExchange);
+                ushort bus, drop, rack, slot, unused;
+                FindBusLevelInformation(out bus, out drop, out rack, out slot, out unused);
+                HandleRequest.IOExchange(bus, drop, rack, slot, 2, DiagnosticsResource.IOExchange);
                 return;
             }
             SendCounterPanelRequest();

@@ -249,10 +249,10 @@ namespace PELNETEC.EvdaZa.UI.M340.Status
 
          if (IsIOExchangeTimeLimitReached())
          {
-            ushort mstInstance, port, moduleAddress, channel, event_type;
-            FindBusLevelInformation(out mstInstance, out port, out moduleAddress, out channel, out event_type);
-            // 0xffff is passed in place of a single event type.
-            HandleRequest.IOExchange(mstInstance, port, moduleAddress, channel, 0xffff, DiagnosticsResource.IOExchange);
+            ushort bus, drop, rack, slot, subslot;
+            FindBusLevelInformation(out bus, out drop, out rack, out slot, out subslot);
+            // 0xffff is passed in place of the subslot.
+            HandleRequest.IOExchange(bus, drop, rack, slot, 0xffff, DiagnosticsResource.IOExchange);
          }
          else
          {

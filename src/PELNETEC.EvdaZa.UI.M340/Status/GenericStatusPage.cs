@@ -582,9 +582,9 @@ namespace PELNETEC.EvdaZa.UI.M340.Status
                 RequestCounter = 2; //Resetting the counter since it might be incremented while handling the LED request.
                 if (IsIOExchangeTimeLimitReached())
                 {
-                    ushort source, network, node, unit, slot;
-                    FindBusLevelInformation(out source, out network, out node, out unit, out slot);
-                    HandleRequest.IOExchange(source, network, node, unit, slot, DiagnosticsResource.IOExchange);
+                    ushort bus, drop, rack, slot, subslot;
+                    FindBusLevelInformation(out bus, out drop, out rack, out slot, out subslot);
+                    HandleRequest.IOExchange(bus, drop, rack, slot, subslot, DiagnosticsResource.IOExchange);
                 }
                 else
                 {

@@ -530,11 +530,11 @@ namespace PELNETEC.EvdaZa.UI.M340.Status
         /// </summary>
         public override void ResetCounters()
         {
-            ushort channel, param, index, address, length;
-            FindBusLevelInformation(out param, out channel, out index, out address, out length);
-            // The reset goes to the channel from the export group, not to the channel returned by
+            ushort drop, bus, rack, slot, subslot;
+            FindBusLevelInformation(out bus, out drop, out rack, out slot, out subslot);
+            // The reset goes to the channel from the export group, not to a value returned by
             // FindBusLevelInformation. 0X06 is the command code sent to the module.
-            HandleRequest.WriteCommand(index, address, _channelNumber, 0X06);
+            HandleRequest.WriteCommand(rack, slot, _channelNumber, 0X06);
         }
         /// <summary>
         /// Fill data into respective elements.
@@ -548,8 +548,8 @@ namespace PELNETEC.EvdaZa.UI.M340.Status
             // RequestCounter counts the outstanding requests for this cycle. It is raised to 2
             // only when the Ethernet statistics are also requested.
             RequestCounter = 1;
-            ushort channel, param, index, address, length;
-            FindBusLevelInformation(out param, out channel, out index, out address, out length);
+            ushort drop, bus, rack, slot, subslot;
+            FindBusLevelInformation(out bus, out drop, out rack, out slot, out subslot);
 
             SendLEDRequest();
 
@@ -563,7 +563,7 @@ namespace PELNETEC.EvdaZa.UI.M340.Status
             }
             else
             {
-                HandleRequest.ReadEthernetIP(index, address, _channelNumber, DiagnosticsResource.GlobalNOCReadIP);
+                HandleRequest.ReadEthernetIP(rack, slot, _channelNumber, DiagnosticsResource.GlobalNOCReadIP);
             }
             
             // A zero base address means the group was not found in FetchAddress. Reading from it
@@ -577,8 +577,8 @@ namespace PELNETEC.EvdaZa.UI.M340.Status
             // directly.
             if (IsIOExchangeTimeLimitReached())
             {
-                FindBusLevelInformation(out param, out channel, out index, out address, out length);
-                HandleRequest.IOExchange(param, channel, index, address, length, DiagnosticsResource.IOExchange);
+                FindBusLevelInformation(out bus, out drop, out rack, out slot, out subslot);
+                HandleRequest.IOExchange(bus, drop, rack, slot, subslot, DiagnosticsResource.IOExchange);
             }
             else
             {
