@@ -111,10 +111,10 @@ namespace PELNETEC.EvdaZa.UI.M340.Status
       this.IsHeaderOnTop = new Boolean[] { false, true, true };
 
       var sb = new StringBuilder();
-      String[] number = DiagnosticsResource.FindBusDropNumber(data);
+      String[] busDropNumber = DiagnosticsResource.FindBusDropNumber(data);
       // The drop part is added only when FindBusDropNumber returns a second entry. For example:
       // "<Ref> : Bus 1 Rack 0 Slot 3", or "<Ref> : Bus 1 Drop 2 Rack 0 Slot 3".
-      sb.Append(number[1] == null ? data.NodeInfo["Ref"] + " : " + LanguageSpecificResourceLoader.Dictionary["Bus"] + " " + number[0] + " " + LanguageSpecificResourceLoader.Dictionary["Rack"] + " " + this.RackNumber + " " + LanguageSpecificResourceLoader.Dictionary["Slot"] + " " : data.NodeInfo["Ref"] + " : " + LanguageSpecificResourceLoader.Dictionary["Bus"] + " " + number[0] + " " + LanguageSpecificResourceLoader.Dictionary["Drop"] + " " + number[1] + " " + LanguageSpecificResourceLoader.Dictionary["Rack"] + " " + this.RackNumber + " " + LanguageSpecificResourceLoader.Dictionary["Slot"] + " ");
+      sb.Append(busDropNumber[1] == null ? data.NodeInfo["Ref"] + " : " + LanguageSpecificResourceLoader.Dictionary["Bus"] + " " + busDropNumber[0] + " " + LanguageSpecificResourceLoader.Dictionary["Rack"] + " " + this.RackNumber + " " + LanguageSpecificResourceLoader.Dictionary["Slot"] + " " : data.NodeInfo["Ref"] + " : " + LanguageSpecificResourceLoader.Dictionary["Bus"] + " " + busDropNumber[0] + " " + LanguageSpecificResourceLoader.Dictionary["Drop"] + " " + busDropNumber[1] + " " + LanguageSpecificResourceLoader.Dictionary["Rack"] + " " + this.RackNumber + " " + LanguageSpecificResourceLoader.Dictionary["Slot"] + " ");
       
       if (this.ElementData.NodeInfo.ContainsKey("Pos"))
       {

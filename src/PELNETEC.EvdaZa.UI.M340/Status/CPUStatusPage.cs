@@ -46,15 +46,15 @@ namespace PELNETEC.EvdaZa.UI.M340.Status
 
             DisplayBodyHeader = null;
             IsHeaderOnTop = null;
-            string[] strings = DiagnosticsResource.FindBusDropNumber(data);
+            string[] busDropNumber = DiagnosticsResource.FindBusDropNumber(data);
 
             
             // The header includes the drop segment only when FindBusDropNumber returned a drop
-            // (strings[1] not null). Otherwise it reads "Ref : Bus n Rack r Slot s".
-            HeaderText = (strings[1] == null) ? ((ILayoutDataInfoManupulator)ElementData).NodeInfo["Ref"] +
-                    " : " + LanguageSpecificResourceLoader.Dictionary["Bus"] + " " + strings[0] + " " + LanguageSpecificResourceLoader.Dictionary["Rack"]
+            // (busDropNumber[1] not null). Otherwise it reads "Ref : Bus n Rack r Slot s".
+            HeaderText = (busDropNumber[1] == null) ? ((ILayoutDataInfoManupulator)ElementData).NodeInfo["Ref"] +
+                    " : " + LanguageSpecificResourceLoader.Dictionary["Bus"] + " " + busDropNumber[0] + " " + LanguageSpecificResourceLoader.Dictionary["Rack"]
                     + " " + RackNumber + " " + LanguageSpecificResourceLoader.Dictionary["Slot"] + " " + SlotNumber : ((ILayoutDataInfoManupulator)ElementData).NodeInfo["Ref"] +
-                    " : " + LanguageSpecificResourceLoader.Dictionary["Bus"] + " " + strings[0] + " " + LanguageSpecificResourceLoader.Dictionary["Drop"] + " " + strings[1]
+                    " : " + LanguageSpecificResourceLoader.Dictionary["Bus"] + " " + busDropNumber[0] + " " + LanguageSpecificResourceLoader.Dictionary["Drop"] + " " + busDropNumber[1]
                     + " " + LanguageSpecificResourceLoader.Dictionary["Rack"] + " " + RackNumber + " " + LanguageSpecificResourceLoader.Dictionary["Slot"] + " " + SlotNumber;
 
             // This must match the display body numbers handled by the Get* overrides (1..3) before

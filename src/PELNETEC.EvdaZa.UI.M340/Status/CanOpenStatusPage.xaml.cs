@@ -107,17 +107,17 @@ namespace PELNETEC.EvdaZa.UI.M340.Status
             brBusLoad.Background = CommonResourceLoader.Dictionary["StatusBodyBackground"] as Brush;
             brQuality.Background = CommonResourceLoader.Dictionary["StatusBodyBackground"] as Brush;
             brCanLEDState.Background = CommonResourceLoader.Dictionary["StatusBodyBackground"] as Brush;
-            var bus = DiagnosticsResource.FindBusDropNumber(elementData);
+            var busDropNumber = DiagnosticsResource.FindBusDropNumber(elementData);
 
-            // When the bus has no drop number (bus[1] is null), the header leaves out the Drop
+            // When the bus has no drop number (busDropNumber[1] is null), the header leaves out the Drop
             // part.
-            txbHeader.Text = bus[1] == null ? ElementData.NodeInfo["Ref"] + " : " +
-                             LanguageSpecificResourceLoader.Dictionary["Bus"] + " " + bus[0] + " " +
+            txbHeader.Text = busDropNumber[1] == null ? ElementData.NodeInfo["Ref"] + " : " +
+                             LanguageSpecificResourceLoader.Dictionary["Bus"] + " " + busDropNumber[0] + " " +
                              LanguageSpecificResourceLoader.Dictionary["Rack"] + " " + RackNumber + " " +
                              LanguageSpecificResourceLoader.Dictionary["Slot"] + " " + SlotNumber
                                  : ElementData.NodeInfo["Ref"] + " : " +
-                             LanguageSpecificResourceLoader.Dictionary["Bus"] + " " + bus[0] + " " +
-                             LanguageSpecificResourceLoader.Dictionary["Drop"] + " " + bus[1] + " " +
+                             LanguageSpecificResourceLoader.Dictionary["Bus"] + " " + busDropNumber[0] + " " +
+                             LanguageSpecificResourceLoader.Dictionary["Drop"] + " " + busDropNumber[1] + " " +
                              LanguageSpecificResourceLoader.Dictionary["Rack"] + " " + RackNumber + " " +
                              LanguageSpecificResourceLoader.Dictionary["Slot"] + " " + SlotNumber;
             Close_Btn.Click += StatusPageCreator.CloseButtonClick;

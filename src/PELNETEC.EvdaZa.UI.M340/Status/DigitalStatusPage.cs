@@ -50,10 +50,10 @@ namespace PELNETEC.EvdaZa.UI.M340.Status
             IsHeaderOnTop = new bool[] { false, true, true };
             DisplayBodyBrush = new Brush[] { CommonResourceLoader.Dictionary["BlackBrush"] as Brush, CommonResourceLoader.Dictionary["DigitalDisplayBrush"] as Brush };
             MaxEntries = 32;
-            string[] node = DiagnosticsResource.FindBusDropNumber(data);
+            string[] busDropNumber = DiagnosticsResource.FindBusDropNumber(data);
             // The drop part is added only when a drop number was found.
-            HeaderText = (node[1] == null) ? (ElementData.NodeInfo["Ref"] + " : " + LanguageSpecificResourceLoader.Dictionary["Bus"] + " " + node[0] + " " + LanguageSpecificResourceLoader.Dictionary["Rack"] + " " + RackNumber + " " + LanguageSpecificResourceLoader.Dictionary["Slot"] + " " + SlotNumber) :
-                (ElementData.NodeInfo["Ref"] + " : " + LanguageSpecificResourceLoader.Dictionary["Bus"] + " " + node[0] + " " + LanguageSpecificResourceLoader.Dictionary["Drop"] + " " + node[1] + " " + LanguageSpecificResourceLoader.Dictionary["Rack"] + " " + RackNumber + " " + LanguageSpecificResourceLoader.Dictionary["Slot"] + " " + SlotNumber);
+            HeaderText = (busDropNumber[1] == null) ? (ElementData.NodeInfo["Ref"] + " : " + LanguageSpecificResourceLoader.Dictionary["Bus"] + " " + busDropNumber[0] + " " + LanguageSpecificResourceLoader.Dictionary["Rack"] + " " + RackNumber + " " + LanguageSpecificResourceLoader.Dictionary["Slot"] + " " + SlotNumber) :
+                (ElementData.NodeInfo["Ref"] + " : " + LanguageSpecificResourceLoader.Dictionary["Bus"] + " " + busDropNumber[0] + " " + LanguageSpecificResourceLoader.Dictionary["Drop"] + " " + busDropNumber[1] + " " + LanguageSpecificResourceLoader.Dictionary["Rack"] + " " + RackNumber + " " + LanguageSpecificResourceLoader.Dictionary["Slot"] + " " + SlotNumber);
             // The page layout must exist before the timer starts, since FillData walks Content to
             // find the display blocks.
             CreateStatusPage(this);

@@ -78,28 +78,28 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Status
 
             this.DisplayBodyHeader = new string[2];
             this.IsHeaderOnTop = new bool[2];
-            var hb = new System.Text.StringBuilder();
+            var headerTextBuilder = new System.Text.StringBuilder();
 
             // The first element is the bus number. A null second element means there is no drop
             // number, so the header leaves the drop part out.
-            var bn = DiagnosticsResource.FindBusDropNumber(data);
-            if (bn[1] == null)
+            var busDropNumber = DiagnosticsResource.FindBusDropNumber(data);
+            if (busDropNumber[1] == null)
             {
-                hb.Append(LanguageResources.LanguageSpecificResourceLoader.Dictionary["Ethernet_Remote_I/O_For"] + " " + LanguageResources.LanguageSpecificResourceLoader.Dictionary["Bus"] + " " + bn[0] + " " + LanguageResources.LanguageSpecificResourceLoader.Dictionary["Rack"] + " " + rackNumber + " " + LanguageResources.LanguageSpecificResourceLoader.Dictionary["Slot"] + " ");
+                headerTextBuilder.Append(LanguageResources.LanguageSpecificResourceLoader.Dictionary["Ethernet_Remote_I/O_For"] + " " + LanguageResources.LanguageSpecificResourceLoader.Dictionary["Bus"] + " " + busDropNumber[0] + " " + LanguageResources.LanguageSpecificResourceLoader.Dictionary["Rack"] + " " + rackNumber + " " + LanguageResources.LanguageSpecificResourceLoader.Dictionary["Slot"] + " ");
             }
             else
             {
-                hb.Append(LanguageResources.LanguageSpecificResourceLoader.Dictionary["Ethernet_Remote_I/O_For"] + " " + LanguageResources.LanguageSpecificResourceLoader.Dictionary["Bus"] + " " + bn[0] + " " + LanguageResources.LanguageSpecificResourceLoader.Dictionary["Drop"] + " " + bn[1] + " " + LanguageResources.LanguageSpecificResourceLoader.Dictionary["Rack"] + " " + rackNumber + " " + LanguageResources.LanguageSpecificResourceLoader.Dictionary["Slot"] + " ");
+                headerTextBuilder.Append(LanguageResources.LanguageSpecificResourceLoader.Dictionary["Ethernet_Remote_I/O_For"] + " " + LanguageResources.LanguageSpecificResourceLoader.Dictionary["Bus"] + " " + busDropNumber[0] + " " + LanguageResources.LanguageSpecificResourceLoader.Dictionary["Drop"] + " " + busDropNumber[1] + " " + LanguageResources.LanguageSpecificResourceLoader.Dictionary["Rack"] + " " + rackNumber + " " + LanguageResources.LanguageSpecificResourceLoader.Dictionary["Slot"] + " ");
             }
 
             // The slot position is appended after the "Slot" word. Without a "Pos" entry, the
             // header ends with "Slot " and a trailing space.
             if (this.ElementData.NodeInfo.ContainsKey("Pos"))
             {
-                hb.Append(this.ElementData.NodeInfo["Pos"]);
+                headerTextBuilder.Append(this.ElementData.NodeInfo["Pos"]);
             }
 
-            this.HeaderText = hb.ToString();
+            this.HeaderText = headerTextBuilder.ToString();
 
             // Two display bodies are used: body 1 holds the lights and identity fields, and body 2
             // holds the standard and extended status and the services.

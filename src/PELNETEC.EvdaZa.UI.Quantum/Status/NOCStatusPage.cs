@@ -39,13 +39,13 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Status
             string type = ((ILayoutDataInfoManupulator)ElementData).NodeInfo[DiagnosticsAttribute.Ref.ToString()];
             // The first element is shown as the bus number and the second as the drop number in
             // the header text.
-            string[] drop = DiagnosticsResource.FindBusDropNumber(data);
+            string[] busDropNumber = DiagnosticsResource.FindBusDropNumber(data);
             string slotNumber = DiagnosticsResource.IsAttributePresent(((ILayoutDataInfoManupulator)ElementData).NodeInfo, DiagnosticsAttribute.Slot_Number);
 
             // The header reads as the reference, then bus, drop, rack and slot, with labels taken
             // from the current language dictionary.
-            HeaderText = type + " : " + LanguageSpecificResourceLoader.Dictionary[DiagnosticsResource.Bus] + " " + drop[0]
-                + " " + LanguageSpecificResourceLoader.Dictionary[DiagnosticsResource.Drop] + " " + drop[1] + " "
+            HeaderText = type + " : " + LanguageSpecificResourceLoader.Dictionary[DiagnosticsResource.Bus] + " " + busDropNumber[0]
+                + " " + LanguageSpecificResourceLoader.Dictionary[DiagnosticsResource.Drop] + " " + busDropNumber[1] + " "
                 + LanguageSpecificResourceLoader.Dictionary[DiagnosticsResource.Rack] + " " + RackNumber + " "
                 + LanguageSpecificResourceLoader.Dictionary[DiagnosticsResource.Slot] + " " + slotNumber;
 
