@@ -73,19 +73,19 @@ namespace PELNETEC.EvdaZa.UI.M340.Status
                         {
                             // Only IO groups whose assembly reference is "PLC_CANOPEN_STATE" are
                             // examined; their STATUS1 value picks the CANopen page type.
-                            var isCanOpenAssembly = elementData.IOGroups.Select((iLayoutIOGroup) => new { iLayoutIOGroup, val = DiagnosticsResource.IsAttributePresent(((ILayoutDataInfoManupulator)iLayoutIOGroup).NodeInfo, DiagnosticsAttribute.ASSEMBLYREFERENCE) })
+                            var canOpenStatusTypes = elementData.IOGroups.Select((iLayoutIOGroup) => new { iLayoutIOGroup, val = DiagnosticsResource.IsAttributePresent(((ILayoutDataInfoManupulator)iLayoutIOGroup).NodeInfo, DiagnosticsAttribute.ASSEMBLYREFERENCE) })
                                                 .Where(e => !string.IsNullOrEmpty(e.val) && e.val.Equals("PLC_CANOPEN_STATE"))
                                                 .Select(e => DiagnosticsResource.IsAttributePresent(((ILayoutDataInfoManupulator)e.iLayoutIOGroup).NodeInfo, DiagnosticsAttribute.STATUS1));
 
                             // Both recognised status types give the same page, and every match
                             // replaces the previous one, so the last matching group wins.
-                            foreach (var assebler in isCanOpenAssembly)
+                            foreach (var statusType in canOpenStatusTypes)
                             {
-                                if (!string.IsNullOrEmpty(assebler) && assebler == "T_COM_CO_BMX_EXPERT_IW")
+                                if (!string.IsNullOrEmpty(statusType) && statusType == "T_COM_CO_BMX_EXPERT_IW")
                                 {
                                     statusPage = new CanOpenStatusPage(elementData, rackNumber);
                                 }
-                                else if (!string.IsNullOrEmpty(assebler) && assebler == "T_COM_CO_BMX_IW")
+                                else if (!string.IsNullOrEmpty(statusType) && statusType == "T_COM_CO_BMX_IW")
                                 {
                                     statusPage = new CanOpenStatusPage(elementData, rackNumber);
                                 }
