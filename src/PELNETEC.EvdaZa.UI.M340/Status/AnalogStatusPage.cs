@@ -759,10 +759,10 @@ namespace PELNETEC.EvdaZa.UI.M340.Status
 
               // Non-ERIO: bit 1 of the range word marks the channel as forced. For example, 6
               // (binary 110) gives 1. ERIO: the bit value itself is used.
-              int iQuantumError = !IsQuantumERIOModule
+              int forcedBit = !IsQuantumERIOModule
                 ? int.Parse(locRangeValue) >> 1 & 1
                 : DiagnosticsResource.IsTrue(locRangeValue) ? 1 : 0;
-              if (iQuantumError == 1)
+              if (forcedBit == 1)
               {
                 ((TextBlock)DisplayBlocks[i + i]).Text = "F";
                 ((TextBlock)DisplayBlocks[i + i]).Foreground = new SolidColorBrush(Color.FromArgb(0xFF, 0x00, 0x80, 0x00));
@@ -773,12 +773,12 @@ namespace PELNETEC.EvdaZa.UI.M340.Status
               }
 
 
-              string result223f = result.Value[j++].Value;
+              string errorValue = result.Value[j++].Value;
               if (!IsQuantumERIOModule)
               {
                 // Bit 7 set marks an error, for example 128. "E" then replaces "F" in the status
                 // slot. On ERIO, the error is shown when the bit is false.
-                if ((int.Parse(result223f) >> 7 & 1) == 1)
+                if ((int.Parse(errorValue) >> 7 & 1) == 1)
                 {
                   ((TextBlock)DisplayBlocks[i + i]).Text = "E";
                   ((TextBlock)DisplayBlocks[i + i]).Foreground = CommonResourceLoader.Dictionary["RedLEDStyle"] as Brush;
@@ -786,7 +786,7 @@ namespace PELNETEC.EvdaZa.UI.M340.Status
               }
               else
               {
-                if (!DiagnosticsResource.IsTrue(result223f))
+                if (!DiagnosticsResource.IsTrue(errorValue))
                 {
                   ((TextBlock)DisplayBlocks[i + i]).Text = "E";
                   ((TextBlock)DisplayBlocks[i + i]).Foreground = CommonResourceLoader.Dictionary["RedLEDStyle"] as Brush;
@@ -797,7 +797,7 @@ namespace PELNETEC.EvdaZa.UI.M340.Status
               // inputs first, then outputs.
               string variableName = VariableNamesList() != null ? VariableNamesList()[i] : string.Empty;
 
-              string variableNameValue = Utility.GetVariableNameTooltipString(variableName, "", (iQuantumError == 1) ? LanguageSpecificResourceLoader.Dictionary["Forced"].ToString() : LanguageSpecificResourceLoader.Dictionary["NotForced"].ToString(), locAnaValue, false);
+              string variableNameValue = Utility.GetVariableNameTooltipString(variableName, "", (forcedBit == 1) ? LanguageSpecificResourceLoader.Dictionary["Forced"].ToString() : LanguageSpecificResourceLoader.Dictionary["NotForced"].ToString(), locAnaValue, false);
 
               _channelHeader[i].SetValue(ToolTipService.ToolTipProperty, DiagnosticsResource.CreateToolTip(variableNameValue, _channelHeader[i].GetValue(ToolTipService.ToolTipProperty) as ToolTip));
               // DigitalRectangle and _channelHeader use the same channel index as
@@ -831,10 +831,10 @@ namespace PELNETEC.EvdaZa.UI.M340.Status
               string locAnaValue = result.Value[i++].Value;
               ((TextBlock)DisplayBlocks[j + j + 1 + offset]).Text = locAnaValue;
               string locRangeValue = result.Value[i++].Value;
-              Int32 iQuantumError = !IsQuantumERIOModule
+              Int32 forcedBit = !IsQuantumERIOModule
                 ? int.Parse(locRangeValue) >> 1 & 1
                 : DiagnosticsResource.IsTrue(locRangeValue) ? 1 : 0;
-              if (iQuantumError == 1)
+              if (forcedBit == 1)
               {
                 ((TextBlock)DisplayBlocks[j + j + offset]).Text = "F";
                 ((TextBlock)DisplayBlocks[j + j + offset]).Foreground = new SolidColorBrush(Color.FromArgb(0xFF, 0x00, 0x80, 0x00));
@@ -844,10 +844,10 @@ namespace PELNETEC.EvdaZa.UI.M340.Status
                 ((TextBlock)DisplayBlocks[j + j + offset]).Text = string.Empty;
               }
 
-              string result223f = result.Value[i++].Value;
+              string errorValue = result.Value[i++].Value;
               if (!IsQuantumERIOModule)
               {
-                if ((int.Parse(result223f) >> 7 & 1) == 1)
+                if ((int.Parse(errorValue) >> 7 & 1) == 1)
                 {
                   ((TextBlock)DisplayBlocks[j + j + offset]).Text = "E";
                   ((TextBlock)DisplayBlocks[j + j + offset]).Foreground = CommonResourceLoader.Dictionary["RedLEDStyle"] as Brush;
@@ -856,7 +856,7 @@ namespace PELNETEC.EvdaZa.UI.M340.Status
               }
               else
               {
-                if (!DiagnosticsResource.IsTrue(result223f))
+                if (!DiagnosticsResource.IsTrue(errorValue))
                 {
                   ((TextBlock)DisplayBlocks[j + j + offset]).Text = "E";
                   ((TextBlock)DisplayBlocks[j + j + offset]).Foreground = CommonResourceLoader.Dictionary["RedLEDStyle"] as Brush;
@@ -866,7 +866,7 @@ namespace PELNETEC.EvdaZa.UI.M340.Status
 
               string variableName = VariableNamesList() != null ? VariableNamesList()[j] : string.Empty;
 
-              string variableNameValue = Utility.GetVariableNameTooltipString(variableName, "", (iQuantumError == 1) ? LanguageSpecificResourceLoader.Dictionary["Forced"].ToString() : LanguageSpecificResourceLoader.Dictionary["NotForced"].ToString(), locAnaValue, false);
+              string variableNameValue = Utility.GetVariableNameTooltipString(variableName, "", (forcedBit == 1) ? LanguageSpecificResourceLoader.Dictionary["Forced"].ToString() : LanguageSpecificResourceLoader.Dictionary["NotForced"].ToString(), locAnaValue, false);
 
               _channelHeader[j].SetValue(ToolTipService.ToolTipProperty, DiagnosticsResource.CreateToolTip(variableNameValue, _channelHeader[j].GetValue(ToolTipService.ToolTipProperty) as ToolTip));
               DigitalRectangle[j].SetValue(ToolTipService.ToolTipProperty, DiagnosticsResource.CreateToolTip(variableNameValue, DigitalRectangle[j].GetValue(ToolTipService.ToolTipProperty) as ToolTip));

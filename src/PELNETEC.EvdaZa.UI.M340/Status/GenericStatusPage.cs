@@ -368,7 +368,7 @@ namespace PELNETEC.EvdaZa.UI.M340.Status
                         try
                         {
                             int temp = 0;
-                            int click = 0;
+                            int channelIndex = 0;
 
                             // Every EHC channel takes two cells in DigitalDisplayBlock1: the
                             // counter value, then the validity. The reads from result.Value must
@@ -389,15 +389,15 @@ namespace PELNETEC.EvdaZa.UI.M340.Status
                                         ((TextBlock)DigitalDisplayBlock1[i]).Text = stringtoshow;
                                         countValue = false;
                                         //Chanel header tooltip
-                                        var channelNum = _channelNumberList[click];
+                                        var channelNum = _channelNumberList[channelIndex];
                                         // The variable name is looked up by the channel's address
                                         // parsed as an int. A non-numeric address throws and is
                                         // caught below.
                                         var varName = VariableNamesList() != null ? VariableNamesList()[int.Parse(channelNum)] : string.Empty;
                                         String toolTip = Utility.GetVariableNameTooltipString(varName, "", "", stringtoshow, false);
-                                        _channelHeader[click].SetValue(ToolTipService.ToolTipProperty, DiagnosticsResource.CreateToolTip(toolTip, (_channelHeader[click].GetValue(ToolTipService.ToolTipProperty) as ToolTip)));
-                                        DigitalRectangle[click].SetValue(ToolTipService.ToolTipProperty, DiagnosticsResource.CreateToolTip(toolTip, (DigitalRectangle[click].GetValue(ToolTipService.ToolTipProperty) as ToolTip)));
-                                        click++;
+                                        _channelHeader[channelIndex].SetValue(ToolTipService.ToolTipProperty, DiagnosticsResource.CreateToolTip(toolTip, (_channelHeader[channelIndex].GetValue(ToolTipService.ToolTipProperty) as ToolTip)));
+                                        DigitalRectangle[channelIndex].SetValue(ToolTipService.ToolTipProperty, DiagnosticsResource.CreateToolTip(toolTip, (DigitalRectangle[channelIndex].GetValue(ToolTipService.ToolTipProperty) as ToolTip)));
+                                        channelIndex++;
                                     }
                                     else
                                     {
@@ -442,12 +442,12 @@ namespace PELNETEC.EvdaZa.UI.M340.Status
                                         ((TextBlock)elem).Text = stringtoshow;
                                         end = false;
                                         //Chanel header tooltip
-                                        var channelNum = _channelNumberList[click];
+                                        var channelNum = _channelNumberList[channelIndex];
                                         var VarName = VariableNamesList() != null ? VariableNamesList()[int.Parse(channelNum)] : string.Empty;
                                         String tooltip = Utility.GetVariableNameTooltipString(VarName, "", "", stringtoshow, false);
-                                        _channelHeader[click].SetValue(ToolTipService.ToolTipProperty, DiagnosticsResource.CreateToolTip(tooltip, (_channelHeader[click].GetValue(ToolTipService.ToolTipProperty) as ToolTip)));
-                                        DigitalRectangle[click].SetValue(ToolTipService.ToolTipProperty, DiagnosticsResource.CreateToolTip(tooltip, (DigitalRectangle[click].GetValue(ToolTipService.ToolTipProperty) as ToolTip)));
-                                        click++;
+                                        _channelHeader[channelIndex].SetValue(ToolTipService.ToolTipProperty, DiagnosticsResource.CreateToolTip(tooltip, (_channelHeader[channelIndex].GetValue(ToolTipService.ToolTipProperty) as ToolTip)));
+                                        DigitalRectangle[channelIndex].SetValue(ToolTipService.ToolTipProperty, DiagnosticsResource.CreateToolTip(tooltip, (DigitalRectangle[channelIndex].GetValue(ToolTipService.ToolTipProperty) as ToolTip)));
+                                        channelIndex++;
                                     }
                                     else
                                     {
@@ -511,7 +511,7 @@ namespace PELNETEC.EvdaZa.UI.M340.Status
                 else if (tb.Text.Contains(LanguageSpecificResourceLoader.Dictionary["Channel"].ToString()))
                 {
                     // Headers are found by the localized "Channel" text. Their order here is the
-                    // traversal order, which the click index assumes matches the channel order of
+                    // traversal order, which the channelIndex assumes matches the channel order of
                     // _channelNumberList.
                     _channelHeader.Add(tb);
                 }

@@ -386,8 +386,8 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Status
                                 // the list lines up one to one with the display blocks.
                                 if (dataType != null && (dataType.Equals(DataType.DigIO8.ToString(), StringComparison.CurrentCultureIgnoreCase) || dataType.Equals(DataType.DigIO16.ToString(), StringComparison.CurrentCultureIgnoreCase)))
                                 {
-                                    int dataTypevalue;                                   
-                                    if (int.TryParse(result.Value[i].Value, out dataTypevalue))
+                                    int wordValue;                                   
+                                    if (int.TryParse(result.Value[i].Value, out wordValue))
                                     {                                  
                                         var digitalLength = 16;
                                         var moduleName = DiagnosticsResource.IsAttributePresent(ElementData.NodeInfo, DiagnosticsAttribute.ModuleName);
@@ -410,7 +410,7 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Status
                                             {
                                                 // For example, a value of 5 gives 0,0,0,0,0,1,0,1
                                                 // here, followed by eight zeros.
-                                                lst.Add(new KeyValuePair<string, string>(result.Value[i].Key, ((dataTypevalue >> bit) & 0x1).ToString()));
+                                                lst.Add(new KeyValuePair<string, string>(result.Value[i].Key, ((wordValue >> bit) & 0x1).ToString()));
                                             }
                                             for (var bit = digitalLength - 1; bit >= 0; bit--)
                                             {
@@ -423,22 +423,22 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Status
                                             // zeros and then 1,0,1.
                                             for (var bit = digitalLength - 1; bit >= 0; bit--)
                                             {
-                                                lst.Add(new KeyValuePair<string, string>(result.Value[i].Key, ((dataTypevalue >> bit) & 0x1).ToString()));
+                                                lst.Add(new KeyValuePair<string, string>(result.Value[i].Key, ((wordValue >> bit) & 0x1).ToString()));
                                             }
                                         }
                                     }
                                 }
                                 else if (dataType != null && dataType.Equals(DataType.DigIO32.ToString(), StringComparison.CurrentCultureIgnoreCase))
                                 {
-                                    int kk;
-                                    if (int.TryParse(result.Value[i].Value, out kk))
+                                    int wordValue;
+                                    if (int.TryParse(result.Value[i].Value, out wordValue))
                                     {
                                         const int digitalLength = 32;
                                         // Same unpacking with 32 entries, matching the factor of
                                         // 32 in GetRepeatVal.
                                         for (var bit = digitalLength - 1; bit >= 0; bit--)
                                         {
-                                            lst.Add(new KeyValuePair<string, string>(result.Value[i].Key, ((kk >> bit) & 0x1).ToString()));
+                                            lst.Add(new KeyValuePair<string, string>(result.Value[i].Key, ((wordValue >> bit) & 0x1).ToString()));
                                         }
                                     }
                                 }
