@@ -4,7 +4,7 @@ using System.Linq;
 using PELNETEC.EvdaZa.UI.Common.Status;
 using PELNETEC.EvdaZa.Resources.M340;
 using PELNETEC.EvdaZa.DataAbstraction;
-using SystemConfigurationInfo = PELNETEC.EvdaZa.UI.M340.Module.ModuleUnit;
+using ModuleUnit = PELNETEC.EvdaZa.UI.M340.Module.ModuleUnit;
 using StatusPageCreator = PELNETEC.EvdaZa.UI.Common.Status.StatusPageCreator;
 namespace PELNETEC.EvdaZa.UI.M340.DeviceRef
 {
@@ -418,7 +418,7 @@ namespace PELNETEC.EvdaZa.UI.M340.DeviceRef
 
                     // The popup is attached to the shared virtual canvas before being shown. The
                     // parent must be set before ChangeToPopUpScreen.
-                    _diffrentModulesIstatusPage.SetParent(SystemConfigurationInfo.VirtualCan.MyVirtualCanvas);
+                    _diffrentModulesIstatusPage.SetParent(ModuleUnit.VirtualCan.MyVirtualCanvas);
                     StatusPageCreator.ChangeToPopUpScreen(_diffrentModulesIstatusPage);
                     // False tells the caller not to open the normal status page, since the popup
                     // has already been shown.
@@ -433,7 +433,7 @@ namespace PELNETEC.EvdaZa.UI.M340.DeviceRef
                 PELNETEC.EvdaZa.UIAbstraction.IStatusPage _missingModuleIstatusPage =
                                 new Status.ModulePresenceStatusPage(elementData, rackNumber,
                                                  (string)LanguageSpecificResourceLoader.Dictionary["Module_is_missing"], false);
-                _missingModuleIstatusPage.SetParent(SystemConfigurationInfo.VirtualCan.MyVirtualCanvas);
+                _missingModuleIstatusPage.SetParent(ModuleUnit.VirtualCan.MyVirtualCanvas);
                 StatusPageCreator.ChangeToPopUpScreen(_missingModuleIstatusPage);
                 return false;
             }

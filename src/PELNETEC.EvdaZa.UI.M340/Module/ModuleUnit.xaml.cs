@@ -82,7 +82,7 @@ namespace PELNETEC.EvdaZa.UI.M340.Module
             InitializeLayoutElementData(data);
             RackNumber = racknumber;
 
-            string referenceName = (string)ElementData.NodeInfo["Ref"];
+            string referenceName = ElementData.NodeInfo["Ref"];
             // Every module subscribes to the shared completion event, so the handler filters by
             // result key and by _isClicked to react only to its own click.
             HandleRequest.CommunicationCompleted += HandleRequestReadModuleCompleted;
@@ -239,7 +239,7 @@ namespace PELNETEC.EvdaZa.UI.M340.Module
         public void InitializeLayoutElementData(ILayoutElement data)
         {
             ElementData = data;
-            string referenceName = (string)ElementData.NodeInfo["Ref"];
+            string referenceName = ElementData.NodeInfo["Ref"];
 
             if (referenceName.Contains("BMX P34") || referenceName.Contains("BMX PRA"))
             {

@@ -322,7 +322,7 @@ namespace PELNETEC.EvdaZa.UI.M340.Status
 
                         string t = string.Empty;
                         string y = string.Empty;
-                        string z = string.Empty;
+                        string patchText = string.Empty;
 
                         // Formats the firmware version as hex: 533 -> "X4" gives "0215". The
                         // leading '0' is dropped to give "215", and a dot is placed before the
@@ -343,36 +343,36 @@ namespace PELNETEC.EvdaZa.UI.M340.Status
                         y = y.TrimStart(new char[] { '0' });
 
                         long c2 = long.Parse(result.Value[0].Value);
-                        z = c2.ToString("X2");
+                        patchText = c2.ToString("X2");
 
                         // Codes 0..2 become localized patch texts. Any other code stays as its
                         // two-digit hex text, e.g. 3 -> "03".
-                        switch (z)
+                        switch (patchText)
                         {
                             case "00":
-                                z = LanguageSpecificResourceLoader.Dictionary["No_Patch"].ToString();
+                                patchText = LanguageSpecificResourceLoader.Dictionary["No_Patch"].ToString();
                                 break;
                             case "01":
-                                z = LanguageSpecificResourceLoader.Dictionary["Patch"].ToString() + " " + "A";
+                                patchText = LanguageSpecificResourceLoader.Dictionary["Patch"].ToString() + " " + "A";
                                 break;
                             case "02":
-                                z = LanguageSpecificResourceLoader.Dictionary["Patch"].ToString() + " " + "B";
+                                patchText = LanguageSpecificResourceLoader.Dictionary["Patch"].ToString() + " " + "B";
                                 break;
                             default:
                                 break;
                         }
 
                         // The result looks like "2.15 - 42 Patch A".
-                        Values[1] = t + " - " + y + " " + z;
+                        Values[1] = t + " - " + y + " " + patchText;
                         ((TextBox)DisplayBlocks[1]).Text = Values[1];
 
 
                         /*Convert Hardware ID*/
-                        long c6 = long.Parse(result.Value[4].Value);
+                        long hardwareId = long.Parse(result.Value[4].Value);
 
                         // The hardware id is shown as unpadded upper-case hex, e.g. 48879 ->
                         // "BEEF".
-                        Values[2] = c6.ToString("X");
+                        Values[2] = hardwareId.ToString("X");
                         ((TextBox)DisplayBlocks[2]).Text = Values[2];
 
                         // Any parse error or short reply jumps to the catch, but the timer is

@@ -195,18 +195,18 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Status
         {
             // The address is left-padded with zeros to six digits. For example, 301 becomes
             // "000301". Values of six or more digits are returned unchanged.
-            string abc = startadd.ToString();
-            int paddleCount = 6 - abc.Length;
-            StringBuilder paddle = new StringBuilder();
-            if (paddleCount > 0)
+            string digits = startadd.ToString();
+            int padCount = 6 - digits.Length;
+            StringBuilder padded = new StringBuilder();
+            if (padCount > 0)
             {
-                for (int i = 0; i < paddleCount; i++)
+                for (int i = 0; i < padCount; i++)
                 {
-                    paddle.Append("0");
+                    padded.Append("0");
                 }
             }
-            paddle.Append(abc);
-            return paddle.ToString();
+            padded.Append(digits);
+            return padded.ToString();
         }
         #endregion
 
