@@ -249,12 +249,12 @@ namespace PELNETEC.EvdaZa.UI.Premium.CANOpen
         /// <param name="elementData">Current Element</param>
         protected void SendLEDRequest(ILayoutElement elementData)
         {
-            ushort parentIpAddress, featureNumber, mRPCommandCount, listIndex, parentSlotNumber;
+            ushort bus, drop, rack, slot, subslot;
             // Bus address values are resolved from the layout element and passed unchanged to
             // ReadModule.
-            DeviceReference.FindBusLevelInformation(out parentIpAddress, out featureNumber, out mRPCommandCount, out listIndex, out parentSlotNumber, elementData);
+            DeviceReference.FindBusLevelInformation(out bus, out drop, out rack, out slot, out subslot, elementData);
             
-            HandleRequest.ReadModule(parentIpAddress, featureNumber, mRPCommandCount, listIndex, parentSlotNumber, DiagnosticsResource.ReadModule);
+            HandleRequest.ReadModule(bus, drop, rack, slot, subslot, DiagnosticsResource.ReadModule);
         }
         #endregion
         /// <summary>

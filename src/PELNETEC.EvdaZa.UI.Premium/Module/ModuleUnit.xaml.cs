@@ -1326,16 +1326,16 @@ namespace PELNETEC.EvdaZa.UI.Premium.Module
         /// </summary>
         protected void SendLEDRequest(ILayoutElement elementData)
         {
-            ushort rackID;
-            ushort ModuleID;
-            ushort dropID;
-            ushort position;
-            ushort subPosition;
+            ushort bus;
+            ushort drop;
+            ushort rack;
+            ushort slot;
+            ushort subslot;
 
 
-            DeviceReference.FindBusLevelInformation(out rackID, out ModuleID, out dropID, out position, out subPosition, elementData);
+            DeviceReference.FindBusLevelInformation(out bus, out drop, out rack, out slot, out subslot, elementData);
 
-            HandleRequest.ReadModule(rackID, ModuleID, dropID, position, subPosition, DiagnosticsResource.ReadModule);
+            HandleRequest.ReadModule(bus, drop, rack, slot, subslot, DiagnosticsResource.ReadModule);
 
         }
 

@@ -209,11 +209,11 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
             // instead of the counter read for this cycle.
             if (IsIOExchangeTimeLimitReached())
             {
-                ushort lineNum, busNum, dropNum, rackNum, slotNum;
-                DeviceReference.FindBusLevelInformation(out lineNum, out busNum, out dropNum, out rackNum, out slotNum, ElementData);
-                // Slot 0 is passed rather than the slot found above. The reply is keyed to this
-                // page and handled by the result.Key == this branch.
-                HandleRequest.RBIOExchange(lineNum, busNum, dropNum, rackNum, 0, this);
+                ushort bus, drop, rack, slot, subslot;
+                DeviceReference.FindBusLevelInformation(out bus, out drop, out rack, out slot, out subslot, ElementData);
+                // The starting channel is passed as 0 (the subslot found above is not used). The
+                // reply is keyed to this page and handled by the result.Key == this branch.
+                HandleRequest.RBIOExchange(bus, drop, rack, slot, 0, this);
             }
             else
             {

@@ -566,8 +566,8 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
             RequestCounter = ((_inOutIdentificationEnum == AnalogEnum.FipioAnalogMixed) ? 2 : 1);
             if (IsIOExchangeTimeLimitReached())
             {
-                DeviceReference.FindBusLevelInformation(out var rackNumber, out var connectorNumber, out var plgNumber, out var modNumber, out _, ElementData);
-                HandleRequest.RBIOExchange(rackNumber, connectorNumber, plgNumber, modNumber, 0, this);
+                DeviceReference.FindBusLevelInformation(out var bus, out var drop, out var rack, out var slot, out _, ElementData);
+                HandleRequest.RBIOExchange(bus, drop, rack, slot, 0, this);
             }
             
             CallAnalogWeb();

@@ -755,13 +755,13 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
             // less often than the channel value polling.
             if (this.IsIOExchangeTimeLimitReached())
             {
-                ushort slot;
-                ushort cpu;
                 ushort bus;
                 ushort drop;
-                ushort nodeHard;
-                DeviceRefFind.FindBusLevelInformation(out slot, out cpu, out bus, out drop, out nodeHard, this.ElementData);
-                HandleRequest.RBIOExchange(slot, cpu, bus, drop, 0, this);
+                ushort rack;
+                ushort slot;
+                ushort subslot;
+                DeviceRefFind.FindBusLevelInformation(out bus, out drop, out rack, out slot, out subslot, this.ElementData);
+                HandleRequest.RBIOExchange(bus, drop, rack, slot, 0, this);
             }
 
             this.CallDigitalWeb();

@@ -279,11 +279,11 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
 
             if (IsIOExchangeTimeLimitReached())
             {
-                ushort provider, bus, dropNum, stationAddress, TID;
-                // The bus-level address of the module comes from its layout element. TID is read
-                // but not sent.
-                DeviceRef.DeviceReference.FindBusLevelInformation(out provider, out bus, out dropNum, out stationAddress, out TID, ElementData);
-                Communication.HandleRequest.RBIOExchange(provider, bus, dropNum, stationAddress, (UInt16)0, this);
+                ushort bus, drop, rack, slot, subslot;
+                // The bus-level address of the module comes from its layout element. subslot is
+                // read but not sent.
+                DeviceRef.DeviceReference.FindBusLevelInformation(out bus, out drop, out rack, out slot, out subslot, ElementData);
+                Communication.HandleRequest.RBIOExchange(bus, drop, rack, slot, 0, this);
             }
             else
             {

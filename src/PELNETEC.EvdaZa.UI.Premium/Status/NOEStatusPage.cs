@@ -563,13 +563,13 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
                 // from its reply in HandleCommunicationResult, not from here.
                 if (IsIOExchangeTimeLimitReached())
                 {
-                    ushort busAddr;
-                    ushort bbusAddr;
-                    ushort bbbusAddr;
-                    ushort bbbbusAddr;
-                    ushort bbbbbusAddr;
-                    DeviceReference.FindBusLevelInformation(out busAddr, out bbusAddr, out bbbusAddr, out bbbbusAddr, out bbbbbusAddr, ElementData);
-                    HandleRequest.IOExchange(busAddr, bbusAddr, bbbusAddr, bbbbusAddr,
+                    ushort bus;
+                    ushort drop;
+                    ushort rack;
+                    ushort slot;
+                    ushort subslot;
+                    DeviceReference.FindBusLevelInformation(out bus, out drop, out rack, out slot, out subslot, ElementData);
+                    HandleRequest.IOExchange(bus, drop, rack, slot,
                                              _channelValue, DiagnosticsResource.IOExchange);
                 }
                 else

@@ -1280,11 +1280,11 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
             if (IsIOExchangeTimeLimitReached())
             {
                
-                    ushort busId, drop, rackId, slot, channel;
-                    DeviceReference.FindBusLevelInformation(out busId, out drop, out rackId, out slot, out channel, ElementData);
-                    // Uses the channel number read in FetchAddress rather than the channel from
+                    ushort bus, drop, rack, slot, subslot;
+                    DeviceReference.FindBusLevelInformation(out bus, out drop, out rack, out slot, out subslot, ElementData);
+                    // Uses the channel number read in FetchAddress rather than the subslot from
                     // the bus information.
-                    HandleRequest.IOExchange(busId, drop, rackId, slot, _channelValue, DiagnosticsResource.IOExchange);
+                    HandleRequest.IOExchange(bus, drop, rack, slot, _channelValue, DiagnosticsResource.IOExchange);
                 
                
             }

@@ -123,10 +123,10 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
         /// </summary>
         protected virtual void SendLEDRequest()
         {
-            ushort parentIpAddress, featureNumber, mRPCommandCount, listIndex, parentSlotNumber;
-            DeviceReference.FindBusLevelInformation(out parentIpAddress, out featureNumber, out mRPCommandCount, out listIndex, out parentSlotNumber, ElementData);
+            ushort bus, drop, rack, slot, subslot;
+            DeviceReference.FindBusLevelInformation(out bus, out drop, out rack, out slot, out subslot, ElementData);
 
-            HandleRequest.ReadModule(parentIpAddress, featureNumber, mRPCommandCount, listIndex, parentSlotNumber, DiagnosticsResource.GlobalLEDState);
+            HandleRequest.ReadModule(bus, drop, rack, slot, subslot, DiagnosticsResource.GlobalLEDState);
         }
 
 
