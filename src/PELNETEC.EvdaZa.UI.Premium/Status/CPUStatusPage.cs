@@ -59,11 +59,11 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
             IsHeaderOnTop = null;
             // A null second entry means the bus has no drop, so the header then omits the drop
             // part.
-            string[] rack_slot = DiagnosticsResource.FindBusDropNumber(data);
-            if (rack_slot[1] == null)
-                HeaderText = ((ILayoutDataInfoManupulator)ElementData).NodeInfo["Ref"] + " : " + LanguageSpecificResourceLoader.Dictionary["Bus"] + " " + rack_slot[0] + " " + LanguageSpecificResourceLoader.Dictionary["Rack"] + " " + RackNumber + " " + LanguageSpecificResourceLoader.Dictionary["Slot"] + " " + SlotNumber;
+            string[] busDrop = DiagnosticsResource.FindBusDropNumber(data);
+            if (busDrop[1] == null)
+                HeaderText = ((ILayoutDataInfoManupulator)ElementData).NodeInfo["Ref"] + " : " + LanguageSpecificResourceLoader.Dictionary["Bus"] + " " + busDrop[0] + " " + LanguageSpecificResourceLoader.Dictionary["Rack"] + " " + RackNumber + " " + LanguageSpecificResourceLoader.Dictionary["Slot"] + " " + SlotNumber;
             else
-                HeaderText = ((ILayoutDataInfoManupulator)ElementData).NodeInfo["Ref"] + " : " + LanguageSpecificResourceLoader.Dictionary["Bus"] + " " + rack_slot[0] + " " + LanguageSpecificResourceLoader.Dictionary["Drop"] + " " + rack_slot[1] + " " + LanguageSpecificResourceLoader.Dictionary["Rack"] + " " + RackNumber + " " + LanguageSpecificResourceLoader.Dictionary["Slot"] + " " + SlotNumber;
+                HeaderText = ((ILayoutDataInfoManupulator)ElementData).NodeInfo["Ref"] + " : " + LanguageSpecificResourceLoader.Dictionary["Bus"] + " " + busDrop[0] + " " + LanguageSpecificResourceLoader.Dictionary["Drop"] + " " + busDrop[1] + " " + LanguageSpecificResourceLoader.Dictionary["Rack"] + " " + RackNumber + " " + LanguageSpecificResourceLoader.Dictionary["Slot"] + " " + SlotNumber;
             // Must agree with the three display bodies that GetLabels,
             // GetNumOfColumnsInDisplayBody and GetNumOfElementInColumn describe.
             NumOfDisplayBody = 3;

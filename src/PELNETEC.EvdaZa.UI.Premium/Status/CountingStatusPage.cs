@@ -41,16 +41,16 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
             DisplayColumnSeparatorBrush = new Brush[] { null, null, new SolidColorBrush(Color.FromArgb(0xFF, 0x80, 0x80, 0x80)) };
             DisplayBodyHeader = null;
             IsHeaderOnTop = new[] { false, false };
-            var elementRef = DiagnosticsResource.FindBusDropNumber(data);
+            var busDrop = DiagnosticsResource.FindBusDropNumber(data);
 
             // With no drop number, the header leaves out the Drop part.
-            if (elementRef[1] == null)
+            if (busDrop[1] == null)
             {
-                HeaderText = ElementData.NodeInfo["Ref"] + " : " + EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Bus"] + ' ' + elementRef[0] + ' ' + EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Rack"] + ' ' + RackNumber + ' ' + EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Slot"] + ' ' + SlotNumber;
+                HeaderText = ElementData.NodeInfo["Ref"] + " : " + EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Bus"] + ' ' + busDrop[0] + ' ' + EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Rack"] + ' ' + RackNumber + ' ' + EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Slot"] + ' ' + SlotNumber;
             }
             else
             {
-                HeaderText = ElementData.NodeInfo["Ref"] + " : " + EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Bus"] + ' ' + elementRef[0] + ' ' + EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Drop"] + ' ' + elementRef[1] + ' ' + EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Rack"] + ' ' + RackNumber + ' ' + EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Slot"] + ' ' + SlotNumber;
+                HeaderText = ElementData.NodeInfo["Ref"] + " : " + EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Bus"] + ' ' + busDrop[0] + ' ' + EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Drop"] + ' ' + busDrop[1] + ' ' + EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Rack"] + ' ' + RackNumber + ' ' + EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Slot"] + ' ' + SlotNumber;
             }
             NumOfDisplayBody = 3;
             EllipseText = new[] { "RUN", "ERR", "I/O" };

@@ -146,11 +146,11 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
             this.NumOfDisplayBody = _inOutIdentificationEnum == DigitalEnum.FipioDigitalMixed ? 4 : 3;
             this.IsHeaderOnTop = new[] { false, false, true, true };
             this.DisplayBodyBrush = new[] { CommonResourceLoader.Dictionary["BlackBrush"] as Brush, CommonResourceLoader.Dictionary["StatusBodyBackground"] as Brush, CommonResourceLoader.Dictionary["StatusBodyBackground"] as Brush, CommonResourceLoader.Dictionary["StatusBodyBackground"] as Brush };
-            var element = DiagnosticsResource.FindBusDropNumber(data);
+            var busDrop = DiagnosticsResource.FindBusDropNumber(data);
             // The header text is set only when a bus drop connection point is found.
-            if (element[1] != null)
+            if (busDrop[1] != null)
             {
-                this.HeaderText = ((ILayoutDataInfoManupulator)this.ElementData).NodeInfo["Ref"] + " : " + LanguageSpecificResourceLoader.Dictionary["Connection_Point"] + " " + element[1] + " " + LanguageSpecificResourceLoader.Dictionary["Rack"] + " " + this.RackNumber + " " + LanguageSpecificResourceLoader.Dictionary["Module"] + " " + DiagnosticsResource.IsAttributePresent(((ILayoutDataInfoManupulator)data).NodeInfo, DiagnosticsAttribute.TerminalName);
+                this.HeaderText = ((ILayoutDataInfoManupulator)this.ElementData).NodeInfo["Ref"] + " : " + LanguageSpecificResourceLoader.Dictionary["Connection_Point"] + " " + busDrop[1] + " " + LanguageSpecificResourceLoader.Dictionary["Rack"] + " " + this.RackNumber + " " + LanguageSpecificResourceLoader.Dictionary["Module"] + " " + DiagnosticsResource.IsAttributePresent(((ILayoutDataInfoManupulator)data).NodeInfo, DiagnosticsAttribute.TerminalName);
             }
 
             this.FetchGenericAddress();

@@ -54,11 +54,11 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
             IsHeaderOnTop = null;
             MaxEntries = 16;
 
-            string[] BusNumber = DiagnosticsResource.FindBusDropNumber(data);
-            if (BusNumber[1] == null)
-                HeaderText = ((ILayoutDataInfoManupulator)ElementData).NodeInfo["Ref"] + " : " + LanguageSpecificResourceLoader.Dictionary["Bus"] + " " + BusNumber[0] + " " + LanguageSpecificResourceLoader.Dictionary["Rack"] + " " + RackNumber + " " + LanguageSpecificResourceLoader.Dictionary["Slot"] + " " + SlotNumber;
+            string[] busDrop = DiagnosticsResource.FindBusDropNumber(data);
+            if (busDrop[1] == null)
+                HeaderText = ((ILayoutDataInfoManupulator)ElementData).NodeInfo["Ref"] + " : " + LanguageSpecificResourceLoader.Dictionary["Bus"] + " " + busDrop[0] + " " + LanguageSpecificResourceLoader.Dictionary["Rack"] + " " + RackNumber + " " + LanguageSpecificResourceLoader.Dictionary["Slot"] + " " + SlotNumber;
             else
-                HeaderText = ((ILayoutDataInfoManupulator)ElementData).NodeInfo["Ref"] + " : " + LanguageSpecificResourceLoader.Dictionary["Bus"] + " " + BusNumber[0] + " " + LanguageSpecificResourceLoader.Dictionary["Drop"] + " " + BusNumber[1] + " " + LanguageSpecificResourceLoader.Dictionary["Rack"] + " " + RackNumber + " " + LanguageSpecificResourceLoader.Dictionary["Slot"] + " " + SlotNumber;
+                HeaderText = ((ILayoutDataInfoManupulator)ElementData).NodeInfo["Ref"] + " : " + LanguageSpecificResourceLoader.Dictionary["Bus"] + " " + busDrop[0] + " " + LanguageSpecificResourceLoader.Dictionary["Drop"] + " " + busDrop[1] + " " + LanguageSpecificResourceLoader.Dictionary["Rack"] + " " + RackNumber + " " + LanguageSpecificResourceLoader.Dictionary["Slot"] + " " + SlotNumber;
 
             TypeOfDevice = DeviceType.FIPIODevice;
             FetchAddress();
