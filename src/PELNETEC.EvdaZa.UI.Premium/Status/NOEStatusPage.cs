@@ -121,23 +121,23 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
                 DiagnosticsAttribute.Type).ToLower()] == IPAddressKey);
             if (ipaddress != null)
             {
-                long nIPq = long.Parse(ipaddress.NodeInfo[Enum.GetName(typeof(DiagnosticsAttribute), DiagnosticsAttribute.Reference)]);
-                FillTextBoxValue(0, (((nIPq & 0xFF000000) >> 24) + "." + ((nIPq & 0x00FF0000) >> 16) + "." + ((nIPq & 0x0000FF00) >> 8) + "." + (nIPq & 0x000000FF)).ToString());
+                long ipAddressValue = long.Parse(ipaddress.NodeInfo[Enum.GetName(typeof(DiagnosticsAttribute), DiagnosticsAttribute.Reference)]);
+                FillTextBoxValue(0, (((ipAddressValue & 0xFF000000) >> 24) + "." + ((ipAddressValue & 0x00FF0000) >> 16) + "." + ((ipAddressValue & 0x0000FF00) >> 8) + "." + (ipAddressValue & 0x000000FF)).ToString());
             }
             var subnetmask = ElementData.IOGroups.FirstOrDefault(t => t.NodeInfo[Enum.GetName(typeof(DiagnosticsAttribute),
                 DiagnosticsAttribute.Type).ToLower()] == SubnetMaskKey);
             if (subnetmask != null)
             {
-                long subnetq = long.Parse(subnetmask.NodeInfo[Enum.GetName(typeof(DiagnosticsAttribute), DiagnosticsAttribute.Reference)]);
-                FillTextBoxValue(1, (((subnetq & 0xFF000000) >> 24) + "." + ((subnetq & 0x00FF0000) >> 16) + "." + ((subnetq & 0x0000FF00) >> 8) + "." + (subnetq & 0x000000FF)).ToString());
+                long subnetMaskValue = long.Parse(subnetmask.NodeInfo[Enum.GetName(typeof(DiagnosticsAttribute), DiagnosticsAttribute.Reference)]);
+                FillTextBoxValue(1, (((subnetMaskValue & 0xFF000000) >> 24) + "." + ((subnetMaskValue & 0x00FF0000) >> 16) + "." + ((subnetMaskValue & 0x0000FF00) >> 8) + "." + (subnetMaskValue & 0x000000FF)).ToString());
             }
 
             var gateway = ElementData.IOGroups.FirstOrDefault(t => t.NodeInfo[Enum.GetName(typeof(DiagnosticsAttribute),
                 DiagnosticsAttribute.Type).ToLower()] == GatewayKey);
             if (gateway != null)
             {
-                long gateq = long.Parse(gateway.NodeInfo[Enum.GetName(typeof(DiagnosticsAttribute), DiagnosticsAttribute.Reference)]);
-                FillTextBoxValue(2, (((gateq & 0xFF000000) >> 24) + "." + ((gateq & 0x00FF0000) >> 16) + "." + ((gateq & 0x0000FF00) >> 8) + "." + (gateq & 0x000000FF)).ToString());
+                long gatewayValue = long.Parse(gateway.NodeInfo[Enum.GetName(typeof(DiagnosticsAttribute), DiagnosticsAttribute.Reference)]);
+                FillTextBoxValue(2, (((gatewayValue & 0xFF000000) >> 24) + "." + ((gatewayValue & 0x00FF0000) >> 16) + "." + ((gatewayValue & 0x0000FF00) >> 8) + "." + (gatewayValue & 0x000000FF)).ToString());
             }
 
         }
@@ -412,25 +412,25 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
         /// </summary>
         private void FillCoPro(KeyValuePair<object, List<KeyValuePair<string, string>>> result)
         {
-            var configTypes = int.Parse(result.Value[7].Value);
-            var localIpAddr = int.Parse(result.Value[8].Value);
-            var subNetMask = int.Parse(result.Value[9].Value);
-            var gateway = int.Parse(result.Value[10].Value);
-            var xwaybridge = int.Parse(result.Value[11].Value);
-            var xwayaddr = int.Parse(result.Value[12].Value);
+            var ipAddressWord1 = int.Parse(result.Value[7].Value);
+            var ipAddressWord2 = int.Parse(result.Value[8].Value);
+            var subnetMaskWord1 = int.Parse(result.Value[9].Value);
+            var subnetMaskWord2 = int.Parse(result.Value[10].Value);
+            var gatewayWord1 = int.Parse(result.Value[11].Value);
+            var gatewayWord2 = int.Parse(result.Value[12].Value);
             // On a little-endian host, byte [0] is the low byte of the word, so it is shown first.
             // For example, the words 0xA8C0 and 0x0101 show as 192.168.1.1.
-            var localIpAddrArray = BitConverter.GetBytes(configTypes);
-            var subNetMaskArray = BitConverter.GetBytes(localIpAddr);
-            var gatewayArray = BitConverter.GetBytes(subNetMask);
-            var xwaybridgeArray = BitConverter.GetBytes(gateway);
-            var xwayaddrarray = BitConverter.GetBytes(xwaybridge);
-            var xwayaddrBytes = BitConverter.GetBytes(xwayaddr);
-            FillTextBoxValue(0, localIpAddrArray[0] + "." + localIpAddrArray[1] + "." + subNetMaskArray[0] + "." +
-                              subNetMaskArray[1]);
-            FillTextBoxValue(1, gatewayArray[0] + "." + gatewayArray[1] + "." + xwaybridgeArray[0] + "." +
-                              xwaybridgeArray[1]);
-            FillTextBoxValue(2, xwayaddrarray[0] + "." + xwayaddrarray[1] + "." + xwayaddrBytes[0] + "." + xwayaddrBytes[1]);
+            var ipAddressBytes1 = BitConverter.GetBytes(ipAddressWord1);
+            var ipAddressBytes2 = BitConverter.GetBytes(ipAddressWord2);
+            var subnetMaskBytes1 = BitConverter.GetBytes(subnetMaskWord1);
+            var subnetMaskBytes2 = BitConverter.GetBytes(subnetMaskWord2);
+            var gatewayBytes1 = BitConverter.GetBytes(gatewayWord1);
+            var gatewayBytes2 = BitConverter.GetBytes(gatewayWord2);
+            FillTextBoxValue(0, ipAddressBytes1[0] + "." + ipAddressBytes1[1] + "." + ipAddressBytes2[0] + "." +
+                              ipAddressBytes2[1]);
+            FillTextBoxValue(1, subnetMaskBytes1[0] + "." + subnetMaskBytes1[1] + "." + subnetMaskBytes2[0] + "." +
+                              subnetMaskBytes2[1]);
+            FillTextBoxValue(2, gatewayBytes1[0] + "." + gatewayBytes1[1] + "." + gatewayBytes2[0] + "." + gatewayBytes2[1]);
             // The X-Way address shows as {high byte, low byte}. For example, 0x0102 shows as
             // {1,2}.
             var xwayByte = BitConverter.GetBytes(int.Parse(result.Value[2].Value));
@@ -466,8 +466,8 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
         /// </summary>
         private void FillETY110(KeyValuePair<object, List<KeyValuePair<string, string>>> result)
         {
-            var configTypes = int.Parse(result.Value[3].Value);
-            var xwayByte = BitConverter.GetBytes(configTypes);
+            var xwayAddressWord = int.Parse(result.Value[3].Value);
+            var xwayByte = BitConverter.GetBytes(xwayAddressWord);
             string xByte = xwayByte[1].ToString();
             string nByte = xwayByte[0].ToString();
             FillTextBoxValue(3, "{" + xByte + "," + nByte + "}");
@@ -516,8 +516,8 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
         private void Fill4103(KeyValuePair<object, List<KeyValuePair<string, string>>> result)
         {
 
-            var configTypes = int.Parse(result.Value[3].Value);
-            var xwayByte = BitConverter.GetBytes(configTypes);
+            var xwayAddressWord = int.Parse(result.Value[3].Value);
+            var xwayByte = BitConverter.GetBytes(xwayAddressWord);
             string xByte = xwayByte[1].ToString();
             string nByte = xwayByte[0].ToString();
             FillTextBoxValue(3, "{" + xByte + "," + nByte + "}");
