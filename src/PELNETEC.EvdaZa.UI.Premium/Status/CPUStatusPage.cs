@@ -297,10 +297,10 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
                             Values.SetValue(major + " - " + minor + " " + patch, 1);
                             (DisplayBlocks[1] as TextBox).Text = Values[1];
 
-                            long size = long.Parse(result.Value[4].Value);
+                            long hardwareId = long.Parse(result.Value[4].Value);
                             // The hardware id is shown in hex with no prefix, e.g. 255 shows as
                             // FF.
-                            Values.SetValue(size.ToString("X"), 2);
+                            Values.SetValue(hardwareId.ToString("X"), 2);
                             (DisplayBlocks[2] as TextBox).Text = Values[2];
 
                             // Card type and battery are read only when the reply reaches index 18.
@@ -477,29 +477,29 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
                             // Creation-product fields: code at 0, version parts at 1 to 3, build
                             // at 4, then seconds, minutes, hours at 13 to 15, day at 16, month at
                             // 17, year at 18, weekday at 12.
-                            byte dtcode = byte.Parse(result.Value[0].Value);
-                            long dtnum = long.Parse(result.Value[4].Value);
-                            byte dday = byte.Parse(result.Value[17].Value);
-                            byte dweek = byte.Parse(result.Value[12].Value);
+                            byte productCode = byte.Parse(result.Value[0].Value);
+                            long buildNumber = long.Parse(result.Value[4].Value);
+                            byte month = byte.Parse(result.Value[17].Value);
+                            byte weekday = byte.Parse(result.Value[12].Value);
 
-                            string date = ProgId[dtcode] + "V" + result.Value[1].Value + "." + result.Value[2].Value + "." + result.Value[3].Value + "." + dtnum;
+                            string date = ProgId[productCode] + "V" + result.Value[1].Value + "." + result.Value[2].Value + "." + result.Value[3].Value + "." + buildNumber;
                             // Month 0 is shown as January, and month 1 is also January. The
                             // weekday must be 0 to 6. Single-digit time parts are zero padded,
                             // e.g. 7 gives 07.
-                            string time = Months[dday == 0 ? 0 : dday - 1] + " " + result.Value[16].Value + ", " + WeekDay[dweek] + ", " + result.Value[18].Value + ", " + (result.Value[15].Value.Length == 1 ? "0" + result.Value[15].Value : result.Value[15].Value) + ":" + (result.Value[14].Value.Length == 1 ? "0" + result.Value[14].Value : result.Value[14].Value) + ":" + (result.Value[13].Value.Length == 1 ? "0" + result.Value[13].Value : result.Value[13].Value) + " ";
+                            string time = Months[month == 0 ? 0 : month - 1] + " " + result.Value[16].Value + ", " + WeekDay[weekday] + ", " + result.Value[18].Value + ", " + (result.Value[15].Value.Length == 1 ? "0" + result.Value[15].Value : result.Value[15].Value) + ":" + (result.Value[14].Value.Length == 1 ? "0" + result.Value[14].Value : result.Value[14].Value) + ":" + (result.Value[13].Value.Length == 1 ? "0" + result.Value[13].Value : result.Value[13].Value) + " ";
                             (DisplayBlocks[17] as TextBox).Text = date + "-" + time;
 
 
                             // Modification-product fields follow the same layout at higher
                             // indexes: code at 6, version at 7 to 9, build at 10, time at 20 to
                             // 22, day at 23, month at 24, year at 25, weekday at 19.
-                            dtcode = byte.Parse(result.Value[6].Value);
-                            dtnum = long.Parse(result.Value[10].Value);
-                            dday = byte.Parse(result.Value[24].Value);
-                            dweek = byte.Parse(result.Value[19].Value);
+                            productCode = byte.Parse(result.Value[6].Value);
+                            buildNumber = long.Parse(result.Value[10].Value);
+                            month = byte.Parse(result.Value[24].Value);
+                            weekday = byte.Parse(result.Value[19].Value);
 
-                            date = ProgId[dtcode] + "V" + result.Value[7].Value + "." + result.Value[8].Value + "." + result.Value[9].Value + "." + dtnum;
-                            time = Months[dday == 0 ? 0 : dday - 1] + " " + result.Value[23].Value + ", " + WeekDay[dweek] + ", " + result.Value[25].Value + ", " + (result.Value[22].Value.Length == 1 ? "0" + result.Value[22].Value : result.Value[22].Value) + ":" + (result.Value[21].Value.Length == 1 ? "0" + result.Value[21].Value : result.Value[21].Value) + ":" + (result.Value[20].Value.Length == 1 ? "0" + result.Value[20].Value : result.Value[20].Value) + " ";
+                            date = ProgId[productCode] + "V" + result.Value[7].Value + "." + result.Value[8].Value + "." + result.Value[9].Value + "." + buildNumber;
+                            time = Months[month == 0 ? 0 : month - 1] + " " + result.Value[23].Value + ", " + WeekDay[weekday] + ", " + result.Value[25].Value + ", " + (result.Value[22].Value.Length == 1 ? "0" + result.Value[22].Value : result.Value[22].Value) + ":" + (result.Value[21].Value.Length == 1 ? "0" + result.Value[21].Value : result.Value[21].Value) + ":" + (result.Value[20].Value.Length == 1 ? "0" + result.Value[20].Value : result.Value[20].Value) + " ";
                             (DisplayBlocks[18] as TextBox).Text = date + "-" + time;
                         }
                         catch (Exception exc)
