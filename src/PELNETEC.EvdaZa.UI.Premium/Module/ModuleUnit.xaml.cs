@@ -1072,9 +1072,9 @@ namespace PELNETEC.EvdaZa.UI.Premium.Module
             var term = elementData.IOGroups.FirstOrDefault(t => (DiagnosticsResource.IsAttributePresent(t.NodeInfo, DiagnosticsAttribute.runmode) == "0") && (DiagnosticsResource.IsAttributePresent(t.NodeInfo, DiagnosticsAttribute.type) == "T_COM_STD_TSX_EXP"));
             if (term == null)
             {
-                var tercriNotConfigured = new ModulePresenceStatusPage(ElementData, RackNumber, Convert.ToString(LanguageSpecificResourceLoader.Dictionary["Terminal_Port_Error"]), false);
-                tercriNotConfigured.SetParent((Panel)VisualParent.MyVirtualCanvas);
-                StatusPageCreator.ChangeToPopUpScreen(tercriNotConfigured);
+                var terminalPortNotConfigured = new ModulePresenceStatusPage(ElementData, RackNumber, Convert.ToString(LanguageSpecificResourceLoader.Dictionary["Terminal_Port_Error"]), false);
+                terminalPortNotConfigured.SetParent((Panel)VisualParent.MyVirtualCanvas);
+                StatusPageCreator.ChangeToPopUpScreen(terminalPortNotConfigured);
                 return false;
             }
             return true;

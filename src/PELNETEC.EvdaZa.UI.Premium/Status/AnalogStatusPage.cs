@@ -667,17 +667,17 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
         /// method to fill the addresses in the list.
         /// </summary>
         /// <param name="addressList">Address list.</param>
-        /// <param name="bmxAddress">BMX address.</param>
+        /// <param name="tsxAddress">TSX address.</param>
         /// <param name="errorAddress">Error address.</param>
         /// <param name="repeatCount">repeat Count.</param>
         /// <param name="tsxsizeNumber">Input  size.</param>
         /// <param name="errorSizeNumber">Error size.</param>
         #region FillAddressList
-        private static void FillAddressList(List<string> addressList, string bmxAddress,
+        private static void FillAddressList(List<string> addressList, string tsxAddress,
             string errorAddress, int repeatCount, int tsxsizeNumber, int errorSizeNumber)
         {
             // The read start addresses are hex strings without a "0x" prefix.
-            uint startAddress = uint.Parse(bmxAddress, System.Globalization.NumberStyles.AllowHexSpecifier);
+            uint startAddress = uint.Parse(tsxAddress, System.Globalization.NumberStyles.AllowHexSpecifier);
             uint startErrorAddress = uint.Parse(errorAddress, System.Globalization.NumberStyles.AllowHexSpecifier);
             // Each channel adds exactly two addresses, value then error. With a repeat count of
             // zero, nothing is added.

@@ -679,11 +679,11 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
                             {
                                 // Reply values are read in the same order as _inputAddressList was
                                 // sent, so reply position i maps to input channel i.
-                                int displayBlockTreatTwo = 0, i = 0, count = this._inputAddressList.Count, countforvalue = 0;
+                                int statusTextBlockIndex = 0, i = 0, count = this._inputAddressList.Count, countforvalue = 0;
                                 for (; i < count; i++)
                                 {
                                     int ret = int.Parse(result.Value[countforvalue++].Value);
-                                    this.SetDisplayBlocks(i, ret, ref displayBlockTreatTwo);
+                                    this.SetDisplayBlocks(i, ret, ref statusTextBlockIndex);
                                 }
                             }
                             catch (Exception ex)
@@ -710,14 +710,14 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
                                 // slot starts at twice that count because each channel has two
                                 // status slots. With 8 inputs, the first output uses LED index 8
                                 // and status index 16.
-                                int treatValueOfTwo = (this._inputAddressList == null ? 0 : this._inputAddressList.Count) * 2;
+                                int statusTextBlockIndex = (this._inputAddressList == null ? 0 : this._inputAddressList.Count) * 2;
                                 var inputListCount = this._inputAddressList == null ? 0 : this._inputAddressList.Count;
                                 int max = inputListCount + this._outputAddressList.Count;
                                 int countValue = 0;
                                 for (; inputListCount < max; inputListCount++)
                                 {
                                     int returnValue = int.Parse(result.Value[countValue++].Value);
-                                    this.SetDisplayBlocks(inputListCount, returnValue, ref treatValueOfTwo);
+                                    this.SetDisplayBlocks(inputListCount, returnValue, ref statusTextBlockIndex);
                                 }
                             }
                             catch (Exception ex)

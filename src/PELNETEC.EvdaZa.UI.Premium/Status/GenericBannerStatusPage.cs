@@ -237,11 +237,11 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
                         {
                             // The first returned value is a bit field. Bits 0, 1, 2 and 5 give the
                             // four flags, so 0x21 shows Yes, No, No, Yes.
-                            int baOut = int.Parse(result.Value[0].Value);
-                            ((TextBox)DisplayBlocks[0]).Text = ((baOut & 0x01) == 0x01) ? (LanguageSpecificResourceLoader.Dictionary["Yes"]).ToString() : (LanguageSpecificResourceLoader.Dictionary["No"]).ToString();
-                            ((TextBox)DisplayBlocks[1]).Text = ((((baOut >> 1) & 0x01) == 0x01)) ? (LanguageSpecificResourceLoader.Dictionary["Yes"]).ToString() : (LanguageSpecificResourceLoader.Dictionary["No"]).ToString();
-                            ((TextBox)DisplayBlocks[2]).Text = ((((baOut >> 2) & 0x01) == 0x01)) ? (LanguageSpecificResourceLoader.Dictionary["Yes"]).ToString() : (LanguageSpecificResourceLoader.Dictionary["No"]).ToString();
-                            ((TextBox)DisplayBlocks[3]).Text = ((((baOut >> 5) & 0x01) == 0x01)) ? (LanguageSpecificResourceLoader.Dictionary["Yes"]).ToString() : (LanguageSpecificResourceLoader.Dictionary["No"]).ToString();
+                            int statusWord = int.Parse(result.Value[0].Value);
+                            ((TextBox)DisplayBlocks[0]).Text = ((statusWord & 0x01) == 0x01) ? (LanguageSpecificResourceLoader.Dictionary["Yes"]).ToString() : (LanguageSpecificResourceLoader.Dictionary["No"]).ToString();
+                            ((TextBox)DisplayBlocks[1]).Text = ((((statusWord >> 1) & 0x01) == 0x01)) ? (LanguageSpecificResourceLoader.Dictionary["Yes"]).ToString() : (LanguageSpecificResourceLoader.Dictionary["No"]).ToString();
+                            ((TextBox)DisplayBlocks[2]).Text = ((((statusWord >> 2) & 0x01) == 0x01)) ? (LanguageSpecificResourceLoader.Dictionary["Yes"]).ToString() : (LanguageSpecificResourceLoader.Dictionary["No"]).ToString();
+                            ((TextBox)DisplayBlocks[3]).Text = ((((statusWord >> 5) & 0x01) == 0x01)) ? (LanguageSpecificResourceLoader.Dictionary["Yes"]).ToString() : (LanguageSpecificResourceLoader.Dictionary["No"]).ToString();
                         }
                         catch (Exception w)
                         {
