@@ -113,15 +113,15 @@ namespace PELNETEC.EvdaZa.UI.Common.Status
             });
 
 
-            // selection
-            Ellipse selection = new Ellipse()
+            // top cap
+            Ellipse topCap = new Ellipse()
                     {
                         Width = 52,
                         Height = 20,
                         VerticalAlignment = VerticalAlignment.Top,
                         Margin = new Thickness(0, 0, 0, 0)
                     };
-            selection.SetValue(Grid.RowSpanProperty, 2);
+            topCap.SetValue(Grid.RowSpanProperty, 2);
             // new element
             // xaxisitem
             TextBlock tb = new TextBlock()
@@ -148,14 +148,14 @@ namespace PELNETEC.EvdaZa.UI.Common.Status
             // gets its fraction of it: with 40% and a fraction of 10, 100 * 10 / 40 = 25 pixels.
             // Fractions summing to the total fill the bar.
             double pixelDirectiveHeight =g.Height -20;
-            double cufTop  = 0;
+            double bottomOffset  = 0;
             for (int i = 0; i < colorCount; ++i)
             {
                 // The top cap takes the last colour with the gradient reversed, so it looks like
                 // the lid of the top segment.
                 if (i == colorCount - 1)
                 {
-                    selection.Fill = GetLinearBrush(colors[i],true);
+                    topCap.Fill = GetLinearBrush(colors[i],true);
                 }
                 Ellipse br = new Ellipse()
                 {
@@ -168,14 +168,14 @@ namespace PELNETEC.EvdaZa.UI.Common.Status
                 br.SetValue(Grid.RowSpanProperty, 2);
                 // Each bottom ellipse sits at the running offset, rounding the base of its
                 // segment; it is added after the rectangle so it draws on top.
-                br.Margin = new Thickness(0, 0,0, cufTop + 0);
+                br.Margin = new Thickness(0, 0,0, bottomOffset + 0);
                 br.Fill = GetLinearBrush(colors[i],false);
                 Rectangle r = new Rectangle();
                 r.SetValue(Grid.RowProperty, 1);
                 r.VerticalAlignment = VerticalAlignment.Bottom;
                 r.Height = totalHeightInPercentage == 0 ? 0 : pixelDirectiveHeight * fractions[i] / totalHeightInPercentage;
                 r.Fill = GetLinearBrush(colors[i],false);
-                r.Margin = new Thickness(0,0,0,cufTop);
+                r.Margin = new Thickness(0,0,0,bottomOffset);
                 g.Children.Add(r);
                 g.Children.Add(br);
 
@@ -183,17 +183,17 @@ namespace PELNETEC.EvdaZa.UI.Common.Status
                 // add unit legends
                 TextBlock legendtb = new TextBlock()
                 {
-                    Margin = new Thickness(5, 0, 0, cufTop + r.Height / 2 - 10),
+                    Margin = new Thickness(5, 0, 0, bottomOffset + r.Height / 2 - 10),
                     Text = texts[i],
                     VerticalAlignment = VerticalAlignment.Bottom
                 };
                 legendtb.SetValue(Grid.RowProperty,1);
                 g.Children.Add(legendtb);
 
-                cufTop += r.Height;
+                bottomOffset += r.Height;
             }
             // Added last so the cap draws above every segment.
-            g.Children.Add(selection);
+            g.Children.Add(topCap);
 
             LayoutRoot.Children.Add(g);
         }
