@@ -600,7 +600,7 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
                 var rectangle = elem as Rectangle;
                 // Only rectangles whose name contains "blackRect" take part. They must be one per
                 // channel, in channel order.
-                if (rectangle.Name.Contains("blackRect"))
+                if (rectangle.Name.Contains(GridCellRectangleName))
                 {
                     this.DigitalRectangle.Add(rectangle);
                 }

@@ -354,7 +354,7 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
             else if (elem is Rectangle)
             {
                 var rec = elem as Rectangle;
-                if (rec.Name.Contains("blackRect"))
+                if (rec.Name.Contains(GridCellRectangleName))
                 {
                     DigitalRectangle.Add(rec);
                 }

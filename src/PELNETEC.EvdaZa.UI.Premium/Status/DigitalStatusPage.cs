@@ -352,7 +352,7 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
             {
                 // Only rectangles named with "blackRect" are collected. Their order must line up
                 // with the channel indexes used in SetDisplayBlocks.
-                if (elem.Name.Contains("blackRect"))
+                if (elem.Name.Contains(GridCellRectangleName))
                 {
                     DigitalRectangle.Add(elem as Rectangle);
                 }

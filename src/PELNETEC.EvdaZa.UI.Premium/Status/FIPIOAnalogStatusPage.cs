@@ -527,7 +527,7 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
             {
                 Rectangle rect = elem as Rectangle;
                 // Only rectangles whose name contains "blackRect" receive channel tooltips.
-                if (rect.Name.Contains("blackRect"))
+                if (rect.Name.Contains(GridCellRectangleName))
                 {
                     DigitalRectangle.Add(rect);
                 }

@@ -593,7 +593,7 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
                 // Only rectangles whose name contains "blackRect" are channel LEDs. Their order
                 // must match the LED text blocks, because both are indexed by the same channel
                 // index.
-                if (elem.Name.Contains("blackRect"))
+                if (elem.Name.Contains(GridCellRectangleName))
                 {
                     this.DigitalRectangle.Add(rect);
                 }
