@@ -1072,9 +1072,9 @@ namespace PELNETEC.EvdaZa.UI.Premium.Module
             var term = elementData.IOGroups.FirstOrDefault(t => (DiagnosticsResource.IsAttributePresent(t.NodeInfo, DiagnosticsAttribute.runmode) == "0") && (DiagnosticsResource.IsAttributePresent(t.NodeInfo, DiagnosticsAttribute.type) == "T_COM_STD_TSX_EXP"));
             if (term == null)
             {
-                var tercriNotConfigured = new ModulePresenceStatusPage(ElementData, RackNumber, Convert.ToString(LanguageSpecificResourceLoader.Dictionary["Terminal_Port_Error"]), false);
-                tercriNotConfigured.SetParent((Panel)VisualParent.MyVirtualCanvas);
-                StatusPageCreator.ChangeToPopUpScreen(tercriNotConfigured);
+                var terminalPortNotConfigured = new ModulePresenceStatusPage(ElementData, RackNumber, Convert.ToString(LanguageSpecificResourceLoader.Dictionary["Terminal_Port_Error"]), false);
+                terminalPortNotConfigured.SetParent((Panel)VisualParent.MyVirtualCanvas);
+                StatusPageCreator.ChangeToPopUpScreen(terminalPortNotConfigured);
                 return false;
             }
             return true;
@@ -1326,16 +1326,16 @@ namespace PELNETEC.EvdaZa.UI.Premium.Module
         /// </summary>
         protected void SendLEDRequest(ILayoutElement elementData)
         {
-            ushort rackID;
-            ushort ModuleID;
-            ushort dropID;
-            ushort position;
-            ushort subPosition;
+            ushort bus;
+            ushort drop;
+            ushort rack;
+            ushort slot;
+            ushort subslot;
 
 
-            DeviceReference.FindBusLevelInformation(out rackID, out ModuleID, out dropID, out position, out subPosition, elementData);
+            DeviceReference.FindBusLevelInformation(out bus, out drop, out rack, out slot, out subslot, elementData);
 
-            HandleRequest.ReadModule(rackID, ModuleID, dropID, position, subPosition, DiagnosticsResource.ReadModule);
+            HandleRequest.ReadModule(bus, drop, rack, slot, subslot, DiagnosticsResource.ReadModule);
 
         }
 

@@ -41,16 +41,16 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
             DisplayColumnSeparatorBrush = new Brush[] { null, null, new SolidColorBrush(Color.FromArgb(0xFF, 0x80, 0x80, 0x80)) };
             DisplayBodyHeader = null;
             IsHeaderOnTop = new[] { false, false };
-            var elementRef = DiagnosticsResource.FindBusDropNumber(data);
+            var busDrop = DiagnosticsResource.FindBusDropNumber(data);
 
             // With no drop number, the header leaves out the Drop part.
-            if (elementRef[1] == null)
+            if (busDrop[1] == null)
             {
-                HeaderText = ElementData.NodeInfo["Ref"] + " : " + EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Bus"] + ' ' + elementRef[0] + ' ' + EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Rack"] + ' ' + RackNumber + ' ' + EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Slot"] + ' ' + SlotNumber;
+                HeaderText = ElementData.NodeInfo["Ref"] + " : " + EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Bus"] + ' ' + busDrop[0] + ' ' + EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Rack"] + ' ' + RackNumber + ' ' + EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Slot"] + ' ' + SlotNumber;
             }
             else
             {
-                HeaderText = ElementData.NodeInfo["Ref"] + " : " + EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Bus"] + ' ' + elementRef[0] + ' ' + EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Drop"] + ' ' + elementRef[1] + ' ' + EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Rack"] + ' ' + RackNumber + ' ' + EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Slot"] + ' ' + SlotNumber;
+                HeaderText = ElementData.NodeInfo["Ref"] + " : " + EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Bus"] + ' ' + busDrop[0] + ' ' + EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Drop"] + ' ' + busDrop[1] + ' ' + EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Rack"] + ' ' + RackNumber + ' ' + EvdaZa.Resources.Premium.LanguageSpecificResourceLoader.Dictionary["Slot"] + ' ' + SlotNumber;
             }
             NumOfDisplayBody = 3;
             EllipseText = new[] { "RUN", "ERR", "I/O" };
@@ -209,11 +209,11 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
             // instead of the counter read for this cycle.
             if (IsIOExchangeTimeLimitReached())
             {
-                ushort lineNum, busNum, dropNum, rackNum, slotNum;
-                DeviceReference.FindBusLevelInformation(out lineNum, out busNum, out dropNum, out rackNum, out slotNum, ElementData);
-                // Slot 0 is passed rather than the slot found above. The reply is keyed to this
-                // page and handled by the result.Key == this branch.
-                HandleRequest.RBIOExchange(lineNum, busNum, dropNum, rackNum, 0, this);
+                ushort bus, drop, rack, slot, subslot;
+                DeviceReference.FindBusLevelInformation(out bus, out drop, out rack, out slot, out subslot, ElementData);
+                // The starting channel is passed as 0 (the subslot found above is not used). The
+                // reply is keyed to this page and handled by the result.Key == this branch.
+                HandleRequest.RBIOExchange(bus, drop, rack, slot, 0, this);
             }
             else
             {
@@ -354,7 +354,7 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
             else if (elem is Rectangle)
             {
                 var rec = elem as Rectangle;
-                if (rec.Name.Contains("blackRect"))
+                if (rec.Name.Contains(GridCellRectangleName))
                 {
                     DigitalRectangle.Add(rec);
                 }

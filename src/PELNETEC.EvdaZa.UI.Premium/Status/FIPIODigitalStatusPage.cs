@@ -146,11 +146,11 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
             this.NumOfDisplayBody = _inOutIdentificationEnum == DigitalEnum.FipioDigitalMixed ? 4 : 3;
             this.IsHeaderOnTop = new[] { false, false, true, true };
             this.DisplayBodyBrush = new[] { CommonResourceLoader.Dictionary["BlackBrush"] as Brush, CommonResourceLoader.Dictionary["StatusBodyBackground"] as Brush, CommonResourceLoader.Dictionary["StatusBodyBackground"] as Brush, CommonResourceLoader.Dictionary["StatusBodyBackground"] as Brush };
-            var element = DiagnosticsResource.FindBusDropNumber(data);
+            var busDrop = DiagnosticsResource.FindBusDropNumber(data);
             // The header text is set only when a bus drop connection point is found.
-            if (element[1] != null)
+            if (busDrop[1] != null)
             {
-                this.HeaderText = ((ILayoutDataInfoManupulator)this.ElementData).NodeInfo["Ref"] + " : " + LanguageSpecificResourceLoader.Dictionary["Connection_Point"] + " " + element[1] + " " + LanguageSpecificResourceLoader.Dictionary["Rack"] + " " + this.RackNumber + " " + LanguageSpecificResourceLoader.Dictionary["Module"] + " " + DiagnosticsResource.IsAttributePresent(((ILayoutDataInfoManupulator)data).NodeInfo, DiagnosticsAttribute.TerminalName);
+                this.HeaderText = ((ILayoutDataInfoManupulator)this.ElementData).NodeInfo["Ref"] + " : " + LanguageSpecificResourceLoader.Dictionary["Connection_Point"] + " " + busDrop[1] + " " + LanguageSpecificResourceLoader.Dictionary["Rack"] + " " + this.RackNumber + " " + LanguageSpecificResourceLoader.Dictionary["Module"] + " " + DiagnosticsResource.IsAttributePresent(((ILayoutDataInfoManupulator)data).NodeInfo, DiagnosticsAttribute.TerminalName);
             }
 
             this.FetchGenericAddress();
@@ -593,7 +593,7 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
                 // Only rectangles whose name contains "blackRect" are channel LEDs. Their order
                 // must match the LED text blocks, because both are indexed by the same channel
                 // index.
-                if (elem.Name.Contains("blackRect"))
+                if (elem.Name.Contains(GridCellRectangleName))
                 {
                     this.DigitalRectangle.Add(rect);
                 }
@@ -679,11 +679,11 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
                             {
                                 // Reply values are read in the same order as _inputAddressList was
                                 // sent, so reply position i maps to input channel i.
-                                int displayBlockTreatTwo = 0, i = 0, count = this._inputAddressList.Count, countforvalue = 0;
+                                int statusTextBlockIndex = 0, i = 0, count = this._inputAddressList.Count, countforvalue = 0;
                                 for (; i < count; i++)
                                 {
                                     int ret = int.Parse(result.Value[countforvalue++].Value);
-                                    this.SetDisplayBlocks(i, ret, ref displayBlockTreatTwo);
+                                    this.SetDisplayBlocks(i, ret, ref statusTextBlockIndex);
                                 }
                             }
                             catch (Exception ex)
@@ -710,14 +710,14 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
                                 // slot starts at twice that count because each channel has two
                                 // status slots. With 8 inputs, the first output uses LED index 8
                                 // and status index 16.
-                                int treatValueOfTwo = (this._inputAddressList == null ? 0 : this._inputAddressList.Count) * 2;
+                                int statusTextBlockIndex = (this._inputAddressList == null ? 0 : this._inputAddressList.Count) * 2;
                                 var inputListCount = this._inputAddressList == null ? 0 : this._inputAddressList.Count;
                                 int max = inputListCount + this._outputAddressList.Count;
                                 int countValue = 0;
                                 for (; inputListCount < max; inputListCount++)
                                 {
                                     int returnValue = int.Parse(result.Value[countValue++].Value);
-                                    this.SetDisplayBlocks(inputListCount, returnValue, ref treatValueOfTwo);
+                                    this.SetDisplayBlocks(inputListCount, returnValue, ref statusTextBlockIndex);
                                 }
                             }
                             catch (Exception ex)
@@ -755,13 +755,13 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
             // less often than the channel value polling.
             if (this.IsIOExchangeTimeLimitReached())
             {
-                ushort slot;
-                ushort cpu;
                 ushort bus;
                 ushort drop;
-                ushort nodeHard;
-                DeviceRefFind.FindBusLevelInformation(out slot, out cpu, out bus, out drop, out nodeHard, this.ElementData);
-                HandleRequest.RBIOExchange(slot, cpu, bus, drop, 0, this);
+                ushort rack;
+                ushort slot;
+                ushort subslot;
+                DeviceRefFind.FindBusLevelInformation(out bus, out drop, out rack, out slot, out subslot, this.ElementData);
+                HandleRequest.RBIOExchange(bus, drop, rack, slot, 0, this);
             }
 
             this.CallDigitalWeb();
