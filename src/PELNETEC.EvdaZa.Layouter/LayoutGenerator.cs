@@ -71,7 +71,7 @@ namespace PELNETEC.EvdaZa.Layouter
         private static Point _referencePosition;
         private static bool _iszoomingStarted;
         private static bool _istranslateinitialized;
-        private static TranslateTransform _t = new TranslateTransform();
+        private static TranslateTransform _panTransform = new TranslateTransform();
         private static readonly ScrollViewer MainScrollViewer = new ScrollViewer();
         private static bool _isFileStateCommunicationInitialized;   
         /// <summary>
@@ -97,7 +97,7 @@ namespace PELNETEC.EvdaZa.Layouter
         private static bool _isErrorSymbolAdded;
         /// <summary>
         /// Stays false until the first file-update reply after a layout rebuild has been handled.
-        /// Until then, StartTimer only reacts to the file-update key.
+        /// Until then, ProcessPollReply only reacts to the file-update key.
         /// </summary>
         private static bool _isLayoutInitialized;
         private static IHelp _help;
@@ -261,7 +261,7 @@ namespace PELNETEC.EvdaZa.Layouter
             _referencePosition = new Point();
             _iszoomingStarted = false;
             _istranslateinitialized = false;
-            _t = new TranslateTransform();
+            _panTransform = new TranslateTransform();
             _isFileStateCommunicationInitialized = false;
             _currentBusCounter = -1;
             _isNextRequest = false;
@@ -733,7 +733,7 @@ namespace PELNETEC.EvdaZa.Layouter
         #region Obtaining Health
         /// <summary>
         /// Entry point of the polling chain. It always starts with a configuration file-state
-        /// request, whose reply is handled in StartTimer. The handler is removed before it is added
+        /// request, whose reply is handled in ProcessPollReply. The handler is removed before it is added
         /// so replies are handled once.
         /// </summary>
         private static void HandleGlobalStatus(ILayoutData data)
@@ -819,7 +819,7 @@ namespace PELNETEC.EvdaZa.Layouter
         }
 
         /// <summary>
-        /// Reads per-drop health one bus at a time. Each reply comes back through StartTimer and
+        /// Reads per-drop health one bus at a time. Each reply comes back through ProcessPollReply and
         /// calls this method again, and the method steps to the next bus whose top-level result was
         /// non-null. After the last bus it resets the counter and schedules the next poll.
         /// </summary>
@@ -895,17 +895,17 @@ namespace PELNETEC.EvdaZa.Layouter
         /// </summary>
         private static int GetMaxDropNumber(ILayoutLevel iLayoutLevel)
         {
-            var optionnum = 0;
+            var maxDropNum = 0;
             foreach (string dev in iLayoutLevel.LayoutGroupRacks.Select(
                     (drop) => DiagnosticsResource.IsAttributePresent(drop.NodeInfo, DiagnosticsAttribute.AddL)))
             {
                 int result;
-                if (int.TryParse(dev, out result) && optionnum < result)
+                if (int.TryParse(dev, out result) && maxDropNum < result)
                 {
-                    optionnum = result;
+                    maxDropNum = result;
                 }
             }
-            return Math.Max(iLayoutLevel.LayoutGroupRacks.Count, optionnum);
+            return Math.Max(iLayoutLevel.LayoutGroupRacks.Count, maxDropNum);
         }
 
         /// <summary>
@@ -915,9 +915,9 @@ namespace PELNETEC.EvdaZa.Layouter
         /// </summary>
         private static string GetHealthSize(ILayoutLevel iLayoutLevel)
         {
-            string optionnum = DiagnosticsResource.IsAttributePresent(iLayoutLevel.NodeInfo,
+            string maxDrpNum = DiagnosticsResource.IsAttributePresent(iLayoutLevel.NodeInfo,
                                                                       DiagnosticsAttribute.MaxDrpNum);
-            if (optionnum == null)
+            if (maxDrpNum == null)
             {
                 string busProtocol = DiagnosticsResource.IsAttributePresent(iLayoutLevel.NodeInfo,
                                                                                 DiagnosticsAttribute.DevType);
@@ -945,10 +945,10 @@ namespace PELNETEC.EvdaZa.Layouter
 
             if (DiagnosticsResource.IsERIO(iLayoutLevel) || DiagnosticsResource.IsDIO(iLayoutLevel))
             {
-                int maxNum = int.Parse(optionnum);
+                int maxNum = int.Parse(maxDrpNum);
                 return (maxNum).ToString();
             }
-            return (int.Parse(optionnum) + 1).ToString();
+            return (int.Parse(maxDrpNum) + 1).ToString();
         }
 
         private static void StartFileUpdateCommunication()
@@ -971,13 +971,13 @@ namespace PELNETEC.EvdaZa.Layouter
                 resultdictionary.Key.ToString() == DiagnosticsResource.GlobalTopLevelBusDiagKey ||
                 resultdictionary.Key.ToString() == DiagnosticsResource.DIOCorrectionKey)
             {
-                StartTimer(resultdictionary);
+                ProcessPollReply(resultdictionary);
                 return;
             }
             var level = resultdictionary.Key as ILayoutLevel;
             if (level != null)
             {
-                StartTimer(resultdictionary);
+                ProcessPollReply(resultdictionary);
                 return;
             }
  
@@ -988,12 +988,12 @@ namespace PELNETEC.EvdaZa.Layouter
         /// reply value means the request failed, which blocks communication and falls back to
         /// polling file state.
         /// </summary>
-        static void StartTimer(KeyValuePair<object, List<KeyValuePair<string, string>>> resultdictionary)
+        static void ProcessPollReply(KeyValuePair<object, List<KeyValuePair<string, string>>> resultdictionary)
         {
             _communicationResult = resultdictionary;
             // A file state equal to uint.MaxValue means an application transfer is in progress.
             // The view stays blocked with an info message and keeps polling file state.
-            const uint sequenceId = uint.MaxValue;
+            const uint transferInProgressState = uint.MaxValue;
             // Until the first file-state reply has been handled after a rebuild, replies with
             // other keys fall through and are dropped.
             if (_communicationResult.Key.ToString() == DiagnosticsResource.GlobalFileUpdateKey || !_isLayoutInitialized)
@@ -1007,11 +1007,11 @@ namespace PELNETEC.EvdaZa.Layouter
                             GlobalStatusInfo.IsCommunicationAllowed = true;
                             DisplayCommunicationError(false, 0);
                             var temp = _communicationResult.Value[0];
-                            if (uint.Parse(temp.Value) == sequenceId)
+                            if (uint.Parse(temp.Value) == transferInProgressState)
                             {
                                 GlobalStatusInfo.IsCommunicationAllowed = false;
                                 StartFileUpdateCommunication();
-                                DisplayCommunicationError(true, sequenceId);
+                                DisplayCommunicationError(true, transferInProgressState);
                             }
                             else
                             {
@@ -1039,10 +1039,10 @@ namespace PELNETEC.EvdaZa.Layouter
                         {
                             var temp = _communicationResult.Value[0];
                             uint configID = uint.Parse(temp.Value);
-                            if (configID == sequenceId)
+                            if (configID == transferInProgressState)
                             {
                                 GlobalStatusInfo.IsCommunicationAllowed = false;
-                                DisplayCommunicationError(true, sequenceId);
+                                DisplayCommunicationError(true, transferInProgressState);
                                 StartFileUpdateCommunication();
                             }
                             else
@@ -1267,18 +1267,18 @@ namespace PELNETEC.EvdaZa.Layouter
         }
 
         /// <summary>
-        /// b = true shows the overlay and dims the canvas, making it inert to the mouse. configID
-        /// uint.MaxValue selects the transfer-in-progress info text over the generic error. b =
+        /// showError = true shows the overlay and dims the canvas, making it inert to the mouse. configID
+        /// uint.MaxValue selects the transfer-in-progress info text over the generic error. showError =
         /// false hides the overlay and restores the canvas.
         /// </summary>
-        private static void DisplayCommunicationError(bool b, uint configID)
+        private static void DisplayCommunicationError(bool showError, uint configID)
         {
             try
             {
                 if (Application.Current.RootVisual is UserControl)
                 {
                     var rootpanel = ((UserControl) Application.Current.RootVisual).Content as Panel;
-                        if (b)
+                        if (showError)
                         {
                             if (!_isErrorSymbolAdded)
                             {
@@ -1594,12 +1594,12 @@ namespace PELNETEC.EvdaZa.Layouter
             }
             int numRackGroup = level.LayoutGroupRacks.Count;
             string healthsize = GetHealthSize(level);
-            int propernum = 0;
-            bool isMicro = false;
+            int fipioBit = 0;
+            bool isFipio = false;
             for (int i = 0; i < numRackGroup; i++)
             {
                 int numRacks = level.LayoutGroupRacks[i].LayoutRacks.Count;
-                var isPremiumWithRIO = false;
+                var dropHasError = false;
                 Func<IRack, bool> myfunc=null;
                 for (int j = 0; j < numRacks; j++)
                 {
@@ -1611,8 +1611,8 @@ namespace PELNETEC.EvdaZa.Layouter
                         KeyValuePair<string, string> t =
                                         result[i / 16];
                         result1 = t.Value;
-                        isMicro = GlobalStatusInfo.IsFIPIODevice(DiagnosticsResource.IsAttributePresent(level.NodeInfo, DiagnosticsAttribute.DevType));
-                        if (isMicro)
+                        isFipio = GlobalStatusInfo.IsFIPIODevice(DiagnosticsResource.IsAttributePresent(level.NodeInfo, DiagnosticsAttribute.DevType));
+                        if (isFipio)
                         {
                             // FIPIO drops are located by their AddL instead of their position. For
                             // example, AddL 20 reads word 1 and bit 4, and that bit number is
@@ -1623,7 +1623,7 @@ namespace PELNETEC.EvdaZa.Layouter
                             {
                             KeyValuePair<string, string> tt = result[num / 16];
                             result1 = tt.Value;
-                                propernum = num % 16;
+                                fipioBit = num % 16;
                             }
                         }
                     }
@@ -1675,7 +1675,7 @@ namespace PELNETEC.EvdaZa.Layouter
                             // A true return means the rack reports an error. It turns the rack
                             // outline and the rack's cables red, and it marks the drop and the bus
                             // as faulty.
-                            bool changestatus = rack.ChangeDeviceStatus(result1, (isMicro ? propernum : i), generic);
+                            bool changestatus = rack.ChangeDeviceStatus(result1, (isFipio ? fipioBit : i), generic);
                             if (changestatus)
                             {
                                 busHasError = changestatus;
@@ -1702,7 +1702,7 @@ namespace PELNETEC.EvdaZa.Layouter
                                 }
                             }
                             if (changestatus)
-                                isPremiumWithRIO = true;
+                                dropHasError = true;
                         }
                         catch (Exception ex)
                         {
@@ -1719,7 +1719,7 @@ namespace PELNETEC.EvdaZa.Layouter
                         var icable = childrect.Tag as ICable;
                         if (icable != null)
                             if (icable.Drop != null && icable.Drop == level.LayoutGroupRacks[i])
-                                childrect.Fill = isPremiumWithRIO ? GlobalResourceLoader.Dictionary["RedBrush"] as Brush :
+                                childrect.Fill = dropHasError ? GlobalResourceLoader.Dictionary["RedBrush"] as Brush :
                                     GlobalResourceLoader.Dictionary["GreenBrush"] as Brush;
                     }
                     else
@@ -1727,7 +1727,7 @@ namespace PELNETEC.EvdaZa.Layouter
                         var icable = fe.Tag as ICable;
                         if (icable != null)
                             if (icable.Drop != null && icable.Drop == level.LayoutGroupRacks[i])
-                                icable.ChangeCableState(isPremiumWithRIO);
+                                icable.ChangeCableState(dropHasError);
                     }
                 }
             }
@@ -1864,9 +1864,9 @@ namespace PELNETEC.EvdaZa.Layouter
                 case LayoutOptions.Horizontal:
                     double currentWidthPos = 0.0;
 
-                    int height = _uiCollection[0].Count;
+                    int dropCount = _uiCollection[0].Count;
                     double heightOfControl = 0.0;
-                    for (int j = 0; j < height; j++)
+                    for (int j = 0; j < dropCount; j++)
                     {
                         int count1 = _uiCollection[0][j].Count;
                         for (int i = 0; i < count1; i++)
@@ -1881,10 +1881,10 @@ namespace PELNETEC.EvdaZa.Layouter
                     currentHeightPos += heightOfControl + (levels * _heightOffset);
                     for (int l = levels - 1; l > 0; l--)
                     {
-                        height = _uiCollection[l].Count;
+                        dropCount = _uiCollection[l].Count;
                         double totalWidthOfLevel = 0.0;
                         heightOfControl = 0.0;
-                        for (int j = 0; j < height; j++)
+                        for (int j = 0; j < dropCount; j++)
                         {
                             int count = _uiCollection[l][j].Count;
                             for (int i = 0; i < count; i++)
@@ -1894,7 +1894,7 @@ namespace PELNETEC.EvdaZa.Layouter
                             }
                         }
                         currentWidthPos = _widthOffset*levels;
-                        for (int j = 0; j < height; j++)
+                        for (int j = 0; j < dropCount; j++)
                         {
                             int count = _uiCollection[l][j].Count;
                             for (int i = 0; i < count; i++)
@@ -1917,14 +1917,14 @@ namespace PELNETEC.EvdaZa.Layouter
 
                     for (int l = 0; l < levels; l++)
                     {
-                        int height1 = _uiCollection[l].Count;
-                        double maxheight = 0.0;
-                        for (int j = 0; j < height1; j++)
+                        int levelDropCount = _uiCollection[l].Count;
+                        double maxRowWidth = 0.0;
+                        for (int j = 0; j < levelDropCount; j++)
                         {
                             double totalWidthOfLevel;
                             if (j != 0 && j % 5 == 0)
                             {
-                                totalWidthOfLevel = maxheight + 100;
+                                totalWidthOfLevel = maxRowWidth + 100;
                             }
                             else { totalWidthOfLevel = 0.0; }
                             int count = _uiCollection[l][j].Count;
@@ -1933,54 +1933,54 @@ namespace PELNETEC.EvdaZa.Layouter
                                 totalWidthOfLevel += _uiCollection[l][j][i].Width + _widthOffset+150;
                                 if (_uiCollection[l][j][i].Height > heightOfLevel) heightOfLevel = _uiCollection[l][j][i].Height;
                             }
-                            if (totalWidthOfLevel > maxheight)
-                                maxheight = totalWidthOfLevel;
+                            if (totalWidthOfLevel > maxRowWidth)
+                                maxRowWidth = totalWidthOfLevel;
                         }
 
                         // Level 0 starts at the top. Every other level starts below the tallest
                         // rack seen so far, plus levels * 150.
                         currentHeightPos = l == 0 ? 0.0 : heightOfLevel + (levels * 150);
-                        double hegtemper = currentHeightPos;
-                        double widthe = currentwidthPos;
+                        double levelTopPos = currentHeightPos;
+                        double columnLeftPos = currentwidthPos;
                         double widthOfLevel = 0.0;
-                        for (int j = 0; j < height1; j++)
+                        for (int j = 0; j < levelDropCount; j++)
                         {
                             int count = _uiCollection[l][j].Count;
                             if (j != 0 && j % 5 == 0)
                             {
-                                currentHeightPos = hegtemper;
-                                widthe = widthOfLevel + _widthOffset + 100;
+                                currentHeightPos = levelTopPos;
+                                columnLeftPos = widthOfLevel + _widthOffset + 100;
                             }
 
-                            double currentwidthPos1 = widthe;
-                            double elementwidth = 0.0;
+                            double currentwidthPos1 = columnLeftPos;
+                            double lastRackHeight = 0.0;
                             for (int i = 0; i < count; i++)
                             {
                                 AddChild(_virtualCanvas, _uiCollection[l][j][i]);
                                 _uiCollection[l][j][i].SetValue(Canvas.LeftProperty, currentwidthPos1);
                                 _uiCollection[l][j][i].SetValue(Canvas.TopProperty, currentHeightPos);
                                 // The row step uses the height of the drop's last rack.
-                                elementwidth = _uiCollection[l][j][i].Height;
+                                lastRackHeight = _uiCollection[l][j][i].Height;
                                 currentwidthPos1 += _uiCollection[l][j][i].Width + _widthOffset + 150;
                             }
                             if (widthOfLevel < currentwidthPos1)
                                 widthOfLevel = currentwidthPos1;
-                            currentHeightPos += elementwidth + 150;
+                            currentHeightPos += lastRackHeight + 150;
                         }
-                        currentwidthPos = l < 1 ? 500 : (height1 == 0 ? currentwidthPos : widthOfLevel + 250);
+                        currentwidthPos = l < 1 ? 500 : (levelDropCount == 0 ? currentwidthPos : widthOfLevel + 250);
                     }
                     break;
             }
-            Point startpoint = new Point();
+            Point canvasExtent = new Point();
             foreach (FrameworkElement fe in _virtualCanvas.Children)
             {
-                if ((double)fe.GetValue(Canvas.LeftProperty) + fe.Width + 150 > startpoint.X)
-                    startpoint.X = (double)fe.GetValue(Canvas.LeftProperty) + fe.Width+150;
-                if ((double)fe.GetValue(Canvas.TopProperty) + fe.Height + 150 > startpoint.Y)
-                    startpoint.Y = (double)fe.GetValue(Canvas.TopProperty) + fe.Height+150;
+                if ((double)fe.GetValue(Canvas.LeftProperty) + fe.Width + 150 > canvasExtent.X)
+                    canvasExtent.X = (double)fe.GetValue(Canvas.LeftProperty) + fe.Width+150;
+                if ((double)fe.GetValue(Canvas.TopProperty) + fe.Height + 150 > canvasExtent.Y)
+                    canvasExtent.Y = (double)fe.GetValue(Canvas.TopProperty) + fe.Height+150;
             }
-            _virtualCanvas.Width = startpoint.X;
-            _virtualCanvas.Height = startpoint.Y;
+            _virtualCanvas.Width = canvasExtent.X;
+            _virtualCanvas.Height = canvasExtent.Y;
         }
 
         private static void AddChild(Panel parent, FrameworkElement frameworkElement)
@@ -2057,9 +2057,9 @@ namespace PELNETEC.EvdaZa.Layouter
         static void ConnectBackPanel(LayoutOptions layoutoption)
         {
             int numOfBus = GlobalStatusInfo.IsMismatchInHotStndbyMode ? 1 : _uiCollection.Count;
-            for (int numOfLevels = 0; numOfLevels < numOfBus; numOfLevels++)
+            for (int levelIndex = 0; levelIndex < numOfBus; levelIndex++)
             {
-                Dictionary<int, List<FrameworkElement>> backpanels = _uiCollection[numOfLevels];
+                Dictionary<int, List<FrameworkElement>> backpanels = _uiCollection[levelIndex];
                 foreach (List<FrameworkElement> panels in backpanels.Values)
                 {
                     int totalValue = panels.Count;
@@ -2081,11 +2081,11 @@ namespace PELNETEC.EvdaZa.Layouter
                             icable.Cable.Y2 = endPoint.Y;
                             _virtualCanvas.Children.Add(icable.Cable);
                         }
-                        if (layoutoption == LayoutOptions.Horizontal && numOfLevels!= 0)
+                        if (layoutoption == LayoutOptions.Horizontal && levelIndex!= 0)
                         {
                             CreateNumbering(_virtualCanvas, panels[i], DrawingDirection.Top);
                         }
-                        else if (layoutoption == LayoutOptions.Vertical || numOfLevels==0)
+                        else if (layoutoption == LayoutOptions.Vertical || levelIndex==0)
                         {
                             CreateNumbering(_virtualCanvas, panels[i], DrawingDirection.Left);
                         }
@@ -2525,8 +2525,8 @@ namespace PELNETEC.EvdaZa.Layouter
                         // groups of five route up to it.
                         int numRackGroup = _uiCollection[busNum].Count;
                         var railConnections = new List<ICable>(numRackGroup);
-                        var railconx = new List<Point>();
-                        var raleconnumconx = new List<double>();
+                        var groupRoutePoints = new List<Point>();
+                        var groupRouteEndYs = new List<double>();
                         for (int i = 0; i < numRackGroup; i++)
                         {
                             if (_uiCollection[busNum][i].Count != 0)
@@ -2542,11 +2542,11 @@ namespace PELNETEC.EvdaZa.Layouter
                                 CreateNumberingForDrop(_virtualCanvas, icabledrop, DrawingDirection.Center);
                                 if (i != 0 && (i + 1) % 5 == 0)
                                 {
-                                    railconx.Add(
+                                    groupRoutePoints.Add(
                                         new Point(icabledrop.Cable.X1,
                                                   (double) _uiCollection[busNum][i][0].GetValue(Canvas.TopProperty) +
                                                   _uiCollection[busNum][i][0].Height + 100));
-                                    raleconnumconx.Add((double)_uiCollection[busNum][i][0].GetValue(Canvas.TopProperty) + _uiCollection[busNum][i][0].Height / 2);
+                                    groupRouteEndYs.Add((double)_uiCollection[busNum][i][0].GetValue(Canvas.TopProperty) + _uiCollection[busNum][i][0].Height / 2);
                                 }
                                 _virtualCanvas.Children.Add(icabledrop.Cable);
                             }
@@ -2607,17 +2607,17 @@ namespace PELNETEC.EvdaZa.Layouter
                                     ICable lefttoright = _uiProvider.GetConnectingCable(data.LayoutLevels[busNum]);
                                     lefttoright.Cable.X1 = lefttoright.Cable.X2 = heighttoback.Cable.X2 + thickness;
                                     lefttoright.Cable.Y1 = heighttoback.Cable.Y2;
-                                    lefttoright.Cable.Y2 = railconx[(i / 5) - 1].Y;
+                                    lefttoright.Cable.Y2 = groupRoutePoints[(i / 5) - 1].Y;
                                     _virtualCanvas.Children.Add(lefttoright.Cable);
                                     ICable backtoright = _uiProvider.GetConnectingCable(data.LayoutLevels[busNum]);
-                                    backtoright.Cable.X2 = railconx[(i / 5) - 1].X;
+                                    backtoright.Cable.X2 = groupRoutePoints[(i / 5) - 1].X;
                                     backtoright.Cable.X1 = lefttoright.Cable.X2;
-                                    backtoright.Cable.Y2 = backtoright.Cable.Y1 = railconx[(i / 5) - 1].Y;
+                                    backtoright.Cable.Y2 = backtoright.Cable.Y1 = groupRoutePoints[(i / 5) - 1].Y;
                                     _virtualCanvas.Children.Add(backtoright.Cable);
                                     ICable highertorightcon = _uiProvider.GetConnectingCable(data.LayoutLevels[busNum]);
                                     highertorightcon.Cable.X1 = highertorightcon.Cable.X2 = backtoright.Cable.X2;
                                     highertorightcon.Cable.Y1 = backtoright.Cable.Y1;
-                                    highertorightcon.Cable.Y2 = raleconnumconx[(i / 5) - 1];
+                                    highertorightcon.Cable.Y2 = groupRouteEndYs[(i / 5) - 1];
                                     _virtualCanvas.Children.Add(highertorightcon.Cable);
 
                                 }
@@ -2813,12 +2813,12 @@ namespace PELNETEC.EvdaZa.Layouter
         {
             if (!_istranslateinitialized)
             {
-                _t = new TranslateTransform();
-                ((TransformGroup)(_mainPanel.MyScalingPanel.RenderTransform)).Children.Add(_t);
+                _panTransform = new TranslateTransform();
+                ((TransformGroup)(_mainPanel.MyScalingPanel.RenderTransform)).Children.Add(_panTransform);
                 _istranslateinitialized = true;
             }
-            _t.X += x;
-            _t.Y += y;                         
+            _panTransform.X += x;
+            _panTransform.Y += y;                         
         }
 
         private static void ParentPanelMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
