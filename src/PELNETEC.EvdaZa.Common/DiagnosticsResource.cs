@@ -526,8 +526,8 @@ namespace PELNETEC.EvdaZa.Common
         {
             // Walks level, group rack, rack, element, and matches the element by reference
             // equality, so an equal but separate element object is not found.
-            var tmp = from elem in ConfigData.LayoutLevels
-                      from grp in elem.LayoutGroupRacks
+            var tmp = from level in ConfigData.LayoutLevels
+                      from grp in level.LayoutGroupRacks
                       from rack in grp.LayoutRacks
                       from element in rack.LayoutElements
                       where element == data
@@ -536,7 +536,7 @@ namespace PELNETEC.EvdaZa.Common
                                      // Bus is the Num attribute of the enclosing level and drop is
                                      // the Num attribute of the group rack; either may be null if
                                      // that node info lacks Num.
-                                     bus = IsAttributePresent((elem as ILayoutDataInfoManupulator).NodeInfo, DiagnosticsAttribute.Num),
+                                     bus = IsAttributePresent((level as ILayoutDataInfoManupulator).NodeInfo, DiagnosticsAttribute.Num),
                                      drop = IsAttributePresent((grp as ILayoutDataInfoManupulator).NodeInfo, DiagnosticsAttribute.Num)
                                  };
             // Requires ConfigData to be set first; it is dereferenced before any check.

@@ -220,11 +220,11 @@ namespace PELNETEC.EvdaZa.Communication
         /// <param name="add">BOOL variable address to read.</param>
         /// <param name="type">type of bol: Input, Output</param>
         /// <param name="appCSK">Application CSK.</param>
-        /// <param name="userstate">The value to write, e.g. "0X6" (no listener is notified of a write).</param>
-        public static void WriteBol(string add, string type, uint appCSK, string userstate)
+        /// <param name="value">The value to write, e.g. "0X6" (no listener is notified of a write).</param>
+        public static void WriteBol(string add, string type, uint appCSK, string value)
         {
             // Create read request and place in the Requests Queue
-            Requests.Add(new WebRequest(WebRequestType.WriteBol, add, type, appCSK, userstate, ""));
+            Requests.Add(new WebRequest(WebRequestType.WriteBol, add, type, appCSK, value, ""));
         }
 
         /// <summary>

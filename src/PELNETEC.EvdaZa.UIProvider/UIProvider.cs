@@ -217,15 +217,15 @@ namespace PELNETEC.EvdaZa.UIProvider
             {
                 if (rackData.LayoutElements.Count != 0)
                 {
-                    var fipdriver =
+                    var platformCategory =
                         DiagnosticsResource.IsAttributePresent(DiagnosticsResource.ConfigData.NodeInfo,
                                                                DiagnosticsAttribute.
                                                                    UIElementLabelCategory);
                     // Spaces are removed and the case is ignored, so a category written as " pre
                     // mium " still matches.
-                    fipdriver = fipdriver.Replace(" ", "");
+                    platformCategory = platformCategory.Replace(" ", "");
                     //Checking the UI element family
-                    if (fipdriver.Equals(UIElementFamily.Premium.ToString(), StringComparison.OrdinalIgnoreCase))
+                    if (platformCategory.Equals(UIElementFamily.Premium.ToString(), StringComparison.OrdinalIgnoreCase))
                         return new PremiumRack(rackData,
                                                icanvas, busnum);
                 }

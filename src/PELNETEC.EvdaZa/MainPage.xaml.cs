@@ -208,7 +208,7 @@ namespace PELNETEC.EvdaZa
 
 
               List<byte> targetByteList = new List<byte>();
-              int SourceBytesPerIteration = 0;
+              int bytesRead = 0;
               // Read the response stream as long as there are strings remaining in the HTTP Response stream
 
               System.IO.Stream httpStream = resp.GetResponseStream();
@@ -227,14 +227,14 @@ namespace PELNETEC.EvdaZa
                   else
                   {
                       targetByteList.Add((byte)readStreamData);
-                      SourceBytesPerIteration++;
+                      bytesRead++;
 
                   }
               }
 
               // publiclyVisible is true, so GetBuffer is allowed on this stream. The length equals
               // the number of bytes read.
-              MemoryStream targetStream = new MemoryStream(targetByteList.ToArray(), 0, SourceBytesPerIteration, true, true);
+              MemoryStream targetStream = new MemoryStream(targetByteList.ToArray(), 0, bytesRead, true, true);
               targetStream.Position = 0;
 
               #endregion
