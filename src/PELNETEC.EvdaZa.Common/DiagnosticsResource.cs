@@ -536,8 +536,8 @@ namespace PELNETEC.EvdaZa.Common
                                      // Bus is the Num attribute of the enclosing level and drop is
                                      // the Num attribute of the group rack; either may be null if
                                      // that node info lacks Num.
-                                     bus = IsAttributePresent((level as ILayoutDataInfoManupulator).NodeInfo, DiagnosticsAttribute.Num),
-                                     drop = IsAttributePresent((grp as ILayoutDataInfoManupulator).NodeInfo, DiagnosticsAttribute.Num)
+                                     bus = IsAttributePresent(level.NodeInfo, DiagnosticsAttribute.Num),
+                                     drop = IsAttributePresent(grp.NodeInfo, DiagnosticsAttribute.Num)
                                  };
             // Requires ConfigData to be set first; it is dereferenced before any check.
             if (tmp.Count() == 0)

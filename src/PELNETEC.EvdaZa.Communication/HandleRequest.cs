@@ -89,13 +89,12 @@ namespace PELNETEC.EvdaZa.Communication
                 BasicHttpBinding binding = new BasicHttpBinding{ SendTimeout = new TimeSpan(0, 0, GlobalStatusInfo.RequestTimeout) };               
                 // The same binding instance, and therefore the same timeout, is also used for the
                 // Ethernet client below.
-                Binding wsHttp = binding;
 
                 // The host comes from the application resource "IPAddress", so both services are
                 // reached on the device that the resource names.
                 var thisAddress = new EndpointAddress(endpointAddress);
 
-                Umasclient = new UmasSoapClient(wsHttp, thisAddress);
+                Umasclient = new UmasSoapClient(binding, thisAddress);
 
                 // This method can run many times through the retry timer, so each handler is
                 // detached before it is attached. This keeps each handler subscribed exactly once,
@@ -132,7 +131,7 @@ namespace PELNETEC.EvdaZa.Communication
                 thisAddress = new EndpointAddress(endpointAddress);
                 // The Ethernet service sits on the same host as the UMAS service, under /ws/Eth
                 // instead of /ws/Umas.
-                EthernetClient = new EthSoapClient(wsHttp, thisAddress);
+                EthernetClient = new EthSoapClient(binding, thisAddress);
 
                 EthernetClient.ReadEthernetStatisticsCompleted -= EthernetClientReadEthernetStatisticsCompleted;
                 EthernetClient.ReadEthernetStatisticsCompleted += EthernetClientReadEthernetStatisticsCompleted;
@@ -757,7 +756,7 @@ namespace PELNETEC.EvdaZa.Communication
                         // The loop bound comes from NumberOfMemoryBanks, not from
                         // MemoryBanks.Count. If the count is larger than the list, indexing
                         // throws, and the catch sends a null result instead of a partial one.
-                        int length = Int32.Parse(e.Result.NumberOfMemoryBanks.ToString());
+                        int length = e.Result.NumberOfMemoryBanks;
                         for (int i = 0; i < length; i++)
                             {
                             // Each bank contributes four keys with its index appended; for

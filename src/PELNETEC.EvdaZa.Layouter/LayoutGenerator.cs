@@ -281,7 +281,7 @@ namespace PELNETEC.EvdaZa.Layouter
         private static void DrawOnVirtualCanvas(Panel mainpanel, ILayoutData data, int numOfLevels)
         {
             _parentPanel = mainpanel;
-            _parentPanel.Children.Add((UIElement)_mainPanel.MyScalingPanel);
+            _parentPanel.Children.Add(_mainPanel.MyScalingPanel);
             if (!_parentPanel.Children.Contains(_layoutOptionTextBlock))
                 _parentPanel.Children.Add(_layoutOptionTextBlock);
             if (!_parentPanel.Children.Contains(_layoutOption))
@@ -296,7 +296,7 @@ namespace PELNETEC.EvdaZa.Layouter
            AddHelp();   
             _iVirtualCanvas.ParentPanel = _mainPanel;
 
-            _mainPanel.MyScalingPanel.Children.Add((UIElement)_iVirtualCanvas.MyVirtualCanvas);
+            _mainPanel.MyScalingPanel.Children.Add(_iVirtualCanvas.MyVirtualCanvas);
             AddGlobalZoomBehaviour(true);
             if (numOfLevels == 0)
             {
@@ -853,7 +853,6 @@ namespace PELNETEC.EvdaZa.Layouter
                     }
                     else
                     {
-                        GetMaxDropNumber(data.LayoutLevels[i]);
                         healthsize = (uint)(int.Parse(GetHealthSize(data.LayoutLevels[i])) * GetMaxDropNumber(data.LayoutLevels[i]));
                     }
                     if (errAddr != null)
@@ -945,8 +944,7 @@ namespace PELNETEC.EvdaZa.Layouter
 
             if (DiagnosticsResource.IsERIO(iLayoutLevel) || DiagnosticsResource.IsDIO(iLayoutLevel))
             {
-                int maxNum = int.Parse(maxDrpNum);
-                return (maxNum).ToString();
+                return int.Parse(maxDrpNum).ToString();
             }
             return (int.Parse(maxDrpNum) + 1).ToString();
         }
@@ -1017,8 +1015,7 @@ namespace PELNETEC.EvdaZa.Layouter
                             {
                                 // The first valid file state becomes the AppID that all later
                                 // requests carry and that later file states are compared with.
-                                var temp1 = _communicationResult.Value[0];
-                                DiagnosticsResource.AppID = uint.Parse(temp1.Value);
+                                DiagnosticsResource.AppID = uint.Parse(temp.Value);
                                 _isFileStateCommunicationInitialized = true;
                                 GlobalStatusInfo.IsCommunicationAllowed = true;
                                 StartGlobalStatusCommunication() ;
@@ -1047,10 +1044,9 @@ namespace PELNETEC.EvdaZa.Layouter
                             }
                             else
                             {
-                                var temp1 = _communicationResult.Value[0];
                                 // A file state that differs from the stored AppID reloads the page
                                 // after 3 seconds. An equal one just clears the error overlay.
-                                ReloadDiagnosticFile(temp1.Value);
+                                ReloadDiagnosticFile(temp.Value);
                                 StartGlobalStatusCommunication();
                             }
                         }
@@ -1784,7 +1780,7 @@ namespace PELNETEC.EvdaZa.Layouter
             }
 
 
-            ((TransformGroup) (_iVirtualCanvas.MyVirtualCanvas.RenderTransform)).Children.Add((ScaleTransform) scale);
+            ((TransformGroup) (_iVirtualCanvas.MyVirtualCanvas.RenderTransform)).Children.Add(scale);
             double rackwidth = (rightbottom.X - lefttop.X)*scale.ScaleX;
             double rackheight = (rightbottom.Y - lefttop.Y)*scale.ScaleY;
             double horizontalScale = 1;
@@ -2400,7 +2396,6 @@ namespace PELNETEC.EvdaZa.Layouter
                         if (startpoint != null)
                             if (startpoint.Count() == 2)
                             {
-                                var xvalue = startpoint[1].Value;
                                 _virtualCanvas.Children.Add(GetLabelText(startpoint[1].Value, data.LayoutLevels[busNum].NodeInfo["Name"]));
                                 _currentcablelevel = startpoint[1].Value.Y + (busNum * _incrcurrentcablelevel);
                                 icable.Cable.X1 = icable.Cable.X2 = startpoint[0].Value.X;
@@ -2480,13 +2475,13 @@ namespace PELNETEC.EvdaZa.Layouter
                             if (leftbusleft.Cable.X2 <= icable.Cable.X2)
                             {
                                 connectbusbranch.Cable.X1 = leftbusleft.Cable.X2 - thickness -
-                                                            ((Shape)connectbusbranch.Cable).StrokeThickness / 2;
+                                                            connectbusbranch.Cable.StrokeThickness / 2;
                                 connectbusbranch.Cable.X2 = icable.Cable.X2 + thickness;
                             }
                             else
                             {
                                 connectbusbranch.Cable.X1 = leftbusleft.Cable.X2 + thickness +
-                                                            ((Shape)connectbusbranch.Cable).StrokeThickness / 2;
+                                                            connectbusbranch.Cable.StrokeThickness / 2;
                                 connectbusbranch.Cable.X2 = icable.Cable.X2 - thickness;
                             }
                             connectbusbranch.Cable.Y1 = connectbusbranch.Cable.Y2 = icable.Cable.Y2 - thicknesshalf;

@@ -255,7 +255,7 @@ namespace PELNETEC.EvdaZa.UIProvider
                         continue;
                                       
                     // Only elements that carry a Driver attribute are tested as CPUs.
-                    if(DeviceReference.IsCPU(DiagnosticsResource.IsAttributePresent(iterator.NodeInfo, DiagnosticsAttribute.Driver)))
+                    if(DeviceReference.IsCPU(driver))
                     {
                         // For example, a CPU at Pos 0 gives a head position of 2.
                         return int.Parse(iterator.NodeInfo["Pos"]) + 2;       
