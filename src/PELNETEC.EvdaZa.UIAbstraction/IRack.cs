@@ -72,7 +72,7 @@ namespace PELNETEC.EvdaZa.UIAbstraction
                 Point  GetLebelPosition(int i);
 
                 /// <summary>
-                /// Changes the state of the drop's devices from its health word; true when the drop is healthy
+                /// Changes the state of the drop's devices from its health word; true when a health bit it reads is 0 (an error)
                 /// </summary>
                 bool ChangeDeviceStatus(string word, int dropnum, bool isgeneric);
 
