@@ -9,7 +9,7 @@ namespace PELNETEC.EvdaZa.Communication.EthernetWebService
     /// Ethernet Web Service interface
     /// </summary>
     /// <remarks>
-    /// WCF class transformed by the wsdl serviance
+    /// WCF class generated from the wsdl by svcutil
     /// </remarks>
     [GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [ServiceContractAttribute(Namespace = "http://www.plcvendor.example/ws/Eth/", ConfigurationName = "EthernetWebService.EthSoap")]
