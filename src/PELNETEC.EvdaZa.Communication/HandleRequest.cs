@@ -89,13 +89,12 @@ namespace PELNETEC.EvdaZa.Communication
                 BasicHttpBinding binding = new BasicHttpBinding{ SendTimeout = new TimeSpan(0, 0, GlobalStatusInfo.RequestTimeout) };               
                 // The same binding instance, and therefore the same timeout, is also used for the
                 // Ethernet client below.
-                Binding wsHttp = binding;
 
                 // The host comes from the application resource "IPAddress", so both services are
                 // reached on the device that the resource names.
                 var thisAddress = new EndpointAddress(endpointAddress);
 
-                Umasclient = new UmasSoapClient(wsHttp, thisAddress);
+                Umasclient = new UmasSoapClient(binding, thisAddress);
 
                 // This method can run many times through the retry timer, so each handler is
                 // detached before it is attached. This keeps each handler subscribed exactly once,
@@ -132,7 +131,7 @@ namespace PELNETEC.EvdaZa.Communication
                 thisAddress = new EndpointAddress(endpointAddress);
                 // The Ethernet service sits on the same host as the UMAS service, under /ws/Eth
                 // instead of /ws/Umas.
-                EthernetClient = new EthSoapClient(wsHttp, thisAddress);
+                EthernetClient = new EthSoapClient(binding, thisAddress);
 
                 EthernetClient.ReadEthernetStatisticsCompleted -= EthernetClientReadEthernetStatisticsCompleted;
                 EthernetClient.ReadEthernetStatisticsCompleted += EthernetClientReadEthernetStatisticsCompleted;
@@ -220,11 +219,11 @@ namespace PELNETEC.EvdaZa.Communication
         /// <param name="add">BOOL variable address to read.</param>
         /// <param name="type">type of bol: Input, Output</param>
         /// <param name="appCSK">Application CSK.</param>
-        /// <param name="userstate">The value to write, e.g. "0X6" (no listener is notified of a write).</param>
-        public static void WriteBol(string add, string type, uint appCSK, string userstate)
+        /// <param name="value">The value to write, e.g. "0X6" (no listener is notified of a write).</param>
+        public static void WriteBol(string add, string type, uint appCSK, string value)
         {
             // Create read request and place in the Requests Queue
-            Requests.Add(new WebRequest(WebRequestType.WriteBol, add, type, appCSK, userstate, ""));
+            Requests.Add(new WebRequest(WebRequestType.WriteBol, add, type, appCSK, value, ""));
         }
 
         /// <summary>
@@ -757,7 +756,7 @@ namespace PELNETEC.EvdaZa.Communication
                         // The loop bound comes from NumberOfMemoryBanks, not from
                         // MemoryBanks.Count. If the count is larger than the list, indexing
                         // throws, and the catch sends a null result instead of a partial one.
-                        int length = Int32.Parse(e.Result.NumberOfMemoryBanks.ToString());
+                        int length = e.Result.NumberOfMemoryBanks;
                         for (int i = 0; i < length; i++)
                             {
                             // Each bank contributes four keys with its index appended; for

@@ -217,15 +217,15 @@ namespace PELNETEC.EvdaZa.UIProvider
             {
                 if (rackData.LayoutElements.Count != 0)
                 {
-                    var fipdriver =
+                    var platformCategory =
                         DiagnosticsResource.IsAttributePresent(DiagnosticsResource.ConfigData.NodeInfo,
                                                                DiagnosticsAttribute.
                                                                    UIElementLabelCategory);
                     // Spaces are removed and the case is ignored, so a category written as " pre
                     // mium " still matches.
-                    fipdriver = fipdriver.Replace(" ", "");
+                    platformCategory = platformCategory.Replace(" ", "");
                     //Checking the UI element family
-                    if (fipdriver.Equals(UIElementFamily.Premium.ToString(), StringComparison.OrdinalIgnoreCase))
+                    if (platformCategory.Equals(UIElementFamily.Premium.ToString(), StringComparison.OrdinalIgnoreCase))
                         return new PremiumRack(rackData,
                                                icanvas, busnum);
                 }
@@ -255,7 +255,7 @@ namespace PELNETEC.EvdaZa.UIProvider
                         continue;
                                       
                     // Only elements that carry a Driver attribute are tested as CPUs.
-                    if(DeviceReference.IsCPU(DiagnosticsResource.IsAttributePresent(iterator.NodeInfo, DiagnosticsAttribute.Driver)))
+                    if(DeviceReference.IsCPU(driver))
                     {
                         // For example, a CPU at Pos 0 gives a head position of 2.
                         return int.Parse(iterator.NodeInfo["Pos"]) + 2;       
