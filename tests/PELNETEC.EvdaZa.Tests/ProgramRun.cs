@@ -34,7 +34,7 @@ namespace PELNETEC.EvdaZa.Tests
             if (plc)
             {
                 Plc = new PlcServer();
-                Plc.Start(8080, config ?? Path.Combine(RepoRoot, "stubs", "Plc", "sample-config.xml"));
+                Plc.Start(8080, config ?? SampleConfig);
             }
             var start = new ProcessStartInfo("dotnet")
             {
@@ -66,6 +66,9 @@ namespace PELNETEC.EvdaZa.Tests
                 return dir.FullName;
             }
         }
+
+        /// <summary>The PLC stand-in's sample configuration, served when no other is given.</summary>
+        public static string SampleConfig => Path.Combine(RepoRoot, "stubs", "Plc", "sample-config.xml");
 
         /// <summary>Runs one host command and returns the screen printed after it.</summary>
         public string Do(string command)

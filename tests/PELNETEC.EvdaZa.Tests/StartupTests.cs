@@ -82,7 +82,7 @@ namespace PELNETEC.EvdaZa.Tests
 
             run.Plc.Stop();
             run.WaitFor("\"Error in accessing the web service\"");
-            run.Plc.Start(8080, Path.Combine(ProgramRun.RepoRoot, "stubs", "Plc", "sample-config.xml"));
+            run.Plc.Start(8080, ProgramRun.SampleConfig);
             run.Plc.Command("set 26000010 1");
             var screen = run.WaitFor("Rectangle fill=" + Green, "tip=\"5: TBX DES 1622");
 

@@ -13,7 +13,6 @@ namespace PELNETEC.EvdaZa.Tests
         private const string Grey = "#FF808080";
         private const string LightGreen = "#FF66FF66";
 
-        private static readonly string SampleConfig = Path.Combine(ProgramRun.RepoRoot, "stubs", "Plc", "sample-config.xml");
         private static readonly string EthernetCpuConfig = Path.Combine(ProgramRun.RepoRoot, "stubs", "Plc", "ethernet-cpu-config.xml");
 
         [Fact]
@@ -259,7 +258,7 @@ namespace PELNETEC.EvdaZa.Tests
         [Fact]
         public void ResetWritesNothingForAnEthernetModuleWithoutItsCounterGroup()
         {
-            RunWithChangedConfig(SampleConfig, doc => doc.Descendants("LayoutIOGroup").Single(g => (string)g.Attribute("key") == "T_COM_ETYX103_EXP").Remove(), run =>
+            RunWithChangedConfig(ProgramRun.SampleConfig, doc => doc.Descendants("LayoutIOGroup").Single(g => (string)g.Attribute("key") == "T_COM_ETYX103_EXP").Remove(), run =>
             {
                 run.WaitFor(CpuName);
                 run.Plc.Command("set 00000020 5");

@@ -13,7 +13,7 @@ namespace PELNETEC.EvdaZa.Tests
         private static string LocalConfiguration()
         {
             string path = Path.Combine(Path.GetTempPath(), "velranex-local-config.xml");
-            File.WriteAllText(path, File.ReadAllText(Path.Combine(ProgramRun.RepoRoot, "stubs", "Plc", "sample-config.xml"))
+            File.WriteAllText(path, File.ReadAllText(ProgramRun.SampleConfig)
                 .Replace("TSX AEY 414", "TSX AEY 800"));
             return path;
         }
