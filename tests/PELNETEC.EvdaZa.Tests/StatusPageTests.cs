@@ -142,22 +142,13 @@ namespace PELNETEC.EvdaZa.Tests
         [Fact]
         public void PcCardWithoutLinkAddressShowsTheLinkError()
         {
-            var doc = XDocument.Load(EthernetCpuConfig);
-            doc.Descendants("LayoutIOGroup").Single(g => (string)g.Attribute("runmode") == "1").Attribute("adrress").Remove();
-            string config = Path.Combine(Path.GetTempPath(), "pc-card-without-link-" + Environment.ProcessId + ".xml");
-            doc.Save(config);
-            try
+            RunWithChangedConfig(EthernetCpuConfig, doc => doc.Descendants("LayoutIOGroup").Single(g => (string)g.Attribute("runmode") == "1").Attribute("adrress").Remove(), run =>
             {
-                using var run = new ProgramRun(config);
                 run.WaitFor("TextBlock #moduleName \"P57 4634M\"");
 
                 run.Do("click SCP111");
                 run.WaitFor("TextBlock \"The PCMCIA card has no link address configured\"");
-            }
-            finally
-            {
-                File.Delete(config);
-            }
+            });
         }
 
         [Fact]
