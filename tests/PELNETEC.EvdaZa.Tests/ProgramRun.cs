@@ -70,6 +70,9 @@ namespace PELNETEC.EvdaZa.Tests
         /// <summary>The PLC stand-in's sample configuration, served when no other is given.</summary>
         public static string SampleConfig => Path.Combine(RepoRoot, "stubs", "Plc", "sample-config.xml");
 
+        /// <summary>The screen text of the CPU's name in the sample configuration.</summary>
+        public const string SampleCpuName = "TextBlock #moduleName \"P57 154M\"";
+
         /// <summary>Runs one host command and returns the screen printed after it.</summary>
         public string Do(string command)
         {

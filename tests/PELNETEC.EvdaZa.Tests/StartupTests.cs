@@ -7,7 +7,6 @@ namespace PELNETEC.EvdaZa.Tests
     [Collection("Program")]
     public class StartupTests
     {
-        private const string CpuName = "TextBlock #moduleName \"P57 154M\"";
         private const string Green = "#FF00A000";
         private const string Red = "#FFE00000";
 
@@ -18,7 +17,7 @@ namespace PELNETEC.EvdaZa.Tests
 
             var screen = run.WaitFor("Line stroke=" + Green);
 
-            Assert.Contains(CpuName, screen);
+            Assert.Contains(ProgramRun.SampleCpuName, screen);
             Assert.Contains("tip=\"Bus:0 Drop:0 Rack:0 Slot:1 TSX DEY 16D2", screen);
             Assert.Contains("TextBlock \"FIPIO\"", screen);
             Assert.True(ProgramRun.Shows(screen, "TextBlock \"5\"", "tip=\"Remote discrete I/O drop"));
@@ -53,7 +52,7 @@ namespace PELNETEC.EvdaZa.Tests
             var screen = run.WaitFor("#ProgressTextBlock \"");
 
             Assert.DoesNotContain("#ProgressTextBlock \"\"", screen);
-            Assert.DoesNotContain(CpuName, screen);
+            Assert.DoesNotContain(ProgramRun.SampleCpuName, screen);
         }
 
         [Fact]
@@ -100,7 +99,7 @@ namespace PELNETEC.EvdaZa.Tests
             run.Plc.Command("conf 777");
 
             Assert.Contains("reload: http://localhost:8080/english/index.htm", run.WaitForError("reload:"));
-            run.WaitFor(CpuName);
+            run.WaitFor(ProgramRun.SampleCpuName);
         }
 
         [Fact]
@@ -119,7 +118,7 @@ namespace PELNETEC.EvdaZa.Tests
         public void OptionsSwitchDropsLayoutAndNavigation()
         {
             using var run = new ProgramRun();
-            var vertical = run.WaitFor(CpuName);
+            var vertical = run.WaitFor(ProgramRun.SampleCpuName);
 
             var horizontal = run.Do("select Vertical 0");
             Assert.Contains("CustomComboBox \"Horizontal\"", horizontal);
@@ -135,7 +134,7 @@ namespace PELNETEC.EvdaZa.Tests
         public void ZoomAndPanFollowSliderButtonsKeysDragAndWheel()
         {
             using var run = new ProgramRun();
-            run.WaitFor(CpuName);
+            run.WaitFor(ProgramRun.SampleCpuName);
 
             Assert.Contains("ScalingPanel zoom=1.5", run.Do("slide slider 1.5"));
             Assert.Contains("ScalingPanel zoom=1.6", run.Do("click ZoominRect"));
@@ -157,7 +156,7 @@ namespace PELNETEC.EvdaZa.Tests
         public void HelpBubbleShowsOnHover()
         {
             using var run = new ProgramRun();
-            Assert.DoesNotContain("#txbHelp", run.WaitFor(CpuName));
+            Assert.DoesNotContain("#txbHelp", run.WaitFor(ProgramRun.SampleCpuName));
 
             Assert.Contains("TextBlock #txbHelp", run.Do("move ellHelp 10 10"));
         }

@@ -8,7 +8,7 @@ namespace PELNETEC.EvdaZa.Tests
     [Collection("Program")]
     public class StatusPageTests
     {
-        private const string CpuName = "TextBlock #moduleName \"P57 154M\"";
+        private const string EthernetCpuName = "TextBlock #moduleName \"P57 4634M\"";
         private const string Red = "#FFFF0000";
         private const string Grey = "#FF808080";
         private const string LightGreen = "#FF66FF66";
@@ -19,7 +19,7 @@ namespace PELNETEC.EvdaZa.Tests
         public void CpuDiscreteAnalogAndCountingPagesShowTheModuleData()
         {
             using var run = new ProgramRun();
-            run.WaitFor(CpuName);
+            run.WaitFor(ProgramRun.SampleCpuName);
             foreach (var set in new[] { "26001000 1", "26001001 5", "26001002 128", "260020C0 1234", "26002802 128", "26003100 4711", "26003201 1" })
                 run.Plc.Command("set " + set);
 
@@ -54,7 +54,7 @@ namespace PELNETEC.EvdaZa.Tests
         public void EthernetGenericAndAsiPagesShowTheModuleData()
         {
             using var run = new ProgramRun();
-            run.WaitFor(CpuName);
+            run.WaitFor(ProgramRun.SampleCpuName);
             run.Plc.Command("set 0.0.0.6 1");
 
             run.Do("click ETY_4103");
@@ -78,7 +78,7 @@ namespace PELNETEC.EvdaZa.Tests
         public void MissingOrDifferentModuleShowsThePresenceMessage()
         {
             using var run = new ProgramRun();
-            run.WaitFor(CpuName);
+            run.WaitFor(ProgramRun.SampleCpuName);
             run.Plc.Command("set MODULE.0.0.0.2 none");
             run.Plc.Command("set MODULE.0.0.0.1 TSX_DEY_32D2K");
 
@@ -95,7 +95,7 @@ namespace PELNETEC.EvdaZa.Tests
         public void CpuPortsOpenTheTerminalAndFipioPages()
         {
             using var run = new ProgramRun();
-            run.WaitFor(CpuName);
+            run.WaitFor(ProgramRun.SampleCpuName);
 
             run.Do("click TerminalPort");
             var terminal = run.WaitFor("TextBox \"Unitelway master\"");
@@ -117,7 +117,7 @@ namespace PELNETEC.EvdaZa.Tests
         public void EthernetPortPcCardAndUnconfiguredTerminalOfAnEthernetCpu()
         {
             using var run = new ProgramRun(EthernetCpuConfig);
-            run.WaitFor("TextBlock #moduleName \"P57 4634M\"");
+            run.WaitFor(EthernetCpuName);
 
             run.Do("click EthernetPort");
             var port = run.WaitFor("TextBox \"127.0.0.1\"");
@@ -144,7 +144,7 @@ namespace PELNETEC.EvdaZa.Tests
         {
             RunWithChangedConfig(EthernetCpuConfig, doc => doc.Descendants("LayoutIOGroup").Single(g => (string)g.Attribute("runmode") == "1").Attribute("adrress").Remove(), run =>
             {
-                run.WaitFor("TextBlock #moduleName \"P57 4634M\"");
+                run.WaitFor(EthernetCpuName);
 
                 run.Do("click SCP111");
                 run.WaitFor("TextBlock \"The PCMCIA card has no link address configured\"");
@@ -156,7 +156,7 @@ namespace PELNETEC.EvdaZa.Tests
         {
             RunWithChangedConfig(EthernetCpuConfig, doc => doc.Descendants("LayoutIOGroup").Single(g => (string)g.Attribute("key") == "PLC_PCMCIA").SetAttributeValue("ttype", ""), run =>
             {
-                run.WaitFor("TextBlock #moduleName \"P57 4634M\"");
+                run.WaitFor(EthernetCpuName);
                 run.Do("click SCP111");
                 run.WaitFor("TextBox \"Modbus master\"");
                 Assert.Empty(run.Errors.ToString());
@@ -189,7 +189,7 @@ namespace PELNETEC.EvdaZa.Tests
         public void PageLedsAreOffOnOrBlinkingAsTheModuleStateSays()
         {
             using var run = new ProgramRun(null, "--GetRequestDelay_Diag", "3");
-            run.WaitFor(CpuName);
+            run.WaitFor(ProgramRun.SampleCpuName);
 
             run.Do("click CTY_2A");
             Assert.Equal(new[] { LightGreen, Grey, Grey }, Leds(WaitForLeds(run, l => l[0] == LightGreen)));
@@ -208,7 +208,7 @@ namespace PELNETEC.EvdaZa.Tests
         public void PageClosesMaximizesRestoresAndDrags()
         {
             using var run = new ProgramRun();
-            run.WaitFor(CpuName);
+            run.WaitFor(ProgramRun.SampleCpuName);
 
             run.Do("click CTY_2A");
             run.WaitFor("CountingStatusPage zoom=0.8");
@@ -233,7 +233,7 @@ namespace PELNETEC.EvdaZa.Tests
         public void ResetClearsTheEthernetModuleCounters()
         {
             using var run = new ProgramRun();
-            run.WaitFor(CpuName);
+            run.WaitFor(ProgramRun.SampleCpuName);
 
             run.Do("click ETY_4103");
             run.WaitFor("Button \"Reset\"");
@@ -251,7 +251,7 @@ namespace PELNETEC.EvdaZa.Tests
         {
             RunWithChangedConfig(ProgramRun.SampleConfig, doc => doc.Descendants("LayoutIOGroup").Single(g => (string)g.Attribute("key") == "T_COM_ETYX103_EXP").Remove(), run =>
             {
-                run.WaitFor(CpuName);
+                run.WaitFor(ProgramRun.SampleCpuName);
                 run.Plc.Command("set 00000020 5");
                 run.Do("click ETY_4103");
                 run.WaitFor("Button \"Reset\"");
@@ -265,7 +265,7 @@ namespace PELNETEC.EvdaZa.Tests
         public void RightClickOffersThePowerChart()
         {
             using var run = new ProgramRun();
-            run.WaitFor(CpuName);
+            run.WaitFor(ProgramRun.SampleCpuName);
 
             Assert.Contains("Button #PowerSupplyDisplay \"+\"", run.Do("rightclick PSY_2600M"));
             Assert.DoesNotContain("#PowerSupplyDisplay", run.Do("click PowerSupplyDisplay"));

@@ -23,7 +23,7 @@ namespace PELNETEC.EvdaZa.Tests
         {
             using var run = new ProgramRun(null, App);
 
-            var screen = run.WaitFor("TextBlock #moduleName \"P57 154M\"");
+            var screen = run.WaitFor(ProgramRun.SampleCpuName);
 
             Assert.Contains("tip=\"Bus:0 Drop:0 Rack:0 Slot:1 TSX DEY 16D2", screen);
             Assert.Contains("TextBlock \"FIPIO\"", screen);
