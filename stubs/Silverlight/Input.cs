@@ -40,8 +40,8 @@ namespace System.Windows.Input
                 {
                     x -= fe.Margin.Left; y -= fe.Margin.Top;
                 }
-                x -= (double)e.GetValue(Controls.Canvas.LeftProperty);
-                y -= (double)e.GetValue(Controls.Canvas.TopProperty);
+                x -= Controls.Canvas.GetLeft(e);
+                y -= Controls.Canvas.GetTop(e);
                 if (e.RenderTransform is Media.TranslateTransform t)
                 {
                     x -= t.X; y -= t.Y;
