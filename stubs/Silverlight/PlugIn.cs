@@ -39,7 +39,7 @@ namespace System.Windows.Hosting
 
         internal static void RequestNavigate(Uri uri)
         {
-            if (uri == PageUri) Dispatcher.Main.BeginInvoke((Action)Restart);
+            if (uri == PageUri) Dispatcher.Main.BeginInvoke(Restart);
             else Write("navigate: " + uri);
         }
 
@@ -103,12 +103,12 @@ namespace System.Windows.Hosting
             Exception error = null;
             using (var done = new ManualResetEventSlim())
             {
-                Dispatcher.Main.BeginInvoke((Action)(() =>
+                Dispatcher.Main.BeginInvoke(() =>
                 {
                     try { result = function(); }
                     catch (Exception ex) { error = ex; }
                     finally { done.Set(); }
-                }));
+                });
                 done.Wait();
             }
             if (error != null) throw new InvalidOperationException(error.Message, error);

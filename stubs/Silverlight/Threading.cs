@@ -125,7 +125,7 @@ namespace System.Windows.Threading
         private readonly Dispatcher _dispatcher;
         internal DispatcherSynchronizationContext(Dispatcher dispatcher) { _dispatcher = dispatcher; }
 
-        public override void Post(SendOrPostCallback d, object state) { _dispatcher.BeginInvoke((Action)(() => d(state))); }
+        public override void Post(SendOrPostCallback d, object state) { _dispatcher.BeginInvoke(() => d(state)); }
 
         public override void Send(SendOrPostCallback d, object state)
         {
@@ -136,7 +136,7 @@ namespace System.Windows.Threading
             }
             using (var done = new ManualResetEventSlim())
             {
-                _dispatcher.BeginInvoke((Action)(() => { try { d(state); } finally { done.Set(); } }));
+                _dispatcher.BeginInvoke(() => { try { d(state); } finally { done.Set(); } });
                 done.Wait();
             }
         }

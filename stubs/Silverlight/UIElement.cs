@@ -83,7 +83,7 @@ namespace System.Windows
             if (child._parent != null && child._parent != this)
                 throw new InvalidOperationException("Element is already the child of another element.");
             child._parent = this;
-            if (IsLive) Threading.Dispatcher.Main.BeginInvoke((Action)(() => { if (child.IsLive) child.RaiseLoaded(); }));
+            if (IsLive) Threading.Dispatcher.Main.BeginInvoke(() => { if (child.IsLive) child.RaiseLoaded(); });
         }
 
         internal void DetachChild(UIElement child)
