@@ -86,7 +86,7 @@ namespace Plc
                 else if (request.HttpMethod == "GET" && path == "/rackconfig.xml")
                     Reply(context, 200, "text/xml", State.PlainConfiguration);
                 else if (request.HttpMethod == "POST" && (path == "/ws/Umas" || path == "/ws/Eth"))
-                    Answer(context, path == "/ws/Umas");
+                    AnswerCall(context, path == "/ws/Umas");
                 else
                     Reply(context, 404, "text/plain", Encoding.UTF8.GetBytes("not found: " + path));
             }
@@ -107,7 +107,7 @@ namespace Plc
         }
 
         /// <summary>One SOAP call: the operation is the first element of the body; a failure is a SOAP fault (HTTP 500).</summary>
-        private void Answer(HttpListenerContext context, bool umas)
+        private void AnswerCall(HttpListenerContext context, bool umas)
         {
             var input = new MemoryStream();
             context.Request.InputStream.CopyTo(input);

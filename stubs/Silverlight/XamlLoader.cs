@@ -48,7 +48,7 @@ namespace System.Windows
             if (component == null) throw new ArgumentNullException(nameof(component));
             string name = resourceLocator.OriginalString.TrimStart('/');
             XDocument doc;
-            using (Stream stream = FindResource(name, component.GetType().Assembly))
+            using (Stream stream = FindManifestResource(name, component.GetType().Assembly))
             {
                 if (stream == null) throw new XamlParseException("The component resource '" + name + "' was not found.");
                 doc = XDocument.Load(stream);
@@ -70,7 +70,7 @@ namespace System.Windows
                         if (!a.IsDynamic && seen.Add(a)) yield return a;
         }
 
-        private static Stream FindResource(string name, Assembly start)
+        private static Stream FindManifestResource(string name, Assembly start)
         {
             foreach (var a in Assemblies(start))
             {
