@@ -304,14 +304,14 @@ namespace System.Windows.Hosting
             if (!Enum.TryParse(name, true, out key)) return false;
             UIElement to = (Focused != null && Focused.IsLive) ? Focused : Application.Current?.RootVisual;
             if (to == null) return false;
-            Action<Key, bool> raise = (k, down) =>
+            Action<Key, bool> raise = (k, pressed) =>
             {
                 int code;
                 PlatformCodes.TryGetValue(k, out code);
                 var args = new KeyEventArgs { Key = k, PlatformKeyCode = code, OriginalSource = to };
                 Bubble(to, x =>
                 {
-                    if (down) x.OnKeyDownCore(args); else x.OnKeyUpCore(args);
+                    if (pressed) x.OnKeyDownCore(args); else x.OnKeyUpCore(args);
                     return args.Handled;
                 });
             };
