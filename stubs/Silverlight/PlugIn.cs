@@ -39,7 +39,7 @@ namespace System.Windows.Hosting
 
         internal static void RequestNavigate(Uri uri)
         {
-            if (uri == PageUri) Dispatcher.Main.BeginInvoke((Action)Restart);
+            if (uri == PageUri) Dispatcher.Main.BeginInvoke(Restart);
             else Write("navigate: " + uri);
         }
 
@@ -103,12 +103,12 @@ namespace System.Windows.Hosting
             Exception error = null;
             using (var done = new ManualResetEventSlim())
             {
-                Dispatcher.Main.BeginInvoke((Action)(() =>
+                Dispatcher.Main.BeginInvoke(() =>
                 {
                     try { result = function(); }
                     catch (Exception ex) { error = ex; }
                     finally { done.Set(); }
-                }));
+                });
                 done.Wait();
             }
             if (error != null) throw new InvalidOperationException(error.Message, error);
@@ -304,14 +304,14 @@ namespace System.Windows.Hosting
             if (!Enum.TryParse(name, true, out key)) return false;
             UIElement to = (Focused != null && Focused.IsLive) ? Focused : Application.Current?.RootVisual;
             if (to == null) return false;
-            Action<Key, bool> raise = (k, down) =>
+            Action<Key, bool> raise = (k, pressed) =>
             {
                 int code;
                 PlatformCodes.TryGetValue(k, out code);
                 var args = new KeyEventArgs { Key = k, PlatformKeyCode = code, OriginalSource = to };
                 Bubble(to, x =>
                 {
-                    if (down) x.OnKeyDownCore(args); else x.OnKeyUpCore(args);
+                    if (pressed) x.OnKeyDownCore(args); else x.OnKeyUpCore(args);
                     return args.Handled;
                 });
             };

@@ -13,7 +13,7 @@ namespace PELNETEC.EvdaZa.Tests
         private static string LocalConfiguration()
         {
             string path = Path.Combine(Path.GetTempPath(), "velranex-local-config.xml");
-            File.WriteAllText(path, File.ReadAllText(Path.Combine(ProgramRun.RepoRoot, "stubs", "Plc", "sample-config.xml"))
+            File.WriteAllText(path, File.ReadAllText(ProgramRun.SampleConfig)
                 .Replace("TSX AEY 414", "TSX AEY 800"));
             return path;
         }
@@ -23,7 +23,7 @@ namespace PELNETEC.EvdaZa.Tests
         {
             using var run = new ProgramRun(null, App);
 
-            var screen = run.WaitFor("TextBlock #moduleName \"P57 154M\"");
+            var screen = run.WaitFor(ProgramRun.SampleCpuName);
 
             Assert.Contains("tip=\"Bus:0 Drop:0 Rack:0 Slot:1 TSX DEY 16D2", screen);
             Assert.Contains("TextBlock \"FIPIO\"", screen);
