@@ -589,7 +589,7 @@ namespace PELNETEC.EvdaZa.Communication
             try
             {
                 // if ws error so send null to all
-                if (e.Error != null)
+                if (e.Error != null && CommunicationCompleted != null)
                 {
                     CommunicationCompleted(new KeyValuePair<object, List<KeyValuePair<string, string>>>(e.UserState, null));
                 }
@@ -649,7 +649,7 @@ namespace PELNETEC.EvdaZa.Communication
             try
             {
                 // if ws error so send null to all
-                if (e.Error != null)
+                if (e.Error != null && CommunicationCompleted != null)
                 {
                     CommunicationCompleted(new KeyValuePair<object, List<KeyValuePair<string, string>>>(e.UserState, null));
                 }
@@ -724,7 +724,7 @@ namespace PELNETEC.EvdaZa.Communication
             try
             {
                 // if ws error so send null to all
-                if (e.Error != null)
+                if (e.Error != null && CommunicationCompleted != null)
                 {
                     CommunicationCompleted(new KeyValuePair<object, List<KeyValuePair<string, string>>>(e.UserState, null));
                 }
@@ -794,7 +794,7 @@ namespace PELNETEC.EvdaZa.Communication
         {
             try
             {
-                if (CommunicationCompleted != null)
+                if (CommunicationCompleted != null && e.Error == null)
                 {
                        var result = new List<KeyValuePair<string, string>>();
                        // The configuration ID is a single value reported under key "0".
@@ -804,7 +804,7 @@ namespace PELNETEC.EvdaZa.Communication
 
                        CommunicationCompleted(args);
 
-                } else
+                } else if (CommunicationCompleted != null)
                 {
                     CommunicationCompleted(new KeyValuePair<object, List<KeyValuePair<string, string>>>(e.UserState, null));
                 }
@@ -934,7 +934,7 @@ namespace PELNETEC.EvdaZa.Communication
             try
             {
                 // if ws error so send null to all
-                if (e.Error != null)
+                if (e.Error != null && CommunicationCompleted != null)
                 {
                     CommunicationCompleted(new KeyValuePair<object, List<KeyValuePair<string, string>>>(e.UserState, null));
                 }

@@ -217,6 +217,34 @@ namespace PELNETEC.EvdaZa.Tests
         }
 
         [Fact]
+        public void FailedCallsWithNobodyListeningRaiseNoException()
+        {
+            var (usedLog, log) = (PlugIn.Log, new StringWriter());
+            PlugIn.Log = log;
+            _f.Plc.Stop();
+            try
+            {
+                Ui(() =>
+                {
+                    HandleRequest.GetPlcStatus("status");
+                    HandleRequest.GetApplicationInfo("appli");
+                    HandleRequest.GetPLCInfo("plc");
+                    HandleRequest.GetFileChangeStatus("file");
+                    HandleRequest.ReadEthernetIP(0, 3, 0, "ip");
+                });
+                var queue = typeof(HandleRequest).GetField("Requests", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                var inFlight = queue.GetType().GetField("_inFlight", BindingFlags.NonPublic | BindingFlags.Instance);
+                Assert.True(SpinWait.SpinUntil(() => PlugIn.Invoke(() => inFlight.GetValue(queue) == null), 30000));
+            }
+            finally
+            {
+                PlugIn.Log = usedLog;
+                _f.Plc.Start(_f.Port, _f.ConfigPath);
+            }
+            Assert.DoesNotContain("exception", log.ToString());
+        }
+
+        [Fact]
         public void ExitClosesTheSoapClients()
         {
             var binding = new BasicHttpBinding();
