@@ -186,6 +186,26 @@ namespace PELNETEC.EvdaZa.Tests
         }
 
         [Fact]
+        public void FipioAnalogPageListsTheChannelsOfEveryOutputGroup()
+        {
+            RunWithChangedConfig(ProgramRun.SampleConfig, doc =>
+            {
+                var first = doc.Descendants("LayoutIOGroup").Single(g => (string)g.Attribute("iogroups") == "T_ANA_IN");
+                first.SetAttributeValue("iogroups", "T_ANA_OUT");
+                first.SetAttributeValue("nodetype", "OUT");
+                first.SetAttributeValue("numch", "2");
+                var second = new XElement(first);
+                second.SetAttributeValue("start", "2");
+                first.AddAfterSelf(second);
+            }, run =>
+            {
+                run.WaitFor("TBX tip=\"Bus:fipio Connection Point:5");
+                run.Do("click TBX_AES_400");
+                Assert.Contains("TextBlock \"Channel 3\"", run.WaitFor("TextBlock \"Output Module\""));
+            });
+        }
+
+        [Fact]
         public void PageLedsAreOffOnOrBlinkingAsTheModuleStateSays()
         {
             using var run = new ProgramRun(null, "--GetRequestDelay_Diag", "3");

@@ -242,7 +242,6 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
                             }
                             currentChannel++;
                         }
-                        return;
                     }
                 }
             }
