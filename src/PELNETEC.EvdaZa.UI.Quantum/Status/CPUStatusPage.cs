@@ -303,10 +303,11 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Status
                                                 }
                                                 break;
                                             case "PLC_MACHINE_STATE":
-                                                // int.Parse throws on an empty or non-numeric reply,
-                                                // and this case has no try/catch, unlike the hot
-                                                // standby case.
-                                                int machState = int.Parse(result.Value[counter].Value);
+                                                // An empty or non-numeric reply leaves these boxes as
+                                                // they are.
+                                                int machState;
+                                                if (!int.TryParse(result.Value[counter].Value, out machState))
+                                                    break;
                                                 // Bit 10 of the machine state drives index 7. For
                                                 // example, 1024 sets only that bit and shows ON
                                                 // here, Ok at index 9 and ON at index 6.
@@ -413,10 +414,11 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Status
                                                 // The raw decimal reply is stored in Values, but the
                                                 // box shows it as hex. For example, "255" is stored
                                                 // as "255" and shown as "0XFF". A non-numeric reply
-                                                // makes Int32.Parse throw here, and there is no
-                                                // catch.
+                                                // leaves the box as it is.
                                                 Values.SetValue(result.Value[counter].Value, 20);
-                                                (DisplayBlocks[20] as TextBox).Text = "0X" + String.Format("{0:X}", Int32.Parse(Values[20]));
+                                                int stopCodes;
+                                                if (Int32.TryParse(Values[20], out stopCodes))
+                                                    (DisplayBlocks[20] as TextBox).Text = "0X" + String.Format("{0:X}", stopCodes);
                                                 break;
                                             case "PLC_HSBY_INFO":
                                             case "PLC_HSBYINFO":    
@@ -547,14 +549,13 @@ namespace PELNETEC.EvdaZa.UI.Quantum.Status
                                                 }
                                                 break;
                                             default:
-                                                continue;
+                                                break;
                                         }
-                                        // The counter only advances for a handled parameter type.
-                                        // Groups with no ParameterType, or with an unknown type
-                                        // (the default case's continue), are skipped without
-                                        // moving it.
-                                        counter++;
                                     }
+                                    // SetValue() requests every group with a read ID and a
+                                    // parameter, so each such group takes one reply slot,
+                                    // whatever its ParameterType.
+                                    counter++;
                                 }
                             }
                         }

@@ -297,11 +297,11 @@ namespace PELNETEC.EvdaZa.UI.Common.Status
                                                 }
                                                 break;
                                             case "PLC_MACHINE_STATE":
-                                                // int.Parse throws on an empty or non-numeric reply.
-                                                // This case has no try/catch, so the exception
-                                                // leaves the rest of the loop, and RestartTimer()
-                                                // below is not reached.
-                                                int v = int.Parse(result.Value[index].Value);
+                                                // An empty or non-numeric reply leaves these boxes as
+                                                // they are.
+                                                int v;
+                                                if (!int.TryParse(result.Value[index].Value, out v))
+                                                    break;
                                                 // Bit 10 drives the "ON"/"OFF" text at value slot 7.
                                                 // For example, v = 1024 (0x400) gives b = 1, which
                                                 // shows "ON".
@@ -453,7 +453,9 @@ namespace PELNETEC.EvdaZa.UI.Common.Status
                                             case "PLC_STOPCODES":
                                                 this.Values.SetValue(result.Value[index].Value, 20);
                                                 //Update the Display -need to force to do it thru here
-                                                ((TextBox)(this.DisplayBlocks[20])).Text = "0X" + string.Format("{0:X}", int.Parse(this.Values[20]));
+                                                int stopCodes;
+                                                if (int.TryParse(this.Values[20], out stopCodes))
+                                                    ((TextBox)(this.DisplayBlocks[20])).Text = "0X" + string.Format("{0:X}", stopCodes);
                                                 break;
                                             case "PLC_HSBY_INFO":
                                             case "PLC_HSBYINFO":
@@ -568,18 +570,14 @@ namespace PELNETEC.EvdaZa.UI.Common.Status
                                                 }
                                                 break;
                                             default:
-                                                // Groups with an unlisted Bit_Name skip the index++
-                                                // below, so the next group reads the same reply
-                                                // slot. This matches the request list only when such
-                                                // a group was sent no request.
-                                                continue;
+                                                // An unlisted Bit_Name shows nothing.
+                                                break;
                                         }
-                                        // Only groups that pass all three attribute checks advance
-                                        // the index. SetValue() sends a request for every group
-                                        // that has GroupName and Address, so a group without
-                                        // Bit_Name leaves the two lists out of step.
-                                        index++;
                                     }
+                                    // SetValue() sends a request for every group that has
+                                    // GroupName and Address, so each such group takes one
+                                    // reply slot, with or without a Bit_Name.
+                                    index++;
                                 }
                             }
                         }
