@@ -28,9 +28,7 @@ namespace PELNETEC.EvdaZa.UI.Quantum.DeviceRef
             
             //Analog Modules
             List<KeyValuePair<string, string>> analogData = new List<KeyValuePair<string, string>>();
-            // This part number appears twice in a row. GetDescription stops at the first match, so
-            // it returns the 8-channel text and never the 16-channel one.
-            analogData.Add(new KeyValuePair<string, string>("140 ACI 040 00", LanguageSpecificResourceLoader.Dictionary["AN_IN_8CH_UNIPLOAR"].ToString()));
+            analogData.Add(new KeyValuePair<string, string>("140 ACI 030 00", LanguageSpecificResourceLoader.Dictionary["AN_IN_8CH_UNIPLOAR"].ToString()));
             analogData.Add(new KeyValuePair<string, string>("140 ACI 040 00", LanguageSpecificResourceLoader.Dictionary["AN_IN_16CH_CURR"].ToString()));
             analogData.Add(new KeyValuePair<string, string>("140 ACO 020 00", LanguageSpecificResourceLoader.Dictionary["AN_OUT_4CH_CURR"].ToString()));
             analogData.Add(new KeyValuePair<string, string>("140 ACO 130 00", LanguageSpecificResourceLoader.Dictionary["AN_OUT_8CH_CURR"].ToString()));
