@@ -154,9 +154,9 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
                         // lists are assumed to be in the same order.
                         var x=EllipseText.Select((s, i) => new { s, i });
                         int indexOf = x.Where(p=> p.s==RunText).Select(p=>p.i).First();
-                        // "00" means off and gives grey with no blink. "01" gives steady green,
-                        // but it is put in the blink list. "10" gives green and removes the lamp
-                        // from the blink list. Any other code gives grey.
+                        // "00" means off and gives grey with no blink. "01" blinks green: the lamp
+                        // is put in the blink list. "10" is steady green and removes the lamp from
+                        // the blink list. Any other code gives grey. ERR and I/O use the same codes in red.
                         switch (RUN)
                         {
                             //OFF
@@ -164,12 +164,12 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
                                 EllipseList[indexOf].Fill = new SolidColorBrush(Color.FromArgb(255, 128, 128, 128));
                                 StartBlinking(EllipseList[indexOf], false);
                                 break;
-                            //Green
+                            //Green blinking
                             case "01":
                                 EllipseList[indexOf].Fill = CommonResourceLoader.Dictionary["LightGreenStyle"] as Brush;
                                 StartBlinking(EllipseList[indexOf], true);
                                 break;
-                            //Blink
+                            //Green on
                             case "10":
                                 EllipseList[indexOf].Fill = CommonResourceLoader.Dictionary["LightGreenStyle"] as Brush;
                                 StartBlinking(EllipseList[indexOf], null);
@@ -191,12 +191,12 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
                                 EllipseList[indexOf].Fill = new SolidColorBrush(Color.FromArgb(255, 128, 128, 128));
                                 StartBlinking(EllipseList[indexOf], false);
                                 break;
-                            //Red
+                            //Red blinking
                             case "01":
                                 EllipseList[indexOf].Fill = new SolidColorBrush(Color.FromArgb(255, 255, 0, 0));
                                 StartBlinking(EllipseList[indexOf], true);
                                 break;
-                            //Blink
+                            //Red on
                             case "10":
                                 EllipseList[indexOf].Fill = new SolidColorBrush(Color.FromArgb(255, 255, 0, 0));
                                 StartBlinking(EllipseList[indexOf], null);
@@ -219,12 +219,12 @@ namespace PELNETEC.EvdaZa.UI.Premium.Status
                                 EllipseList[indexOf].Fill = new SolidColorBrush(Color.FromArgb(255, 128, 128, 128));
                                 StartBlinking(EllipseList[indexOf], false);
                                 break;
-                            //Red
+                            //Red blinking
                             case "01":
                                 EllipseList[indexOf].Fill = new SolidColorBrush(Color.FromArgb(255, 255, 0, 0));
                                 StartBlinking(EllipseList[indexOf], true);
                                 break;
-                            //Blink
+                            //Red on
                             case "10":
                                 EllipseList[indexOf].Fill = new SolidColorBrush(Color.FromArgb(255, 255, 0, 0));
                                 StartBlinking(EllipseList[indexOf], null);
