@@ -888,11 +888,13 @@ namespace PELNETEC.EvdaZa.Communication
                 // This exchange returns no values, so success is reported as an empty list.
                 // Listeners can tell it apart from a failure, which is reported as null.
                 var args = new KeyValuePair<Object, List<KeyValuePair<string, string>>>(e.UserState, e.Result ? new List<KeyValuePair<string, string>>() : null);
-                CommunicationCompleted(args);
+                if (CommunicationCompleted != null)
+                    CommunicationCompleted(args);
             }
             catch
             {
-                CommunicationCompleted(new KeyValuePair<object, List<KeyValuePair<string, string>>>(e.UserState, null));
+                if (CommunicationCompleted != null)
+                    CommunicationCompleted(new KeyValuePair<object, List<KeyValuePair<string, string>>>(e.UserState, null));
             }
             finally
             {
@@ -914,11 +916,13 @@ namespace PELNETEC.EvdaZa.Communication
 
                 var args = new KeyValuePair<Object, List<KeyValuePair<string, string>>>(e.UserState, result);
 
-                CommunicationCompleted(args);
+                if (CommunicationCompleted != null)
+                    CommunicationCompleted(args);
             }
             catch
             {
-                CommunicationCompleted(new KeyValuePair<object, List<KeyValuePair<string, string>>>(e.UserState, null));
+                if (CommunicationCompleted != null)
+                    CommunicationCompleted(new KeyValuePair<object, List<KeyValuePair<string, string>>>(e.UserState, null));
             }
             finally
             {

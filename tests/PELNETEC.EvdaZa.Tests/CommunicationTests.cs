@@ -231,6 +231,8 @@ namespace PELNETEC.EvdaZa.Tests
                     HandleRequest.GetPLCInfo("plc");
                     HandleRequest.GetFileChangeStatus("file");
                     HandleRequest.ReadEthernetIP(0, 3, 0, "ip");
+                    HandleRequest.IOExchange(0, 0, 0, 3, 2, "IOExchange");
+                    HandleRequest.RBIOExchange(0, 5, 0, 0, 0, "RBIOExchange");
                 });
                 var queue = typeof(HandleRequest).GetField("Requests", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
                 var inFlight = queue.GetType().GetField("_inFlight", BindingFlags.NonPublic | BindingFlags.Instance);
